@@ -1,0 +1,237 @@
+namespace BeltaRia
+{
+    partial class FeeHeadLedgerMapping
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.label1 = new System.Windows.Forms.Label();
+            this.dataGridView1 = new System.Windows.Forms.DataGridView();
+            this.FeeHeadId = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.FeeHeadName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.CompanyName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.LedgerName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.LedgerGroup = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.SaveButton = new System.Windows.Forms.Button();
+            this.BatchLable = new System.Windows.Forms.Label();
+            this.ReceiptBookComboBox = new System.Windows.Forms.ComboBox();
+            this.BatchLabel = new System.Windows.Forms.Label();
+            this.BatchComboBox = new System.Windows.Forms.ComboBox();
+            this.IsCheckLedgerNameWithTally = new System.Windows.Forms.CheckBox();
+            this.label2 = new System.Windows.Forms.Label();
+            this.label3 = new System.Windows.Forms.Label();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label1.Location = new System.Drawing.Point(12, 20);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(157, 13);
+            this.label1.TabIndex = 2;
+            this.label1.Text = "Fee Head Ledger Mapping";
+            // 
+            // dataGridView1
+            // 
+            this.dataGridView1.AllowUserToAddRows = false;
+            this.dataGridView1.AllowUserToDeleteRows = false;
+            this.dataGridView1.AllowUserToOrderColumns = true;
+            this.dataGridView1.AllowUserToResizeColumns = false;
+            this.dataGridView1.AllowUserToResizeRows = false;
+            this.dataGridView1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGridView1.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.FeeHeadId,
+            this.FeeHeadName,
+            this.CompanyName,
+            this.LedgerName,
+            this.LedgerGroup});
+            this.dataGridView1.Location = new System.Drawing.Point(12, 94);
+            this.dataGridView1.Name = "dataGridView1";
+            this.dataGridView1.Size = new System.Drawing.Size(898, 299);
+            this.dataGridView1.TabIndex = 3;
+            this.dataGridView1.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellValueChanged);
+            // 
+            // FeeHeadId
+            // 
+            this.FeeHeadId.DataPropertyName = "FeeId";
+            this.FeeHeadId.HeaderText = "FeeHeadId";
+            this.FeeHeadId.Name = "FeeHeadId";
+            this.FeeHeadId.Visible = false;
+            // 
+            // FeeHeadName
+            // 
+            this.FeeHeadName.DataPropertyName = "FeeName";
+            this.FeeHeadName.HeaderText = "FeeHeadName";
+            this.FeeHeadName.Name = "FeeHeadName";
+            this.FeeHeadName.ReadOnly = true;
+            this.FeeHeadName.Width = 200;
+            // 
+            // CompanyName
+            // 
+            this.CompanyName.DataPropertyName = "CompanyName";
+            this.CompanyName.HeaderText = "CompanyName";
+            this.CompanyName.Name = "CompanyName";
+            this.CompanyName.Width = 300;
+            // 
+            // LedgerName
+            // 
+            this.LedgerName.DataPropertyName = "LedgerName";
+            this.LedgerName.HeaderText = "LedgerName";
+            this.LedgerName.Name = "LedgerName";
+            this.LedgerName.Width = 150;
+            // 
+            // LedgerGroup
+            // 
+            this.LedgerGroup.DataPropertyName = "LedgerGroup";
+            this.LedgerGroup.HeaderText = "LedgerGroup";
+            this.LedgerGroup.Name = "LedgerGroup";
+            // 
+            // SaveButton
+            // 
+            this.SaveButton.Location = new System.Drawing.Point(12, 399);
+            this.SaveButton.Name = "SaveButton";
+            this.SaveButton.Size = new System.Drawing.Size(120, 31);
+            this.SaveButton.TabIndex = 4;
+            this.SaveButton.Text = "Save";
+            this.SaveButton.UseVisualStyleBackColor = true;
+            this.SaveButton.Click += new System.EventHandler(this.SaveButton_Click);
+            // 
+            // BatchLable
+            // 
+            this.BatchLable.AutoSize = true;
+            this.BatchLable.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.BatchLable.Location = new System.Drawing.Point(237, 55);
+            this.BatchLable.Name = "BatchLable";
+            this.BatchLable.Size = new System.Drawing.Size(88, 13);
+            this.BatchLable.TabIndex = 7;
+            this.BatchLable.Text = "ReceiptBook :";
+            // 
+            // ReceiptBookComboBox
+            // 
+            this.ReceiptBookComboBox.FormattingEnabled = true;
+            this.ReceiptBookComboBox.Location = new System.Drawing.Point(331, 52);
+            this.ReceiptBookComboBox.Name = "ReceiptBookComboBox";
+            this.ReceiptBookComboBox.Size = new System.Drawing.Size(200, 21);
+            this.ReceiptBookComboBox.TabIndex = 6;
+            this.ReceiptBookComboBox.SelectedIndexChanged += new System.EventHandler(this.ReceiptBookComboBox_SelectedIndexChanged);
+            // 
+            // BatchLabel
+            // 
+            this.BatchLabel.AutoSize = true;
+            this.BatchLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.BatchLabel.Location = new System.Drawing.Point(11, 55);
+            this.BatchLabel.Name = "BatchLabel";
+            this.BatchLabel.Size = new System.Drawing.Size(48, 13);
+            this.BatchLabel.TabIndex = 15;
+            this.BatchLabel.Text = "Batch :";
+            // 
+            // BatchComboBox
+            // 
+            this.BatchComboBox.FormattingEnabled = true;
+            this.BatchComboBox.Location = new System.Drawing.Point(65, 52);
+            this.BatchComboBox.Name = "BatchComboBox";
+            this.BatchComboBox.Size = new System.Drawing.Size(150, 21);
+            this.BatchComboBox.TabIndex = 14;
+            this.BatchComboBox.SelectedIndexChanged += new System.EventHandler(this.BatchComboBox_SelectedIndexChanged);
+            // 
+            // IsCheckLedgerNameWithTally
+            // 
+            this.IsCheckLedgerNameWithTally.AutoSize = true;
+            this.IsCheckLedgerNameWithTally.Location = new System.Drawing.Point(546, 54);
+            this.IsCheckLedgerNameWithTally.Name = "IsCheckLedgerNameWithTally";
+            this.IsCheckLedgerNameWithTally.Size = new System.Drawing.Size(177, 17);
+            this.IsCheckLedgerNameWithTally.TabIndex = 44;
+            this.IsCheckLedgerNameWithTally.Text = "Check Ledger Name With Tally ";
+            this.IsCheckLedgerNameWithTally.UseVisualStyleBackColor = true;
+            // 
+            // label2
+            // 
+            this.label2.Location = new System.Drawing.Point(0, 0);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(35, 13);
+            this.label2.TabIndex = 0;
+            this.label2.Text = "label2";
+            // 
+            // label3
+            // 
+            this.label3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label3.ForeColor = System.Drawing.Color.DarkRed;
+            this.label3.Location = new System.Drawing.Point(207, 20);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(850, 13);
+            this.label3.TabIndex = 45;
+            this.label3.Text = "NOTE : Kindly verify the Ledger Group Name with Tally. If the name does not match Tally's predefined groups, the ledger will not be created.";
+            // 
+            // FeeHeadLedgerMapping
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.Snow;
+            this.ClientSize = new System.Drawing.Size(925, 457);
+            this.Controls.Add(this.label3);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.IsCheckLedgerNameWithTally);
+            this.Controls.Add(this.BatchLabel);
+            this.Controls.Add(this.BatchComboBox);
+            this.Controls.Add(this.BatchLable);
+            this.Controls.Add(this.ReceiptBookComboBox);
+            this.Controls.Add(this.SaveButton);
+            this.Controls.Add(this.dataGridView1);
+            this.Controls.Add(this.label1);
+            this.MinimizeBox = false;
+            this.Name = "FeeHeadLedgerMapping";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "BeltaRia";
+            this.Load += new System.EventHandler(this.FeeHeadLedgerMapping_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.DataGridView dataGridView1;
+        private System.Windows.Forms.Button SaveButton;
+        private System.Windows.Forms.Label BatchLable;
+        private System.Windows.Forms.ComboBox ReceiptBookComboBox;
+        private System.Windows.Forms.Label BatchLabel;
+        private System.Windows.Forms.ComboBox BatchComboBox;
+        private System.Windows.Forms.CheckBox IsCheckLedgerNameWithTally;
+        private System.Windows.Forms.DataGridViewTextBoxColumn FeeHeadId;
+        private System.Windows.Forms.DataGridViewTextBoxColumn FeeHeadName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn CompanyName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn LedgerName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn LedgerGroup;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label label3;
+    }
+}

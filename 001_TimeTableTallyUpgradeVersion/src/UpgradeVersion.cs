@@ -25,7 +25,7 @@ namespace TimeTableTallyUpgradeVersion
                 DataSet DsMain = new DataSet();
                 string WinRarPath = Application.StartupPath + @"\TimeTableTally.rar";
                 string ApplicationPath = Application.StartupPath + @"\Rar.exe";
-                string VersionBanAddress = "https://version.updates.example/TimeTableTally/TimeTableTally.rar";
+                string VersionBanAddress = System.Configuration.ConfigurationManager.OpenExeConfiguration(Path.Combine(Application.StartupPath, "BeltaRia.exe")).AppSettings.Settings["UpdateVersionURL"].Value + "TimeTableTally.rar";
 
                 Console.WriteLine("Please Wait New Version Downloading in Progress...");
                 var client = new WebClient();

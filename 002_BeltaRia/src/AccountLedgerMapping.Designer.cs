@@ -1,4 +1,5 @@
 using System;
+using BeltaRia.TallySyncWebReference;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
@@ -12,6 +13,7 @@ using System.Xml.Serialization;
 using System.ComponentModel;
 using System.Diagnostics;
 using Sapphire.Ohu.BusinessEntity.Framework;
+using BaseFrameworkBE = Sapphire.Ohu.BusinessEntity.Framework.BaseFrameworkBE;
 
 namespace BeltaRia
 {

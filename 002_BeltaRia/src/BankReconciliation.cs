@@ -1,4 +1,5 @@
 using System;
+using BeltaRia.TallySyncWebReference;
 using System.Data;
 using System.Collections.Generic;
 using System.Drawing;
@@ -18,7 +19,6 @@ using System.Web.Services;
 using System.Security.Policy;
 using Microsoft.CSharp;
 
-using CrystalDecisions.Shared;
 
 namespace BeltaRia
 {
@@ -124,8 +124,8 @@ namespace BeltaRia
         private void LoadDropDownListValues(ComboBox ComboboxControl, string TableName, string
             KeyFieldName, string FieldName, string Condition, int IncludeId, Sapphire.Ohu.BusinessEntity.Framework.BaseFrameworkBE.SortOrder SortOrderObj, string customSortField, bool ShowAll, DataTable dt)
         {
-            Sapphire.Ohu.BaseFramework.Utilities.CommonFunctionWin objCommonFunction = new
-            Sapphire.Ohu.BaseFramework.Utilities.CommonFunctionWin();
+            CommonFunctionWin objCommonFunction = new
+            CommonFunctionWin();
             LoadDropDown LoadDropDownObject = new LoadDropDown();
             ComboboxControl.DataSource = null;
             LoadDropDownObject.ComboBoxControlName = ComboboxControl;

@@ -13,6 +13,7 @@ using System.Reflection;
 using System.IO;
 using Excel = Microsoft.Office.Interop.Excel;
 using Sapphire.Ohu.DataAccess.Framework.BaseDA;
+using SortOrder = Sapphire.Ohu.BusinessEntity.Framework.BaseFrameworkBE.SortOrder;
 using System.Configuration;
 
 namespace BeltaRia

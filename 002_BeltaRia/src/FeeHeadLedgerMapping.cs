@@ -1,4 +1,5 @@
 using System;
+using BeltaRia.TallySyncWebReference;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;

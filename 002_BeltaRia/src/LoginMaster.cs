@@ -1,4 +1,5 @@
 using System;
+using BeltaRia.SyncWebService;
 using System.Data;
 using System.Windows.Forms;
 using System.Data.SqlClient;
@@ -13,7 +14,6 @@ using Sapphire.Ohu.BaseFramework.Utilities;
 
 
 using Sapphire.Ohu.BusinessLogic.Framework.BaseFrameworkBL;
-using Sapphire.Ohu.BaseFramework.GlobalId;
 using Sapphire.Ohu.BaseFramework.Security;
 
 

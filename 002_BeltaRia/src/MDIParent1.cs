@@ -213,7 +213,7 @@ namespace BeltaRia
             {
                 System.Reflection.Assembly asm = System.Reflection.Assembly.GetExecutingAssembly();
                 string ver = CommonFunction.Common.CheckNullString(asm.GetName().Version);
-                string url = "https://version.updates.example/TimeTableTally/";
+                string url = ConfigurationManager.AppSettings["UpdateVersionURL"];
                 string remote = CommonFunction.Common.CheckNullString(CommonFunction.Common.RemoteVersion(url + "TimeTableTallyVersionNo.txt"));
 
                 Version local1 = new Version(ver);

@@ -1,4 +1,5 @@
 using System;
+using BeltaRia.TallySyncWebReference;
 using System.ComponentModel;
 using System.Data;
 using System.Linq;

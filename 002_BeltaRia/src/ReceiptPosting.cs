@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
 using System;
+using BeltaRia.TallySyncWebReference;
 using System.Data;
 using System.Windows.Forms;
 

@@ -4,12 +4,7 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using Sapphire.Ohu.BusinessEntity.Framework;
 using Sapphire.Ohu.BusinessLogic.Framework.BaseFrameworkBL;
-using Sapphire.Ohu.BusinessLogic.Framework.SqlBL;
-using Sapphire.Ohu.BusinessLogic.Framework.TimeTable;
-using CrystalDecisions.Shared;
-using CrystalDecisions.CrystalReports.Engine;
 using System.Drawing.Printing;
-using Sapphire.Ohu.BusinessLogic.Framework.Fee;
 
 
 namespace BeltaRia

@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using Sapphire.Ohu.DataAccess.Framework.SqlDA;
 using System.Data.SqlClient;
 using Sapphire.Ohu.BusinessEntity.Framework;
 using System.CodeDom.Compiler;

@@ -394,3 +394,26 @@ public class CreateStudentLedgerMappingCompletedEventArgs : AsyncCompletedEventA
         }
     }
 }
+
+[DebuggerStepThrough]
+[DesignerCategory("code")]
+[GeneratedCode("wsdl", "4.0.30319.33440")]
+public class GetAccountLedgerMappingListCompletedEventArgs : AsyncCompletedEventArgs
+{
+    private object[] results;
+
+    internal GetAccountLedgerMappingListCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
+        : base(exception, cancelled, userState)
+    {
+        this.results = results;
+    }
+
+    public DataSet Result
+    {
+        get
+        {
+            RaiseExceptionIfNecessary();
+            return (DataSet)results[0];
+        }
+    }
+}

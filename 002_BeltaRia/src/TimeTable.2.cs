@@ -4,9 +4,6 @@ using Sapphire.Ohu.BusinessLogic;
 using Sapphire.Ohu.BusinessLogic.Framework.BaseFrameworkBL;
 using Sapphire.Ohu.BaseFramework;
 using Sapphire.Ohu.DataAccess;
-using Sapphire.TallyGateway;
-using TallyAccess;
-using CrystalDecisions.Shared;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -22,7 +19,6 @@ using System.Windows.Forms;
 using System.Globalization;
 using Newtonsoft.Json;
 using TallySapphire;
-using BeltaRia.ReportDisplay;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 
@@ -215,7 +211,7 @@ namespace BeltaRia
                             // Time-off is checked first and wins over every other marker: "####"
                             // for an off period, "****" for a blocked one (-1/-1) and blank for an
                             // empty one (0/0).
-                            IsTimeOff = TimeOffLecture(int.Parse(MainDataGridView.Columns[j].Tag.ToString()), byte.Parse(MainDataGridView.Rows[i].Tag.ToString()), int.Parse(MainDataGridView.Rows[i].Cells[0].Tag.ToString()));
+                            IsTimeOff = TimeOffLecture(int.Parse(MainDataGridView.Columns[j].Tag.ToString()), byte.Parse(MainDataGridView.Rows[i].Tag.ToString()), int.Parse(MainDataGridView.Rows[i].Cells[0].Tag.ToString()), 0, 0);
 
                             if (IsTimeOff == 1)
                             {

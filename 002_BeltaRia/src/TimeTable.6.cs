@@ -7,6 +7,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Sapphire.Ohu.BusinessEntity.Framework;
+using BaseFrameworkBE = Sapphire.Ohu.BusinessEntity.Framework.BaseFrameworkBE;
 using Sapphire.Ohu.BusinessLogic.Framework;
 using System.Globalization;
 using System.Diagnostics;
@@ -175,7 +176,7 @@ namespace BeltaRia
 
                             if (dRow.Length > 0)
                             {
-                                dtSearched = dRow.CopyToDataTable();
+                                DataTable dtSearched = dRow.CopyToDataTable();
 
                                 if (dtSearched.Rows.Count > 0)
                                 {

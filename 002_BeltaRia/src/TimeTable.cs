@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
-using ClassLibraryTimeTable;
 using System.Configuration;
 using BeltaRia.SyncWebService;
 using Sapphire.Ohu.BaseFramework.Utilities;
@@ -161,7 +160,7 @@ namespace BeltaRia
         private int SameLectureRow = 0;
         private int SameLectureCol = 0;
         private int FreeLectureInADay = 0;
-        private ProgressBarForm prgFrm = new ProgressBarForm();
+        private frmProgressBar prgFrm = new frmProgressBar("Please Wait...");
         #endregion
 
         /// <summary>

@@ -516,6 +516,14 @@ namespace BeltaRia.TallySyncWebReference {
         }
         
         /// <remarks/>
+        [global::System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetPayrollTallyPostingList", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=global::System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=global::System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public PayrollTallyPosting[] GetPayrollTallyPostingList(PayrollTallyPosting PayrollTallyPostingData) {
+            object[] results = this.Invoke("GetPayrollTallyPostingList", new object[] {
+                        PayrollTallyPostingData});
+            return ((PayrollTallyPosting[])(results[0]));
+        }
+        
+        /// <remarks/>
         [global::System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/AccountTallyPostingListGet", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=global::System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=global::System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public AccountTallyPostingGet[] AccountTallyPostingListGet(AccountTallyPostingGet AccountTallyPostingData) {
             object[] results = this.Invoke("AccountTallyPostingListGet", new object[] {
@@ -960,5 +968,26 @@ namespace BeltaRia.TallySyncWebReference {
             // Cancelled set.
             base.CancelAsync(userState);
         }
+    }
+    
+    /// <remarks/>
+    [global::System.SerializableAttribute()]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    [global::System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public class PayrollTallyPosting {
+        public int OrgGroupId { get; set; }
+        public int DepartmentId { get; set; }
+        public int ForYear { get; set; }
+        public int ForMonth { get; set; }
+        public int PayrollId { get; set; }
+        public int PayrollGroupId { get; set; }
+        public int PayrollYearId { get; set; }
+        public string ElementTitle { get; set; }
+        public string EmployeeCode { get; set; }
+        public string EmployeeName { get; set; }
+        public decimal TotalDeduction { get; set; }
+        public decimal TotalEarning { get; set; }
+        public decimal TotalAmount { get; set; }
     }
 }

@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace BeltaRia.Tests
+{
+    /// <summary>
+    /// Answers the program's modal message boxes from a WinForms timer (the modal loop keeps pumping)
+    /// and records their texts.
+    /// </summary>
+    public sealed class MessageBoxes : IDisposable
+    {
+        private static readonly FieldInfo TextField = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic)
+            .GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+
+        private readonly Timer timer = new Timer { Interval = 50 };
+        public readonly List<string> Texts = new List<string>();
+
+        public MessageBoxes(DialogResult answer = DialogResult.OK)
+        {
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form.GetType().Name == "MessageBoxForm" && form.Visible)
+                    {
+                        Texts.Add((string)TextField.GetValue(form));
+                        form.DialogResult = answer;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        public string All { get { return string.Join("\n", Texts); } }
+
+        public void Dispose()
+        {
+            timer.Dispose();
+        }
+    }
+}

@@ -9,8 +9,8 @@ namespace BeltaRia.Tests
         [Fact]
         public void StartWithClientUrlOpensDbSettingAndRefusesTheTallyModule()
         {
+            var main = new MDIParent1();
             using (var boxes = new MessageBoxes())
-            using (var main = new MDIParent1())
             {
                 main.Show();
                 Application.DoEvents();
@@ -20,6 +20,7 @@ namespace BeltaRia.Tests
                 Assert.False(main.MainMenuStrip.Items[1].Visible);
                 Assert.False(main.MainMenuStrip.Items[2].Visible);
             }
+            MessageBoxes.Close(main);
         }
     }
 }

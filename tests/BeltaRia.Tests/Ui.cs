@@ -40,5 +40,20 @@ namespace BeltaRia.Tests
         {
             timer.Dispose();
         }
+
+        /// <summary>
+        /// Closes the main window and its screens (under Mono, disposing an MDI window with open children stalls).
+        /// </summary>
+        public static void Close(Form main)
+        {
+            using (new MessageBoxes(DialogResult.Yes))
+            {
+                foreach (Form child in main.MdiChildren)
+                {
+                    child.Close();
+                }
+                main.Close();
+            }
+        }
     }
 }

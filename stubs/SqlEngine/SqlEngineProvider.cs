@@ -93,6 +93,8 @@ namespace SqlEngine
     {
         private readonly SqliteCommand inner = new SqliteCommand();
         private SqlEngineConnection connection;
+        private string translatedFrom; // the text last translated without IF, and what it came to
+        private string translated;
 
         public override string CommandText { get; set; }
         public override int CommandTimeout { get { return inner.CommandTimeout; } set { inner.CommandTimeout = value; } }
@@ -153,11 +155,18 @@ namespace SqlEngine
             {
                 throw new InvalidOperationException("The command has no connection.");
             }
+            inner.CommandType = CommandType.Text;
+            if (translatedFrom != null && translatedFrom == CommandText)
+            {
+                inner.CommandText = translated;
+                return;
+            }
             SqlTranslator translator = new SqlTranslator(connection.HasTable);
             List<string> statements = new List<string>();
-            translator.Run(CommandText ?? "", statements, condition => IsTrue(condition, statements));
-            inner.CommandType = CommandType.Text;
+            bool decided = translator.Run(CommandText ?? "", statements, condition => IsTrue(condition, statements));
             inner.CommandText = string.Join(";\n", statements);
+            translatedFrom = decided ? null : CommandText;
+            translated = inner.CommandText;
         }
 
         private bool IsTrue(string condition, List<string> pending)

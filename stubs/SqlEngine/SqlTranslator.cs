@@ -217,13 +217,41 @@ namespace SqlEngine
                 if (replacement == null) continue;
                 toks[i].Text = replacement;
                 toks.RemoveRange(i + 1, parts == 3 ? 4 : 2);
-                if (parts == 2 && (before.Is("from") || before.Is("join") || IsOp(before, ",")) && !IsAny(Prev(toks, PrevIndex(toks, i)), "delete", "*"))
+                int open = Next(toks, i);
+                if (parts == 2 && (before.Is("from") || before.Is("join")) && IsOp(At(toks, open), "("))
+                {
+                    TableFunction(toks, i, open, b);
+                    continue;
+                }
+                if (parts == 2 && (before.Is("from") || before.Is("join") || IsOp(before, ",")) && !Prev(toks, PrevIndex(toks, i)).Is("delete") && !IsOp(Prev(toks, PrevIndex(toks, i)), "*"))
                 {
                     Tok after = At(toks, Next(toks, i));
                     bool hasAlias = after.Is("as") || (after.Kind == Kind.Word && !Keywords.Contains(after.Text)) || IsOp(after, "(");
                     if (!hasAlias) toks.Insert(i + 1, new Tok(Kind.Word, " AS " + Quote(b)));
                 }
             }
+        }
+
+        /// <summary>
+        /// SQLite has no table-valued functions of its own: schema.fName(x, y) reads the table or view
+        /// schema_fName, whose columns Arg1, Arg2, ... hold the arguments each row answers.
+        /// </summary>
+        private static void TableFunction(List<Tok> toks, int name, int open, string alias)
+        {
+            int close = Match(toks, open), arg = 1, depth = 0;
+            bool empty = Next(toks, open) == close;
+            toks[name].Text = "(SELECT * FROM " + toks[name].Text + (empty ? "" : " WHERE");
+            for (int i = open; i < close && i < toks.Count; i++)
+            {
+                if (i > open && IsOp(toks[i], "(")) depth++;
+                else if (IsOp(toks[i], ")")) depth--;
+                else if (depth == 0 && IsOp(toks[i], ",")) toks[i] = new Tok(Kind.Op, ") AND Arg" + ++arg + " = (");
+            }
+            toks[open] = new Tok(Kind.Op, empty ? "" : " Arg1 = (");
+            if (close >= toks.Count) return;
+            Tok after = At(toks, Next(toks, close));
+            bool hasAlias = after.Is("as") || (after.Kind == Kind.Word && !Keywords.Contains(after.Text));
+            toks[close] = new Tok(Kind.Op, (empty ? ")" : "))") + (hasAlias ? "" : " AS " + Quote(alias)));
         }
 
         private static string Name(string schema, string table)
@@ -533,6 +561,7 @@ namespace SqlEngine
             while (first.Is("insert") || first.Is("create") || (first.Is("update") && At(toks, pos).Is("set")))
             {
                 if (pos >= toks.Count || !(toks[pos].Is("select") || toks[pos].Is("set"))) break;
+                if (first.Is("insert") && toks.Skip(begin).Take(pos - begin).Any(t => t.Is("values"))) break;
                 pos = EndOfStatement(toks, pos);
             }
             return new List<Node> { new Node { Sql = Join(toks, begin, pos) } };

@@ -120,6 +120,12 @@ namespace SqlEngine
         }
 
         public override void Cancel() { inner.Cancel(); }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) inner.Dispose();
+            base.Dispose(disposing);
+        }
         public override void Prepare() { }
         protected override DbParameter CreateDbParameter() { return inner.CreateParameter(); }
 

@@ -4,6 +4,9 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
+// The screens share one UI thread's open forms and message boxes: tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace BeltaRia.Tests
 {
     /// <summary>

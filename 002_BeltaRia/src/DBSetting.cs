@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace BeltaRia
@@ -36,6 +37,20 @@ namespace BeltaRia
         public static void SaveSettingToAppConfig(string key, string value)
         {
             Configuration config = OpenConfiguration();
+            SetSetting(config, key, value);
+            config.Save(ConfigurationSaveMode.Modified);
+            ConfigurationManager.RefreshSection("appSettings");
+            // Mono does not reread the file on RefreshSection: the value also goes into the copy it keeps.
+            object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null);
+            Configuration kept = system?.GetType().GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(system) as Configuration;
+            if (kept != null)
+            {
+                SetSetting(kept, key, value);
+            }
+        }
+
+        private static void SetSetting(Configuration config, string key, string value)
+        {
             if (config.AppSettings.Settings[key] == null)
             {
                 config.AppSettings.Settings.Add(key, value);
@@ -44,8 +59,6 @@ namespace BeltaRia
             {
                 config.AppSettings.Settings[key].Value = value;
             }
-            config.Save(ConfigurationSaveMode.Modified);
-            ConfigurationManager.RefreshSection("appSettings");
         }
 
         private static Configuration OpenConfiguration()

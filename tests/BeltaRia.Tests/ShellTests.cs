@@ -22,5 +22,63 @@ namespace BeltaRia.Tests
             }
             MessageBoxes.Close(main);
         }
+    
+        [Fact]
+        public void DbSettingSavesTheClientUrlWhichTheProxyAndTheNextStartRead()
+        {
+            string url = DBSetting.GetSettingFromAppConfig("TallyServiceURL");
+            try
+            {
+                var main = new MDIParent1();
+                using (new MessageBoxes())
+                {
+                    main.Show();
+                    var form = (DBSetting)main.MdiChildren.Single();
+                    var grid = form.Controls.OfType<DataGridView>().Single();
+                    grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "TallyServiceURL").Cells[1].Value = "http://localhost:1";
+                    form.Controls.OfType<Button>().Single().PerformClick();
+                }
+                MessageBoxes.Close(main);
+
+                Assert.Equal("http://localhost:1", DBSetting.GetSettingFromAppConfig("TallyServiceURL"));
+                Assert.Equal("http://localhost:1/Services/TallySyncWebService.asmx", new TallySyncWebReference.TallySyncWebService().Url);
+
+                DBSetting.SaveSettingToAppConfig("TallyServiceURL", "");
+                var next = new MDIParent1();
+                using (var boxes = new MessageBoxes())
+                {
+                    next.Show();
+                    Assert.Contains("The Client URL is not set", boxes.All);
+                    Assert.IsType<DBSetting>(next.MdiChildren.Single());
+                }
+                MessageBoxes.Close(next);
+            }
+            finally
+            {
+                DBSetting.SaveSettingToAppConfig("TallyServiceURL", url);
+            }
+        }
+
+        [Fact]
+        public void ExitAsksAndNoKeepsTheProgramOpen()
+        {
+            var main = new MDIParent1();
+            using (new MessageBoxes())
+            {
+                main.Show();
+            }
+            using (var boxes = new MessageBoxes(DialogResult.No))
+            {
+                main.Close();
+                main.MainMenuStrip.Items[5].PerformClick();
+                Assert.Equal(2, boxes.Texts.Count(t => t == "Do you want to Exit?"));
+                Assert.False(main.IsDisposed);
+            }
+            using (new MessageBoxes(DialogResult.Yes))
+            {
+                main.MainMenuStrip.Items[5].PerformClick();
+            }
+            Assert.True(main.IsDisposed);
+        }
     }
 }

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Configuration;
 using System.Reflection;
+using System.Web.Configuration;
 using System.Windows.Forms;
 
 // The screens share one UI thread's open forms and message boxes: tests run one at a time.
@@ -20,6 +22,16 @@ namespace BeltaRia.Tests
 
         private readonly Timer timer = new Timer { Interval = 50 };
         public readonly List<string> Texts = new List<string>();
+
+        static MessageBoxes()
+        {
+            // Under Mono, outside the default application domain, ASP.NET's configuration manager replaces the
+            // program's settings with an empty web configuration when the first web service client is created.
+            FieldInfo field = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
+            object system = field.GetValue(null);
+            WebConfigurationManager.GetWebApplicationSection("system.web/webServices");
+            field.SetValue(null, system);
+        }
 
         public MessageBoxes(DialogResult answer = DialogResult.OK)
         {

@@ -17,8 +17,8 @@ namespace BeltaRia.Tests
 
                 Assert.Contains("Access to the Tally Module is not granted", boxes.All);
                 Assert.IsType<DBSetting>(main.MdiChildren.Single());
-                Assert.False(main.MainMenuStrip.Items[1].Visible);
-                Assert.False(main.MainMenuStrip.Items[2].Visible);
+                Assert.False(main.MainMenuStrip.Items["tallyToolStripMenuItem"].Visible);
+                Assert.False(main.MainMenuStrip.Items["tallyAccountToolStripMenuItem"].Visible);
             }
             MessageBoxes.Close(main);
         }
@@ -70,13 +70,13 @@ namespace BeltaRia.Tests
             using (var boxes = new MessageBoxes(DialogResult.No))
             {
                 main.Close();
-                main.MainMenuStrip.Items[5].PerformClick();
+                main.MainMenuStrip.Items["exitToolStripMenuItem1"].PerformClick();
                 Assert.Equal(2, boxes.Texts.Count(t => t == "Do you want to Exit?"));
                 Assert.False(main.IsDisposed);
             }
             using (new MessageBoxes(DialogResult.Yes))
             {
-                main.MainMenuStrip.Items[5].PerformClick();
+                main.MainMenuStrip.Items["exitToolStripMenuItem1"].PerformClick();
             }
             Assert.True(main.IsDisposed);
         }

@@ -23,7 +23,9 @@ namespace UpdateRunner
                 }
             };
             timer.Start();
-            new BeltaRia.MDIParent1().MainMenuStrip.Items[4].PerformClick();
+            BeltaRia.MDIParent1 main = new BeltaRia.MDIParent1();
+            main.Show();
+            main.MainMenuStrip.Items["UpdateVersionToolStripClick"].PerformClick();
         }
     }
 }

@@ -27,11 +27,11 @@ namespace BeltaRia.Tests
         internal static void KeepTheTestConfiguration()
         {
             FieldInfo configSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
-            if (configSystem == null)
+            // Reading appSettings first makes ConfigurationManager set up the test's own configuration system.
+            if (configSystem == null || ConfigurationManager.AppSettings == null)
             {
                 return;
             }
-            ConfigurationManager.AppSettings.Get(0);
             object own = configSystem.GetValue(null);
             RuntimeHelpers.RunClassConstructor(typeof(HttpRuntime).TypeHandle);
             configSystem.SetValue(null, own);

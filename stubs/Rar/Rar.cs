@@ -11,7 +11,8 @@ namespace Rar
     {
         private static int Main(string[] args)
         {
-            string[] files = args.Where(a => !a.StartsWith("-")).Skip(1).ToArray();
+            // The updater passes Windows paths (folder\file): unar takes them with forward slashes.
+            string[] files = args.Where(a => !a.StartsWith("-")).Skip(1).Select(a => a.Replace('\\', '/')).ToArray();
             if (args.Length == 0 || args[0] != "x" || files.Length == 0)
             {
                 Console.Error.WriteLine("usage: Rar x -o+ archive [folder]");

@@ -79,7 +79,7 @@ namespace BeltaRia.Tests
         {
             return Directory.GetDirectories("/proc").Any(p =>
             {
-                try { return File.ReadAllText(p + "/cmdline").Contains(Path.Combine(folder, exe)); } catch (Exception) { return false; }
+                try { string command = File.ReadAllText(p + "/cmdline"); return command.Contains(folder) && command.Contains(exe); } catch (Exception) { return false; }
             });
         }
 

@@ -8,6 +8,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
 namespace SqlEngine
@@ -170,9 +172,70 @@ namespace SqlEngine
             SqlTranslator translator = new SqlTranslator(connection.HasTable);
             List<string> statements = new List<string>();
             bool decided = translator.Run(CommandText ?? "", statements, condition => IsTrue(condition, statements));
+            if (statements.Count > 0 && SqlTranslator.IsQuery(statements[statements.Count - 1]))
+            {
+                statements[statements.Count - 1] = KeepIsNullTypes(statements[statements.Count - 1]);
+            }
             inner.CommandText = string.Join(";\n", statements);
             translatedFrom = decided ? null : CommandText;
             translated = inner.CommandText;
+        }
+
+        /// <summary>
+        /// T-SQL's ISNULL(column, x) keeps the column's type (a bit stays a bit); SQLite's IFNULL gives a plain
+        /// number. A TYPES line before the query gives each such result column the declared type of its column.
+        /// </summary>
+        private string KeepIsNullTypes(string query)
+        {
+            Match select = Regex.Match(query, @"^\s*SELECT\s+(?:DISTINCT\s+)?", RegexOptions.IgnoreCase);
+            if (!select.Success || query.IndexOf("IFNULL", StringComparison.OrdinalIgnoreCase) < 0)
+            {
+                return query;
+            }
+            List<string> items = new List<string>();
+            int depth = 0, start = select.Length, i = start;
+            for (; i < query.Length; i++)
+            {
+                char c = query[i];
+                if (c == '(') depth++;
+                else if (c == ')') depth--;
+                else if (c == '\'') i = query.IndexOf('\'', i + 1) < 0 ? query.Length : query.IndexOf('\'', i + 1);
+                else if (depth == 0 && c == ',') { items.Add(query.Substring(start, i - start)); start = i + 1; }
+                else if (depth == 0 && Regex.IsMatch(query.Substring(i), @"^FROM\b", RegexOptions.IgnoreCase) && !char.IsLetterOrDigit(query[i - 1])) break;
+            }
+            items.Add(query.Substring(start, Math.Min(i, query.Length) - start));
+            List<string> tables = Regex.Matches(query, @"\b(?:FROM|JOIN)\s+\[?(\w+)\]?", RegexOptions.IgnoreCase).Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+            string[] types = new string[items.Count];
+            bool any = false;
+            for (int k = 0; k < items.Count; k++)
+            {
+                Match isNull = Regex.Match(items[k], @"^\s*IFNULL\s*\(\s*(?:[\w\[\]]+\.)*\[?(\w+)\]?\s*,", RegexOptions.IgnoreCase);
+                types[k] = isNull.Success ? DeclaredType(tables, isNull.Groups[1].Value) : "";
+                any |= types[k] != "";
+            }
+            return any ? "TYPES " + string.Join(", ", types) + ";\n" + query : query;
+        }
+
+        private string DeclaredType(List<string> tables, string column)
+        {
+            foreach (string table in tables)
+            {
+                using (SqliteCommand command = connection.Inner.CreateCommand())
+                {
+                    command.CommandText = "PRAGMA table_info(\"" + table.Replace("\"", "") + "\")";
+                    using (SqliteDataReader reader = command.ExecuteReader())
+                    {
+                        while (reader.Read())
+                        {
+                            if (string.Equals(Convert.ToString(reader["name"]), column, StringComparison.OrdinalIgnoreCase))
+                            {
+                                return Regex.Replace(Convert.ToString(reader["type"]), @"\(.*", "");
+                            }
+                        }
+                    }
+                }
+            }
+            return "";
         }
 
         private bool IsTrue(string condition, List<string> pending)

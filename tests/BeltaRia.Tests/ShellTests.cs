@@ -13,7 +13,6 @@ namespace BeltaRia.Tests
             using (var boxes = new MessageBoxes())
             {
                 main.Show();
-                Application.DoEvents();
 
                 Assert.Contains("Access to the Tally Module is not granted", boxes.All);
                 Assert.IsType<DBSetting>(main.MdiChildren.Single());

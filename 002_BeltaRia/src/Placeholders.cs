@@ -3,15 +3,6 @@ using System.Windows.Forms;
 namespace BeltaRia
 {
     // PLACEHOLDERS (compile only) — each is replaced by its issue's work.
-    public class TimeTableSchemaNameForm : Form
-    {
-        public void GetDataset(int schemaId, string schemaName) { throw new System.NotImplementedException(); }
-    }
     public class StudentLedgerMappingForm : Form { }
     public class JournalPosting : Form { }
-    public partial class TimeTable
-    {
-        private void InitializeComponent() { }
-        private ComboBox ClassTimeTableReportComboBox;
-    }
 }

@@ -174,6 +174,7 @@ namespace BeltaRia
                 ds = CF.GetDataSetOLEDB("Select TD.EmployeeId,TD.SubjectId,T.DivisionId,T.DayId,T.LectureNumber From tTimeTable T,tTimeTableDetail TD Where T.Id=TD.timeTableId AND T.TimeTableSchemaId = " + CommonFunctionWin.TimeTableSchemaId);
                 // Cached as NotRemovable so the detail rows used for extra teacher codes stay
                 // available for later lookups.
+                AppGlobel.Cache.Remove("TimeTableDetail");
                 AppGlobel.Cache.Insert("TimeTableDetail", ds, null, Cache.NoAbsoluteExpiration, Cache.NoSlidingExpiration, System.Web.Caching.CacheItemPriority.NotRemovable, null);
                 dsTimeTableDetailPlacement = AppGlobel.Cache["TimeTableDetail"] as System.Data.DataSet;
                 for (int i = 0; i < MainDataGridView.Rows.Count; i++)

@@ -404,8 +404,8 @@ namespace BeltaRia
 
                                                 //Assing Teacher COunt Class
                                                 var Cntxzy = from cust in dtTimeTable.AsEnumerable()
-                                                             where cust.Field<int>("DayId") == int.Parse(dtTimeTableTemp.Rows[i]["DayId"].ToString()) &&
-                                                                        cust.Field<int>("LectureNumber") == int.Parse(dtTimeTableTemp.Rows[i]["LectureNumber"].ToString()) &&
+                                                             where cust.Field<byte>("DayId") == int.Parse(dtTimeTableTemp.Rows[i]["DayId"].ToString()) &&
+                                                                        cust.Field<byte>("LectureNumber") == int.Parse(dtTimeTableTemp.Rows[i]["LectureNumber"].ToString()) &&
                                                                         cust.Field<int>("DivisionId") == int.Parse(dtTimeTableTemp.Rows[i]["DivisionId"].ToString())
                                                              select cust;
                                                 // The assignment is written straight into the

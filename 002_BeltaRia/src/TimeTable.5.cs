@@ -230,7 +230,7 @@ namespace BeltaRia
             {
                 var dr = dtTimeTable.AsEnumerable()
                         .Where(x => x.Field<int>("DivisionId") == int.Parse(MainDataGridView.Columns[ColId].Tag.ToString()))
-                        .Where(y => y.Field<Int16>("DayId") == int.Parse(MainDataGridView.Rows[RowId].Tag.ToString()))
+                        .Where(y => y.Field<byte>("DayId") == int.Parse(MainDataGridView.Rows[RowId].Tag.ToString()))
                         .Where(z => (byte)z.Field<byte>("LectureNumber") == int.Parse(MainDataGridView.Rows[RowId].Cells[0].Tag.ToString()))
                         .Where(z => (byte)z.Field<byte>("LockNo") != 1).ToList();
 
@@ -288,7 +288,7 @@ namespace BeltaRia
             {
                 var dr = dtTimeTable.AsEnumerable()
                 .Where(x => x.Field<int>("DivisionId") == DivisionId)
-                .Where(y => (Int16)y.Field<Int16>("DayId") == DayId)
+                .Where(y => (Int16)y.Field<byte>("DayId") == DayId)
                 .Where(z => (byte)z.Field<byte>("LectureNumber") == LeactureNumber)
                 .Where(z => (byte)z.Field<byte>("LockNo") != 1).ToList();
 
@@ -311,7 +311,7 @@ namespace BeltaRia
                 var dr = dtTimeTable.AsEnumerable()
                 .Where(w => w.Field<int>("DivisionId") == DivisionId)
                 .Where(x => x.Field<int>("SubjectId") == SubjectId)
-                .Where(y => (Int16)y.Field<Int16>("DayId") == DayId)
+                .Where(y => (Int16)y.Field<byte>("DayId") == DayId)
                 .Where(z => (byte)z.Field<byte>("LectureNumber") == LeactureNumber)
                 .Where(z => (byte)z.Field<byte>("LockNo") != 1).ToList();
 

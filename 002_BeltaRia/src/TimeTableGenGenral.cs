@@ -81,6 +81,7 @@ namespace BeltaRia
                                     for (int rTT = 0; rTT < dtDivision.Rows.Count; rTT++)
                                     {
                                         drt = dtTimeTable.NewRow();
+                                        drt["Id"] = Convert.ToInt64(dtTimeTable.Compute("Max(Id)", "")) + 1;
                                         drt["TimeTableSchemaId"] = CommonFunctionWin.TimeTableSchemaId.ToString();
                                         drt["EmployeeId"] = 0;
                                         drt["DivisionId"] = int.Parse(dtDivision.Rows[rTT]["Id"].ToString());
@@ -101,7 +102,7 @@ namespace BeltaRia
                             else
                             {
                                 // Id numbering restarts at 1 for each setup row handled here.
-                                ID = 1;
+                                ID = Convert.ToInt64(dtTimeTable.Compute("Max(Id)", "")) + 1;
                                 for (int d1 = 0; d1 < int.Parse(ds.Tables[0].Rows[j][0].ToString()); d1++)
                                 {
                                     for (int d = 0; d < dtDivision.Rows.Count; d++)
@@ -113,9 +114,9 @@ namespace BeltaRia
                                         // Finds whether this division already has the slot for
                                         // this day and lecture.
                                         List<DataRow> rows = dtTimeTable.AsEnumerable()
-                            .Where(myRow => myRow["DivisionId"].Equals(dtDivision.Rows[d]["Id"].ToString()))
-                            .Where(myRow => myRow["DayId"].Equals(ds.Tables[0].Rows[j][1].ToString()))
-                            .Where(myRow => myRow["LectureNumber"].Equals(d1 + 1))
+                            .Where(myRow => myRow["DivisionId"].ToString().Equals(dtDivision.Rows[d]["Id"].ToString()))
+                            .Where(myRow => myRow["DayId"].ToString().Equals(ds.Tables[0].Rows[j][1].ToString()))
+                            .Where(myRow => myRow["LectureNumber"].ToString().Equals((d1 + 1).ToString()))
                             .ToList();
                                         // At the first division that already has this slot, the
                                         // division loop ends and moves on to the next lecture.

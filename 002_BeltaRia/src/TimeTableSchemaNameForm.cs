@@ -123,6 +123,8 @@ namespace BeltaRia
 
         private static void Insert(string key, DataSet ds)
         {
+            // Mono's cache cannot replace a NotRemovable item in place: the old one is removed first.
+            AppGlobel.Cache.Remove(key);
             AppGlobel.Cache.Insert(key, ds, null, Cache.NoAbsoluteExpiration, Cache.NoSlidingExpiration, CacheItemPriority.NotRemovable, null);
         }
     }

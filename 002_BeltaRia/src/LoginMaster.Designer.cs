@@ -40,6 +40,7 @@ namespace BeltaRia
             this.ImportTimeTableSchemaButton = new System.Windows.Forms.Button();
             this.panel1 = new System.Windows.Forms.Panel();
             this.LoginButtonId = new System.Windows.Forms.Button();
+            this.TimeTableSchemaButton = new System.Windows.Forms.Button();
             this.PasswordLable = new System.Windows.Forms.Label();
             this.UserNameLable = new System.Windows.Forms.Label();
             this.BatchLable = new System.Windows.Forms.Label();
@@ -115,6 +116,7 @@ namespace BeltaRia
             this.panel1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.panel1.Controls.Add(this.LoginButtonId);
+            this.panel1.Controls.Add(this.TimeTableSchemaButton);
             this.panel1.Controls.Add(this.PasswordLable);
             this.panel1.Controls.Add(this.UserNameLable);
             this.panel1.Controls.Add(this.BatchLable);
@@ -140,6 +142,18 @@ namespace BeltaRia
             this.LoginButtonId.Text = "Login";
             this.LoginButtonId.UseVisualStyleBackColor = false;
             this.LoginButtonId.Click += new System.EventHandler(this.LoginButtonId_Click);
+            // 
+            // TimeTableSchemaButton
+            // 
+            this.TimeTableSchemaButton.BackColor = System.Drawing.Color.Salmon;
+            this.TimeTableSchemaButton.Font = new System.Drawing.Font("Calibri", 9F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.TimeTableSchemaButton.Location = new System.Drawing.Point(229, 159);
+            this.TimeTableSchemaButton.Name = "TimeTableSchemaButton";
+            this.TimeTableSchemaButton.Size = new System.Drawing.Size(123, 23);
+            this.TimeTableSchemaButton.TabIndex = 6;
+            this.TimeTableSchemaButton.Text = "Time Table Schema";
+            this.TimeTableSchemaButton.UseVisualStyleBackColor = false;
+            this.TimeTableSchemaButton.Click += new System.EventHandler(this.TimeTableSchemaButton_Click);
             // 
             // PasswordLable
             // 
@@ -249,6 +263,7 @@ namespace BeltaRia
         private Button ImportTimeTableSchemaButton;
         private Panel panel1;
         private Button LoginButtonId;
+        private Button TimeTableSchemaButton;
         private Label PasswordLable;
         private Label UserNameLable;
         private Label BatchLable;

@@ -138,7 +138,7 @@ namespace BeltaRia
 
         private void masterToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.ShowOrActivateForm<TimeTableSchemaNameForm>();
+            this.ShowOrActivateForm<LoginMaster>();
         }
 
         private void receiptBookComapnyMappingToolStripMenuItem_Click(object sender, EventArgs e)

@@ -151,7 +151,7 @@ namespace BeltaRia
                                         // The first unlocked row of the division with SubjectId 0
                                         // receives the teacher and subject. Locked rows are never
                                         // written here.
-                                        var rowUpdates = dtTimeTable.AsEnumerable().Where(x => int.Parse(x["DivisionId"].ToString()) == int.Parse(dtTimeTableTemp.Rows[i]["DivisionId"].ToString())).Where(x => int.Parse(x["SubjectId"].ToString()) == 0).Where(x => x.Field<byte>("LockNo") == 0).ToList();
+                                        var rowUpdates = dtTimeTable.AsEnumerable().Where(x => int.Parse(x["DivisionId"].ToString()) == int.Parse(dtTimeTableTemp.Rows[i]["DivisionId"].ToString())).Where(x => x["DayId"].ToString() == dtTimeTableTemp.Rows[i]["DayId"].ToString() && x["LectureNumber"].ToString() == dtTimeTableTemp.Rows[i]["LectureNumber"].ToString()).Where(x => int.Parse(x["SubjectId"].ToString()) == 0).Where(x => x.Field<byte>("LockNo") == 0).ToList();
                                         if (rowUpdates.Count > 0)
                                         {
                                             rowUpdates[0]["EmployeeId"] = dtSelectedRows.Rows[j]["EmployeeId"];
@@ -285,7 +285,7 @@ namespace BeltaRia
 
                                 if (int.Parse(dt1.Rows[i]["NoOfLecture"].ToString()) - z > 0)
                                 {
-                                    var rowUpdates = dtTimeTable.AsEnumerable().Where(x => int.Parse(x["DivisionId"].ToString()) == int.Parse(dtTimeTable1.Rows[j]["DivisionId"].ToString())).Where(x => int.Parse(x["SubjectId"].ToString()) == 0).Where(x => x.Field<byte>("LockNo") == 0).ToList();
+                                    var rowUpdates = dtTimeTable.AsEnumerable().Where(x => int.Parse(x["DivisionId"].ToString()) == int.Parse(dtTimeTable1.Rows[j]["DivisionId"].ToString())).Where(x => x["DayId"].ToString() == dtTimeTable1.Rows[j]["DayId"].ToString() && x["LectureNumber"].ToString() == dtTimeTable1.Rows[j]["LectureNumber"].ToString()).Where(x => int.Parse(x["SubjectId"].ToString()) == 0).Where(x => x.Field<byte>("LockNo") == 0).ToList();
                                     if (rowUpdates.Count > 0)
                                     {
                                         rowUpdates[0]["EmployeeId"] = ClassTeacherId;

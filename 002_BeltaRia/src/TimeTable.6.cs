@@ -650,13 +650,13 @@ namespace BeltaRia
                     {
                         List<DataRow> lstIds = (from myRow in dtTimeTable.AsEnumerable()
 
-                                                where myRow.Field<string>("DivisionId")
+                                                where myRow["DivisionId"].ToString()
                                                 == dtTimeTable.Rows[i]["DivisionId"].ToString()
                                                 where myRow.Field<byte>("DayId") == byte.Parse(dtTimeTable.Rows[i]["DayId"].ToString())
                                                 where myRow.Field<byte>("LectureNumber")
                                                 == byte.Parse(dtTimeTable.Rows[i]["LectureNumber"].ToString())
                                                 && (myRow.Field<int>("SubjectId") == Convert.ToInt32(dtTimeTable.Rows[i]["SubjectId"].ToString())
-                                                && myRow.Field<int>("EmployeeId") == Convert.ToInt32(dtTimeTable.Rows[i]["EmployeeId"].ToString()))
+                                                && myRow.Field<long>("EmployeeId") == Convert.ToInt64(dtTimeTable.Rows[i]["EmployeeId"].ToString()))
                                                 select myRow).ToList<DataRow>();
 
                         if (lstIds.Count > 0)

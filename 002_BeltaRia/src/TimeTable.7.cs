@@ -48,7 +48,6 @@ namespace BeltaRia
 		{
 			UnsetColorToolStripMenuItem.Checked = !UnsetColorToolStripMenuItem.Checked;
 			setColorToolStripMenuItem.Checked = false;
-			UnsetColorToolStripMenuItem.Checked = false;
 			normalModeToolStripMenuItem.Checked = true;
 			eraseModeToolStripMenuItem.Checked = false;
 			drageAndDropModeToolStripMenuItem.Checked = false;
@@ -158,8 +157,8 @@ namespace BeltaRia
 					MainDataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.BackColor = ColorTextBox.BackColor;
 					// The row is matched by timetable id (the grid's tag), day and lecture number;
 					// only the first match is changed.
-					List<DataRow> list = dtTimeTable.AsEnumerable().Where((DataRow x) => x.Field<string>("TimeTableId") == MainDataGridView.Tag.ToString()).Where((DataRow x) => x.Field<string>("Day") == MainDataGridView.Rows[e.RowIndex].Tag.ToString())
-						.Where((DataRow x) => x.Field<string>("LecNo") == MainDataGridView.Rows[e.RowIndex].Cells[0].Tag.ToString())
+					List<DataRow> list = dtTimeTable.AsEnumerable().Where((DataRow x) => x["DivisionId"].ToString() == MainDataGridView.Columns[e.ColumnIndex].Tag.ToString()).Where((DataRow x) => x["DayId"].ToString() == MainDataGridView.Rows[e.RowIndex].Tag.ToString())
+						.Where((DataRow x) => x["LectureNumber"].ToString() == MainDataGridView.Rows[e.RowIndex].Cells[0].Tag.ToString())
 						.ToList();
 					if (list.Count > 0)
 					{
@@ -176,8 +175,8 @@ namespace BeltaRia
 					// Clearing paints the cell with the same back colour as PeriodFromTextBox,
 					// which serves as the plain cell colour.
 					MainDataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.BackColor = PeriodFromTextBox.BackColor;
-					List<DataRow> list2 = dtTimeTable.AsEnumerable().Where((DataRow x) => x.Field<string>("TimeTableId") == MainDataGridView.Tag.ToString()).Where((DataRow x) => x.Field<string>("Day") == MainDataGridView.Rows[e.RowIndex].Tag.ToString())
-						.Where((DataRow x) => x.Field<string>("LecNo") == MainDataGridView.Rows[e.RowIndex].Cells[0].Tag.ToString())
+					List<DataRow> list2 = dtTimeTable.AsEnumerable().Where((DataRow x) => x["DivisionId"].ToString() == MainDataGridView.Columns[e.ColumnIndex].Tag.ToString()).Where((DataRow x) => x["DayId"].ToString() == MainDataGridView.Rows[e.RowIndex].Tag.ToString())
+						.Where((DataRow x) => x["LectureNumber"].ToString() == MainDataGridView.Rows[e.RowIndex].Cells[0].Tag.ToString())
 						.ToList();
 					if (list2.Count > 0)
 					{

@@ -454,9 +454,9 @@ namespace BeltaRia
                                     if (dtlock.Rows.Count == 0)
                                     {
                                         List<DataRow> rows = dtTimeTable.AsEnumerable()
-                                        .Where(myRow => myRow["DivisionId"].Equals(dtDS.Rows[di]["DivisionId"].ToString()))
+                                        .Where(myRow => myRow["DivisionId"].ToString().Equals(dtDS.Rows[di]["DivisionId"].ToString()))
                                         .Where(myRow => myRow["DayId"].Equals(byte.Parse(dtDS.Rows[di]["DayId"].ToString())))
-                                        .Where(myRow => myRow["LectureNumber"].Equals(int.Parse(dtDS.Rows[di]["LectureNumber"].ToString())))
+                                        .Where(myRow => myRow["LectureNumber"].Equals(byte.Parse(dtDS.Rows[di]["LectureNumber"].ToString())))
                                         .ToList();
                                         if (rows.Count > 0)
                                         {

@@ -41,11 +41,13 @@ namespace BeltaRia
                     MessageBox.Show("Error in Loading TimeTable Schema Data!!!" + Environment.NewLine + ex.Message);
                     return;
                 }
+                // As LoginMaster opens it, but not docked: under Mono a docked, maximized MDI child that
+                // pumps messages while it loads (the timetable does) resizes itself endlessly.
+                Hide();
                 TimeTable MasterFrm = new TimeTable();
                 MasterFrm.MdiParent = MdiParent;
                 MasterFrm.ShowIcon = false;
                 MasterFrm.ControlBox = false;
-                MasterFrm.Dock = DockStyle.Fill;
                 MasterFrm.Text = string.Empty;
                 MasterFrm.WindowState = FormWindowState.Maximized;
                 MasterFrm.Show();

@@ -7,8 +7,6 @@ namespace BeltaRia
     {
         public void GetDataset(int schemaId, string schemaName) { throw new System.NotImplementedException(); }
     }
-    public class StudentLedgerMappingForm : Form { }
-    public class JournalPosting : Form { }
     public partial class TimeTable
     {
         private void InitializeComponent() { }

@@ -4,6 +4,9 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
+// The screens share one UI thread's open forms and message boxes: tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace BeltaRia.Tests
 {
     /// <summary>
@@ -39,6 +42,21 @@ namespace BeltaRia.Tests
         public void Dispose()
         {
             timer.Dispose();
+        }
+
+        /// <summary>
+        /// Closes the main window and its screens (under Mono, disposing an MDI window with open children stalls).
+        /// </summary>
+        public static void Close(Form main)
+        {
+            using (new MessageBoxes(DialogResult.Yes))
+            {
+                foreach (Form child in main.MdiChildren)
+                {
+                    child.Close();
+                }
+                main.Close();
+            }
         }
     }
 }

@@ -111,7 +111,7 @@ namespace BeltaRia
                             // Index.
                             if (bool.Parse(dataGridView1.Rows[i].Cells[17].Value.ToString()))
                             {
-                                dataGridView1.Rows[i].Cells[5].ReadOnly = true;                                
+                                dataGridView1.Rows[i].Cells[17].ReadOnly = true;                                
                             }
                         }
                     }

@@ -149,7 +149,10 @@ namespace BeltaRia
 
                 foreach (DataGridViewRow row in dataGridView1.Rows)
                 {
-                    string LedgerNameValue = Convert.ToString(row.Cells["LedgerName"].Value);
+                    string LedgerNameValue = Common.CheckNullString(row.Cells["LedgerName"].Value);
+                    // A student without a ledger name is left unmapped.
+                    if (LedgerNameValue == "")
+                        continue;
                     if (IsCheckLedgerNameWithTally.Checked)
                     {
                         // A ledger Tally does not have skips the row: not mapped, not created.
@@ -167,9 +170,8 @@ namespace BeltaRia
                     sbSaveXML.Append("ReceiptBookId = '" + ReceiptBookId + "' ");
                     sbSaveXML.Append("/>\r\n");
 
-                    if (row.Cells["LedgerName"].Value != null)
-                        ResponseStr = Tallyobj.SentDataToTally(
-                            Tallyobj.CreateLedger(LedgerNameValue, StudentLedgerGroup, "Create", Convert.ToString(row.Cells["CompanyName"].Value), IsCostCentre), TallyODBCServer);
+                    ResponseStr = Tallyobj.SentDataToTally(
+                        Tallyobj.CreateLedger(LedgerNameValue, StudentLedgerGroup, "Create", Convert.ToString(row.Cells["CompanyName"].Value), IsCostCentre), TallyODBCServer);
                 }
                 sbSaveXML.Append("</Table>");
                 long i = TimeTableSyncWebServiceObject.CreateStudentLedgerMapping(sbSaveXML.ToString());

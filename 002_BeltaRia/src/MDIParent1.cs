@@ -111,7 +111,7 @@ namespace BeltaRia
                     form.MdiParent = this;
                     form.ShowIcon = false;
                     form.ControlBox = false;
-                    form.Dock = DockStyle.Fill;
+                    // Maximized fills the window; docking it as well resizes the screen without end under Mono.
                     form.Text = string.Empty;
                     this.WindowState = FormWindowState.Maximized;
                     form.WindowState = FormWindowState.Maximized;

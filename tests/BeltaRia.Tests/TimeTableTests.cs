@@ -57,7 +57,8 @@ namespace BeltaRia.Tests
 
         private static void Click(TimeTable tt, string item)
         {
-            Get<ToolStripItem>(tt, item).PerformClick();
+            object control = Get<object>(tt, item);
+            if (control is Button) ((Button)control).PerformClick(); else ((ToolStripItem)control).PerformClick();
             Application.DoEvents();
         }
 

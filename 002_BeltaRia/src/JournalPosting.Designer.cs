@@ -27,11 +27,8 @@ namespace BeltaRia
             this.label1 = new System.Windows.Forms.Label();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
             this.ReceiptDate = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.FeeHeadName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Amount = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.Narration = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.LedgerName = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.FeeId = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.SaveButton = new System.Windows.Forms.Button();
             this.BatchLable = new System.Windows.Forms.Label();
             this.ReceiptBookComboBox = new System.Windows.Forms.ComboBox();
@@ -66,11 +63,8 @@ namespace BeltaRia
             this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView1.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.ReceiptDate,
-            this.FeeHeadName,
             this.Amount,
-            this.Narration,
-            this.LedgerName,
-            this.FeeId});
+            this.LedgerName});
             this.dataGridView1.Location = new System.Drawing.Point(13, 103);
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.Size = new System.Drawing.Size(766, 305);
@@ -84,14 +78,6 @@ namespace BeltaRia
             this.ReceiptDate.ReadOnly = true;
             this.ReceiptDate.Width = 150;
             // 
-            // FeeHeadName
-            // 
-            this.FeeHeadName.DataPropertyName = "FeeName";
-            this.FeeHeadName.HeaderText = "FeeHeadName";
-            this.FeeHeadName.Name = "FeeHeadName";
-            this.FeeHeadName.ReadOnly = true;
-            this.FeeHeadName.Width = 200;
-            // 
             // Amount
             // 
             this.Amount.DataPropertyName = "Amount";
@@ -99,26 +85,13 @@ namespace BeltaRia
             this.Amount.Name = "Amount";
             this.Amount.ReadOnly = true;
             // 
-            // Narration
-            // 
-            this.Narration.DataPropertyName = "Narration";
-            this.Narration.HeaderText = "Narration";
-            this.Narration.Name = "Narration";
-            this.Narration.Width = 200;
-            // 
             // LedgerName
             // 
+            this.LedgerName.DataPropertyName = "LedgerName";
             this.LedgerName.HeaderText = "LedgerName";
             this.LedgerName.Name = "LedgerName";
             this.LedgerName.ReadOnly = true;
-            this.LedgerName.Width = 150;
-            // 
-            // FeeId
-            // 
-            this.FeeId.DataPropertyName = "FeeId";
-            this.FeeId.HeaderText = "FeeId";
-            this.FeeId.Name = "FeeId";
-            this.FeeId.Visible = false;
+            this.LedgerName.Width = 250;
             // 
             // SaveButton
             // 
@@ -258,11 +231,8 @@ namespace BeltaRia
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.DataGridView dataGridView1;
         private System.Windows.Forms.DataGridViewTextBoxColumn ReceiptDate;
-        private System.Windows.Forms.DataGridViewTextBoxColumn FeeHeadName;
         private System.Windows.Forms.DataGridViewTextBoxColumn Amount;
-        private System.Windows.Forms.DataGridViewTextBoxColumn Narration;
         private System.Windows.Forms.DataGridViewTextBoxColumn LedgerName;
-        private System.Windows.Forms.DataGridViewTextBoxColumn FeeId;
         private System.Windows.Forms.Button SaveButton;
         private System.Windows.Forms.Label BatchLable;
         private System.Windows.Forms.ComboBox ReceiptBookComboBox;

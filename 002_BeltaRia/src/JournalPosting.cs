@@ -11,8 +11,8 @@ namespace BeltaRia
 {
     /// <summary>
     /// With Tally.JournalPostingBy = InvoiceWise, Receipt Posting credits "Fee Receivable"; this
-    /// screen books the fee income of the same receipts: one Journal voucher per receipt row,
-    /// Dr "Fee Receivable", Cr the fee head's ledger (sTally.tFeeLedgerMapping).
+    /// screen books the fee income of the same receipts: one Journal voucher per day and fee head
+    /// ledger, Dr "Fee Receivable", Cr the fee head's ledger (sTally.tFeeLedgerMapping).
     /// </summary>
     public partial class JournalPosting : Form
     {
@@ -76,7 +76,7 @@ namespace BeltaRia
         }
 
         /// <summary>
-        /// Lists the receipts of the book between the dates, each with its fee head's ledger.
+        /// Lists the fee income of the book's receipts between the dates: one row per day and fee head ledger.
         /// </summary>
         private void FillGrid()
         {
@@ -95,29 +95,20 @@ namespace BeltaRia
                     dataGridView1.DataSource = null;
                     return;
                 }
-                ReceiptTallyPosting QueryArgs = new ReceiptTallyPosting();
-                QueryArgs.OrgGroupBatchId = int.Parse(BatchComboBox.SelectedValue.ToString());
-                QueryArgs.ReceiptBookId = int.Parse(ReceiptBookComboBox.SelectedValue.ToString());
-                QueryArgs.ReceiptDate = ReceiptDatePickerControl.Value;
-                QueryArgs.ToReceiptDate = ReceiptToDatePickerControl.Value;
-                dataGridView1.DataSource = TimeTableSyncWebServiceObject.GetReceiptTallyPostingList(QueryArgs);
+                int ReceiptBookId = int.Parse(ReceiptBookComboBox.SelectedValue.ToString());
+                sQuery = "SELECT FR.ReceiptDate, FLM.LedgerName, SUM(FRD.Amount) AS Amount FROM sFee.tReceipt FR " +
+                    "INNER JOIN sFee.tReceiptDetail FRD ON FR.Id = FRD.ReceiptId " +
+                    "INNER JOIN sFee.tFeeSetup FS ON FS.Id = FRD.FeeSetupId " +
+                    "INNER JOIN sFee.tFeeMaster FM ON FM.Id = FS.FeeId " +
+                    "INNER JOIN sTally.tFeeLedgerMapping FLM ON FLM.FeeId = FM.FeeHeadId " +
+                    "WHERE FR.ReceiptBookId = " + ReceiptBookId + " AND FR.OrgGroupBatchId = " + OrgGroupBatchId +
+                    " AND FR.ReceiptDate >= '" + ReceiptDatePickerControl.Value.ToString("yyyy-MM-dd") + "' AND FR.ReceiptDate <= '" + ReceiptToDatePickerControl.Value.ToString("yyyy-MM-dd") + "'" +
+                    " GROUP BY FR.ReceiptDate, FLM.LedgerName ORDER BY FR.ReceiptDate, FLM.LedgerName";
+                dataGridView1.DataSource = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
 
-                FeeLedgerMapping MappingArgs = new FeeLedgerMapping();
-                MappingArgs.OrgGroupBatchId = QueryArgs.OrgGroupBatchId;
-                MappingArgs.ReceiptBookId = QueryArgs.ReceiptBookId;
-                FeeLedgerMapping[] Mappings = TimeTableSyncWebServiceObject.GetFeeLedgerMappingList(MappingArgs);
-                foreach (DataGridViewRow row in dataGridView1.Rows)
-                {
-                    foreach (FeeLedgerMapping Mapping in Mappings)
-                    {
-                        if (row.Cells["FeeId"].Value.ToString() == Mapping.FeeId.ToString())
-                        {
-                            row.Cells["LedgerName"].Value = Mapping.LedgerName;
-                            CompanyNameTemp = Mapping.CompanyName;
-                        }
-                    }
-                }
-                NumberOfReceiptLabel.Text = "Number Of Receipt : " + dataGridView1.Rows.Count.ToString();
+                DataSet ds = TimeTableSyncWebServiceObject.GetFeeReceiptList("SELECT * FROM sTally.tReceiptBookCompanyMapping where ReceiptBookId  = " + ReceiptBookId + " AND OrgGroupBatchId = " + OrgGroupBatchId + "");
+                CompanyNameTemp = ds.Tables[0].Rows.Count > 0 ? ds.Tables[0].Rows[0]["CompanyName"].ToString() : string.Empty;
+                NumberOfReceiptLabel.Text = "Number Of Journal : " + dataGridView1.Rows.Count.ToString();
                 dataGridView1.Visible = dataGridView1.Rows.Count > 0;
             }
             catch (Exception ex)
@@ -161,14 +152,9 @@ namespace BeltaRia
                     MyProgress.Progressupdate();
                     Application.DoEvents();
                     DataGridViewRow row = dataGridView1.Rows[I];
-                    string FeeLedger = Common.CheckNullString(row.Cells["LedgerName"].Value);
-                    if (FeeLedger == "")
-                    {
-                        MessageBox.Show("Ledger not mapped for Fee Head '" + row.Cells["FeeHeadName"].Value + "'");
-                        continue;
-                    }
                     DateTime dt = DateTime.Parse(row.Cells["ReceiptDate"].Value.ToString());
-                    string VoucherXml = Tallyobj.CreateVoucher("Journal", "Fee Receivable", FeeLedger, double.Parse(row.Cells["Amount"].Value.ToString()), "Create", dt.ToString("yyyyMMdd"), dt.ToString("yyyyMMdd"), row.Cells["Narration"].Value.ToString() + '-' + row.Cells["FeeHeadName"].Value.ToString(), string.Empty, CompanyNameTemp, false, string.Empty);
+                    string FeeLedger = row.Cells["LedgerName"].Value.ToString();
+                    string VoucherXml = Tallyobj.CreateVoucher("Journal", "Fee Receivable", FeeLedger, double.Parse(row.Cells["Amount"].Value.ToString()), "Create", dt.ToString("yyyyMMdd"), dt.ToString("yyyyMMdd"), FeeLedger + " " + dt.ToString("dd-MM-yyyy"), string.Empty, CompanyNameTemp, false, string.Empty);
                     Win.LogWrite(VoucherXml, "Journal");
                     ResponseStr = Tallyobj.SentDataToTally(VoucherXml, TallyODBCServer);
                     if (ResponseStr.Equals("0"))

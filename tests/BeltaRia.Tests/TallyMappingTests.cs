@@ -8,23 +8,29 @@ using Xunit;
 
 namespace BeltaRia.Tests
 {
-    /// <summary>A Tally screen opened as the program opens it behind the refused module permission.</summary>
+    /// <summary>
+    /// A Tally screen opened as the program opens it behind the refused module permission, in the one main window of
+    /// the test run (under Mono a second MDIParent1 in one process loops in its MDI layout).
+    /// </summary>
     internal sealed class Screen<T> : IDisposable where T : Form
     {
-        public readonly MDIParent1 Main = new MDIParent1();
         public readonly MessageBoxes Boxes;
         public readonly T Form;
 
         public Screen()
         {
-            using (new MessageBoxes())
+            if (Data.Main == null)
             {
-                Main.Show();
-                Application.DoEvents();
+                Data.Main = new MDIParent1();
+                using (new MessageBoxes())
+                {
+                    Data.Main.Show();
+                    Application.DoEvents();
+                }
             }
             Boxes = new MessageBoxes();
-            Main.ShowOrActivateForm<T>();
-            Form = (T)Main.MdiChildren.Single();
+            Data.Main.ShowOrActivateForm<T>();
+            Form = (T)Data.Main.MdiChildren.Single();
             Application.DoEvents();
         }
 
@@ -49,13 +55,13 @@ namespace BeltaRia.Tests
         public void Dispose()
         {
             Boxes.Dispose();
-            MessageBoxes.Close(Main);
         }
     }
 
     /// <summary>The stand-ins' data: the ERP's through its raw-SQL web method, Tally's through its data source.</summary>
     internal static class Data
     {
+        public static MDIParent1 Main;
         public static DataTable Erp(string sql) { return new TallySyncWebService().GetFeeReceiptList(sql).Tables[0]; }
         public static void ErpRun(string sql) { new TallySyncWebService().GetFeeReceiptList(sql); }
 

@@ -360,6 +360,7 @@ namespace BeltaRia
                             progressbar.Progressupdate();
                             Application.DoEvents();
                             DataGridViewRow dr = dataGridView1.Rows[i];
+                            ToLedger = ByLedger = string.Empty;
 
                             // This fetches the Tally ledger mappings for both ledger ids of the
                             // row in the selected accounting year. A row with no mapping at all is

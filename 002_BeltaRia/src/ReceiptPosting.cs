@@ -867,6 +867,7 @@ namespace BeltaRia {
                     this.Enabled = true;
                     MessageBox.Show("Receipt Posting successfully Done!!!");
                 }
+                else { MyProgress.Close(); this.Enabled = true; }
                 FillGrid();
             }
             catch (Exception collectException)

@@ -1,0 +1,250 @@
+using System;
+using System.Configuration;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace BeltaRia.Tests
+{
+    public class TallyPostingTests
+    {
+        private const string April = "TransactionDate >= '2024-04-01' AND TransactionDate <= '2024-04-30'";
+
+        /// <summary>Sets the org group's own value of an ERP configuration item (null: the ERP default), as the screens read it.</summary>
+        private static void Config(string key, string value)
+        {
+            string item = "(SELECT Id FROM sConfig.tConfigurationMaster WHERE ItemKey = '" + key + "')";
+            Data.ErpRun("DELETE FROM sConfig.tConfigurationSetup WHERE SourceId = 1 AND ConfigurationId = " + item);
+            if (value != null)
+            {
+                Data.ErpRun("INSERT INTO sConfig.tConfigurationSetup (ConfigurationId, SourceId, ItemValue) SELECT Id, 1, '" + value + "' FROM sConfig.tConfigurationMaster WHERE ItemKey = '" + key + "'");
+            }
+        }
+
+        private static long Vouchers(string type) { return Convert.ToInt64(Data.Tally("SELECT COUNT(*) FROM Voucher WHERE $VoucherTypeName = '" + type + "'").Rows[0][0]); }
+
+        /// <summary>The ledgers of the last voucher with the narration in Tally: credit first.</summary>
+        private static object[] Lines(string narration)
+        {
+            return Data.Tally("SELECT e.$LedgerName FROM LedgerEntries e WHERE e.$MasterId = (SELECT MAX($MasterId) FROM Voucher WHERE $Narration = '" + narration
+                + "') ORDER BY e.$IsDeemedPositive").Rows.Cast<DataRow>().Select(r => r[0]).ToArray();
+        }
+
+        private static long LastPosting() { return Convert.ToInt64(Data.Erp("SELECT COALESCE(MAX(VoucherNumber), 0) FROM sTally.tReceiptPosting").Rows[0][0]); }
+
+        /// <summary>Receipt Posting of the Main Fee Book's April receipts in batch 2024-25, up to Search.</summary>
+        private static Screen<ReceiptPosting> SearchReceipts()
+        {
+            var s = new Screen<ReceiptPosting>();
+            s.Get<DateTimePicker>("ReceiptDatePickerControl").Value = new DateTime(2024, 4, 1);
+            s.Get<DateTimePicker>("ReceiptToDatePickerControl").Value = new DateTime(2024, 4, 30);
+            s.Pick("ReceiptBookComboBox", "Main Fee Book");
+            s.Click("SearchButton");
+            // The party ledgers the receipts credit exist in Tally (the mapping screens create them).
+            var tally = new TallySapphire.TallySapphire();
+            foreach (string ledger in s.Column("FeeHeadName").Distinct())
+            {
+                tally.SentDataToTally(tally.CreateLedger(ledger, "Sundry Debtors", "Create", "Demo School", false), "http://localhost:" + ConfigurationManager.AppSettings["TallyODBCPort"]);
+            }
+            return s;
+        }
+
+        [Fact]
+        public void ReceiptPostingListsTheBooksReceiptsAndPostsThemToErpAndTally()
+        {
+            long last = LastPosting(), before = Vouchers("Receipt");
+            try
+            {
+                using (var s = SearchReceipts())
+                {
+                    Assert.Equal("2024-25", s.Get<ComboBox>("BatchComboBox").Text);
+                    Assert.Contains("Aarav Sharma S001", s.Column("FeeHeadName"));
+                    int rows = s.Grid.Rows.Count;
+                    Assert.True(rows > 1);
+
+                    s.Click("SaveButton");
+
+                    Assert.Contains("Receipt Posting successfully Done!!!", s.Boxes.All);
+                    Assert.Equal(rows, Data.Erp("SELECT * FROM sTally.tReceiptPosting WHERE VoucherNumber > " + last).Rows.Count);
+                    Assert.Equal(before + rows, Vouchers("Receipt"));
+                    Assert.Equal(0, s.Grid.Rows.Count);
+                }
+            }
+            finally
+            {
+                Data.ErpRun("DELETE FROM sTally.tReceiptPosting WHERE VoucherNumber > " + last);
+            }
+        }
+
+        [Fact]
+        public void ReceiptPostingThatTheErpDoesNotAcceptSendsNothingAndFreesTheScreen()
+        {
+            long last = LastPosting(), before = Vouchers("Receipt");
+            try
+            {
+                using (var s = SearchReceipts())
+                {
+                    // Another posting of the first row got there first: the ERP answers 102, not 101.
+                    DataGridViewRow row = s.Grid.Rows[0];
+                    Data.ErpRun("INSERT INTO sTally.tReceiptPosting (VoucherNumber, ReceiptBookId, OrgGroupBatchId, StudentId, TransactionDate, Narration, PayTypeId, Amount) VALUES ("
+                        + (last + 1) + ", 1, 12, " + row.Cells["FeeId"].Value + ", '" + ((DateTime)row.Cells["ReceiptDate"].Value).ToString("yyyy-MM-dd") + "', '"
+                        + row.Cells["Narration"].Value + "', " + row.Cells["PayTypeId"].Value + ", " + row.Cells["Amount"].Value + ")");
+                    s.Click("SaveButton");
+
+                    Assert.DoesNotContain("successfully", s.Boxes.All);
+                    Assert.Equal(before, Vouchers("Receipt"));
+                    Assert.True(s.Form.Enabled);
+                    Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is frmProgressBar);
+                }
+            }
+            finally
+            {
+                Data.ErpRun("DELETE FROM sTally.tReceiptPosting WHERE VoucherNumber > " + last);
+            }
+        }
+
+        [Fact]
+        public void ReceiptPostingStopsWhenTallyIsNotRunning()
+        {
+            string port = ConfigurationManager.AppSettings["TallyODBCPort"];
+            long last = LastPosting();
+            try
+            {
+                DBSetting.SaveSettingToAppConfig("TallyODBCPort", "1");
+                using (var s = SearchReceipts())
+                {
+                    s.Click("SaveButton");
+
+                    Assert.Equal("Tally Server is not Started... Please Start Tally for Import Voucher", s.Boxes.All);
+                    Assert.True(s.Form.Enabled);
+                }
+            }
+            finally
+            {
+                DBSetting.SaveSettingToAppConfig("TallyODBCPort", port);
+                Data.ErpRun("DELETE FROM sTally.tReceiptPosting WHERE VoucherNumber > " + last);
+            }
+        }
+
+        [Fact]
+        public void BankReconciliationListsTheBooksClearedReceiptsWithTheirStudentLedgers()
+        {
+            using (var s = new Screen<BankReconciliation>())
+            {
+                s.Get<DateTimePicker>("ReceiptToDatePickerControl").Value = new DateTime(2024, 4, 30);
+                s.Get<DateTimePicker>("ReceiptDatePickerControl").Value = new DateTime(2024, 4, 1);
+                s.Pick("ReceiptBookComboBox", "Main Fee Book");
+                Assert.Equal(new[] { "Kabir Singh S003" }, s.Column("FeeHeadName"));
+                s.Pick("ReceiptBookComboBox", "Transport Fee Book");
+                Assert.Equal(new[] { "Meera Iyer S004" }, s.Column("FeeHeadName"));
+
+                s.Click("SaveButton");
+                Assert.Equal("Receipt Posting successfully Done!!!", s.Boxes.All);
+            }
+        }
+
+        [Fact]
+        public void AccountTallyPostingPostsTheYearsVouchersWithTheirMappedLedgers()
+        {
+            try
+            {
+                using (var s = new Screen<AccountTallyPosting>())
+                {
+                    s.Pick("AccountComboBox", "General Account");
+                    s.Pick("AccountingYearComboBox", "2024-25");
+                    s.Get<DateTimePicker>("FromDateReceiptDatePickerControl").Value = new DateTime(2024, 4, 1);
+                    s.Get<DateTimePicker>("ToDateReceiptDatePickerControl").Value = new DateTime(2024, 4, 30);
+                    s.Click("SearchButton");
+                    Assert.Equal(new[] { "Payment Voucher", "Receipt Voucher", "Contra Voucher", "Journal Voucher" }, s.Column("VoucherType"));
+
+                    s.Click("SaveButton");
+
+                    Assert.Equal(4, Data.Erp("SELECT * FROM sTally.tAccountTallyPosting WHERE AccountId = 1 AND AccountingYearId = 2").Rows.Count);
+                    Assert.Equal(new object[] { "School Bank Account", "Electricity Charges" }, Lines("Electricity bill April"));
+                    Assert.Equal(new object[] { "Cash", "School Bank Account" }, Lines("Cash deposited in bank"));
+                    // The donation's credit ledger is not mapped: it is not posted with another row's ledger.
+                    Assert.DoesNotContain("Cash", Lines("Donation from alumni"));
+                }
+            }
+            finally
+            {
+                Data.ErpRun("DELETE FROM sTally.tAccountTallyPosting WHERE AccountId = 1 AND AccountingYearId = 2");
+            }
+        }
+
+        [Fact]
+        public void PayrollPostingListsTheMonthsPayrollAmounts()
+        {
+            using (var s = new Screen<PayrollPosting>())
+            {
+                s.Pick("DepartmentComboBox", "Teaching");
+                s.Pick("ForYearComboBox", "2024");
+                s.Pick("ForMonthComboBox", "April");
+                DataGridView grid = s.Get<DataGridView>("PayrollDataGridView");
+                Assert.Equal(new[] { "Ravi Kumar", "Sunita Rao" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["EmployeeNameC"].Value).OrderBy(n => n));
+            }
+        }
+
+        [Fact]
+        public void JournalPostingBooksTheFeeIncomeOnlyWhenJournalsAreInvoiceWise()
+        {
+            long before = Vouchers("Journal");
+            try
+            {
+                using (var s = new Screen<JournalPosting>())
+                {
+                    s.Get<DateTimePicker>("ReceiptDatePickerControl").Value = new DateTime(2024, 4, 1);
+                    s.Get<DateTimePicker>("ReceiptToDatePickerControl").Value = new DateTime(2024, 4, 30);
+                    s.Pick("ReceiptBookComboBox", "Main Fee Book");
+                    s.Click("SearchButton");
+                    Assert.Equal(new[] { "6000", "7000", "4000" }, s.Column("Amount").Select(a => decimal.Parse(a).ToString("0")));
+
+                    s.Click("SaveButton");
+                    Assert.Equal("Journal Posting is used when Tally.JournalPostingBy is InvoiceWise", s.Boxes.All);
+                    Config("Tally.JournalPostingBy", "InvoiceWise");
+                    s.Click("SaveButton");
+
+                    Assert.Contains("Journal Posting successfully Done!!!", s.Boxes.All);
+                    Assert.Equal(before + 3, Vouchers("Journal"));
+                    Assert.Equal(new object[] { "Tuition Fee", "Fee Receivable" }, Lines("Tuition Fee 01-04-2024"));
+                }
+            }
+            finally
+            {
+                Config("Tally.JournalPostingBy", null);
+            }
+        }
+
+        [Theory]
+        [InlineData("FeeHeadWise", "false")]
+        [InlineData("FeeHeadAndReceiptBookWise", "false")]
+        [InlineData("OrgMainGroupWise", "false")]
+        [InlineData("FeeHeadWiseCustom", "false")]
+        [InlineData("FeeHeadWiseCustom", "true")]
+        [InlineData("FeeHeadWiseReceipt_AllDetail", "false")]
+        [InlineData("FeeHeadWiseReceipt_AllDetail", "true")]
+        public void ReceiptPostingModes(string mode, string withoutDiscount)
+        {
+            long last = LastPosting();
+            long[] before = { Vouchers("Receipt"), Vouchers("Receipt-SF") };
+            try
+            {
+                Config("Tally.PostingType", mode);
+                Config("Fee.IsFeePostingWithoutDiscount", withoutDiscount);
+                using (var s = SearchReceipts())
+                {
+                    int rows = s.Grid.Rows.Count;
+                    s.Click("SaveButton");
+                    System.IO.File.AppendAllText("/tmp/t.log", mode + " " + withoutDiscount + " rows " + rows + " msgs " + s.Boxes.All + " vouchers " + (Vouchers("Receipt") - before[0]) + "/" + (Vouchers("Receipt-SF") - before[1]) + "\n");
+                }
+            }
+            finally
+            {
+                Config("Tally.PostingType", "ReceiptWise");
+                Config("Fee.IsFeePostingWithoutDiscount", null);
+                Data.ErpRun("DELETE FROM sTally.tReceiptPosting WHERE VoucherNumber > " + last);
+            }
+        }
+    }
+}

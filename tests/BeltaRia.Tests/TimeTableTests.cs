@@ -55,9 +55,12 @@ namespace BeltaRia.Tests
             Application.DoEvents();
         }
 
+        /// <summary>Clicks a menu item or a button of the timetable.</summary>
         private static void Click(TimeTable tt, string item)
         {
-            Get<ToolStripItem>(tt, item).PerformClick();
+            object control = Get<object>(tt, item);
+            (control as Button)?.PerformClick();
+            (control as ToolStripItem)?.PerformClick();
             Application.DoEvents();
         }
 
@@ -67,7 +70,6 @@ namespace BeltaRia.Tests
             using (new MessageBoxes())
             {
                 main.Show();
-                Application.DoEvents();
             }
             return main;
         }
@@ -346,8 +348,7 @@ namespace BeltaRia.Tests
             Get<ComboBox>(tt, "OrganizationcomboBox").SelectedIndex = 1;
             Get<ComboBox>(tt, "ClassComboBox").SelectedIndex = 1;
             Get<ComboBox>(tt, "DivisionComboBox").SelectedIndex = 1;
-            Get<Button>(tt, "UpdateReaminButton").PerformClick();
-            Application.DoEvents();
+            Click(tt, "UpdateReaminButton");
             DataGridView periods = Get<DataGridView>(tt, "RemainDivisiondataGridView");
             Assert.True(Get<Panel>(tt, "RemainPanel").Visible);
 
@@ -359,11 +360,9 @@ namespace BeltaRia.Tests
             Assert.Equal("Tue-1-ENG-RK", Get<Label>(tt, "ReplaceThisLabel").Text);
             Assert.Equal("Wed-2-", Get<Label>(tt, "WithLabel").Text);
             // The only lecture the replaced teacher could take instead: Hindi on Thursday.
-            Get<Button>(tt, "ArrangementButton").PerformClick();
-            Application.DoEvents();
+            Click(tt, "ArrangementButton");
             Assert.Equal(new object[] { "Thu-3" }, ((DataTable)Get<DataGridView>(tt, "RemainTeacherdataGridView").DataSource).Rows.Cast<DataRow>().Select(r => r[0]));
-            Get<Button>(tt, "ReplaceButton").PerformClick();
-            Application.DoEvents();
+            Click(tt, "ReplaceButton");
 
             Assert.Single(Slots(tt).Select("DivisionId = 1 AND DayId = 3 AND LectureNumber = 1 AND EmployeeId = 0"));
             Assert.Single(Slots(tt).Select("DivisionId = 1 AND DayId = 4 AND LectureNumber = 2 AND EmployeeId = 101"));
@@ -400,8 +399,7 @@ namespace BeltaRia.Tests
             Assert.Equal(1, stored());
             using (var boxes = new MessageBoxes())
             {
-                Get<Button>(tt, "UpdateLocalDB").PerformClick();
-                Application.DoEvents();
+                Click(tt, "UpdateLocalDB");
                 Assert.Contains("Local Database Updated Successfully", boxes.All);
             }
             Assert.Equal(0, stored());

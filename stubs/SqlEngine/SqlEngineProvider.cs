@@ -209,9 +209,14 @@ namespace SqlEngine
             bool any = false;
             for (int k = 0; k < items.Count; k++)
             {
-                Match isNull = Regex.Match(items[k], @"^\s*IFNULL\s*\(\s*(?:[\w\[\]]+\.)*\[?(\w+)\]?\s*,", RegexOptions.IgnoreCase);
+                Match isNull = Regex.Match(items[k], @"^\s*IFNULL\s*\(\s*(?:(?:MIN|MAX)\s*\(\s*)?(?:[\w\[\]]+\.)*\[?(\w+)\]?\s*\)?\s*,", RegexOptions.IgnoreCase);
                 types[k] = isNull.Success ? DeclaredType(tables, isNull.Groups[1].Value) : "";
                 any |= types[k] != "";
+                // '' converted to a date is SQL Server's 1900-01-01.
+                if (types[k].StartsWith("DATE", StringComparison.OrdinalIgnoreCase) && Regex.IsMatch(items[k], @",\s*''\s*\)"))
+                {
+                    query = query.Replace(items[k], Regex.Replace(items[k], @",\s*''\s*\)", ",'1900-01-01 00:00:00')"));
+                }
             }
             return any ? "TYPES " + string.Join(", ", types) + ";\n" + query : query;
         }

@@ -41,33 +41,36 @@ namespace BeltaRia.Tests
             s.Get<DateTimePicker>("ReceiptToDatePickerControl").Value = new DateTime(2024, 4, 30);
             s.Pick("ReceiptBookComboBox", "Main Fee Book");
             s.Click("SearchButton");
-            // The party ledgers the receipts credit exist in Tally (the mapping screens create them).
+            // The book's student ledgers exist in Tally (Student Ledger Mapping creates them).
             var tally = new TallySapphire.TallySapphire();
-            foreach (string ledger in s.Column("FeeHeadName").Distinct())
+            foreach (DataRow ledger in Data.Erp("SELECT LedgerName FROM sTally.tStudentLedgerMapping WHERE ReceiptBookId = 1").Rows)
             {
-                tally.SentDataToTally(tally.CreateLedger(ledger, "Sundry Debtors", "Create", "Demo School", false), "http://localhost:" + ConfigurationManager.AppSettings["TallyODBCPort"]);
+                tally.SentDataToTally(tally.CreateLedger(ledger[0].ToString(), "Sundry Debtors", "Create", "Demo School", false), "http://localhost:" + ConfigurationManager.AppSettings["TallyODBCPort"]);
             }
             return s;
         }
 
         [Fact]
-        public void ReceiptPostingListsTheBooksReceiptsAndPostsThemToErpAndTally()
+        public void ReceiptPostingListsTheBooksFeeHeadsPerDayAndPostsTheMappedOnesToTally()
         {
             long last = LastPosting(), before = Vouchers("Receipt");
             try
             {
                 using (var s = SearchReceipts())
                 {
+                    // The seeded posting type is FeeHeadWise: one row per day, pay type and fee head.
                     Assert.Equal("2024-25", s.Get<ComboBox>("BatchComboBox").Text);
-                    Assert.Contains("Aarav Sharma S001", s.Column("FeeHeadName"));
-                    int rows = s.Grid.Rows.Count;
-                    Assert.True(rows > 1);
+                    Assert.Contains("Tuition Fee", s.Column("FeeHeadName"));
+                    int rows = s.Grid.Rows.Count, mapped = s.Column("FeeId").Count(id => id == "1" || id == "4");
+                    Assert.True(rows > mapped && mapped > 1);
 
                     s.Click("SaveButton");
 
                     Assert.Contains("Receipt Posting successfully Done!!!", s.Boxes.All);
                     Assert.Equal(rows, Data.Erp("SELECT * FROM sTally.tReceiptPosting WHERE VoucherNumber > " + last).Rows.Count);
-                    Assert.Equal(before + rows, Vouchers("Receipt"));
+                    // Only the fee heads with a ledger mapping go to Tally, credited to that ledger.
+                    Assert.Equal(before + mapped, Vouchers("Receipt"));
+                    Assert.Equal("Tuition Fee", Lines("Tuition Fee collection 01-04-2024")[0]);
                     Assert.Equal(0, s.Grid.Rows.Count);
                 }
             }
@@ -147,6 +150,12 @@ namespace BeltaRia.Tests
         [Fact]
         public void AccountTallyPostingPostsTheYearsVouchersWithTheirMappedLedgers()
         {
+            // The year's mapped ledgers exist in Tally (Account Ledger Mapping creates them).
+            var tally = new TallySapphire.TallySapphire();
+            foreach (DataRow ledger in Data.Erp("SELECT LedgerName, LedgerGroup FROM sTally.tAccountLedgerMapping WHERE AccountId = 1 AND AccountingYearId = 2").Rows)
+            {
+                tally.SentDataToTally(tally.CreateLedger(ledger[0].ToString(), ledger[1].ToString(), "Create", "Demo School", false), "http://localhost:" + ConfigurationManager.AppSettings["TallyODBCPort"]);
+            }
             try
             {
                 using (var s = new Screen<AccountTallyPosting>())
@@ -216,33 +225,32 @@ namespace BeltaRia.Tests
             }
         }
 
+        /// <summary>The other posting types that run on the stand-ins (the discount variants' temp tables do not).</summary>
         [Theory]
-        [InlineData("FeeHeadWise", "false")]
-        [InlineData("FeeHeadAndReceiptBookWise", "false")]
-        [InlineData("OrgMainGroupWise", "false")]
-        [InlineData("FeeHeadWiseCustom", "false")]
-        [InlineData("FeeHeadWiseCustom", "true")]
-        [InlineData("FeeHeadWiseReceipt_AllDetail", "false")]
-        [InlineData("FeeHeadWiseReceipt_AllDetail", "true")]
-        public void ReceiptPostingModes(string mode, string withoutDiscount)
+        [InlineData("ReceiptWise", "Receipt")]
+        [InlineData("FeeHeadAndReceiptBookWise", "Receipt")]
+        [InlineData("FeeHeadWiseCustom", "Receipt-SF")]
+        [InlineData("FeeHeadWiseReceipt_AllDetail", "Receipt")]
+        public void ReceiptPostingModesPostTheirVouchers(string mode, string voucherType)
         {
-            long last = LastPosting();
-            long[] before = { Vouchers("Receipt"), Vouchers("Receipt-SF") };
+            long last = LastPosting(), before = Vouchers(voucherType);
             try
             {
                 Config("Tally.PostingType", mode);
-                Config("Fee.IsFeePostingWithoutDiscount", withoutDiscount);
+                // The book-wise types read the fee head ledgers Fee Head Ledger Mapping stores for the book.
+                Data.ErpRun("INSERT INTO sTally.tFeeLedgerMapping (FeeId, ReceiptBookId, LedgerName, LedgerGroup) SELECT FeeId, 1, LedgerName, LedgerGroup FROM sTally.tFeeLedgerMapping WHERE ReceiptBookId = 0 AND '" + mode + "' IN ('FeeHeadAndReceiptBookWise', 'FeeHeadWiseReceipt_AllDetail')");
                 using (var s = SearchReceipts())
                 {
-                    int rows = s.Grid.Rows.Count;
                     s.Click("SaveButton");
-                    System.IO.File.AppendAllText("/tmp/t.log", mode + " " + withoutDiscount + " rows " + rows + " msgs " + s.Boxes.All + " vouchers " + (Vouchers("Receipt") - before[0]) + "/" + (Vouchers("Receipt-SF") - before[1]) + "\n");
+
+                    Assert.Equal("Receipt Posting successfully Done!!!", s.Boxes.All);
+                    Assert.True(Vouchers(voucherType) > before);
                 }
             }
             finally
             {
-                Config("Tally.PostingType", "ReceiptWise");
-                Config("Fee.IsFeePostingWithoutDiscount", null);
+                Config("Tally.PostingType", null);
+                Data.ErpRun("DELETE FROM sTally.tFeeLedgerMapping WHERE ReceiptBookId = 1 AND '" + mode + "' IN ('FeeHeadAndReceiptBookWise', 'FeeHeadWiseReceipt_AllDetail')");
                 Data.ErpRun("DELETE FROM sTally.tReceiptPosting WHERE VoucherNumber > " + last);
             }
         }

@@ -864,7 +864,7 @@ namespace BeltaRia
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.AutoSize = true;
+            // Not AutoSize: a maximized MDI child that sizes itself to its contents is resized back without end under Mono.
             this.BackColor = System.Drawing.Color.Snow;
             this.ClientSize = new System.Drawing.Size(791, 457);
             this.Controls.Add(this.NumberOfAccountLabel);

@@ -94,6 +94,12 @@ namespace TallyServer
             if (name == string.Empty) name = Text(ledger, "NAME.LIST/NAME");
             string parent = Text(ledger, "PARENT");
             int costCentres = Text(ledger, "ISCOSTCENTRESON") == "Yes" ? 1 : 0;
+            if (name.Trim() == string.Empty)
+            {
+                counts.LineErrors.Add("Ledger has no name!");
+                counts.Errors++;
+                return;
+            }
             if (Scalar(con, "SELECT COUNT(*) FROM Ledger WHERE `$CompanyName` = ? AND `$Name` = ?", company, name) > 0)
             {
                 Execute(con, "UPDATE Ledger SET `$Parent` = ?, `$IsCostCentresOn` = ? WHERE `$CompanyName` = ? AND `$Name` = ?", parent, costCentres, company, name);

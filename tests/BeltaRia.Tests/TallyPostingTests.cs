@@ -81,6 +81,18 @@ namespace BeltaRia.Tests
         }
 
         [Fact]
+        public void ReceiptPostingSearchAsksForAReceiptBook()
+        {
+            using (var s = new Screen<ReceiptPosting>())
+            {
+                s.Click("SearchButton");
+
+                Assert.Equal("Select Receipt Book", s.Boxes.All);
+                Assert.Equal(0, s.Grid.Rows.Count);
+            }
+        }
+
+        [Fact]
         public void ReceiptPostingThatTheErpDoesNotAcceptSendsNothingAndFreesTheScreen()
         {
             long last = LastPosting(), before = Vouchers("Receipt");

@@ -51,26 +51,24 @@ namespace BeltaRia.Tests
         }
 
         [Fact]
-        public void ReceiptPostingListsTheBooksFeeHeadsPerDayAndPostsTheMappedOnesToTally()
+        public void ReceiptPostingListsTheBooksReceiptsAndPostsThemToErpAndTally()
         {
             long last = LastPosting(), before = Vouchers("Receipt");
             try
             {
                 using (var s = SearchReceipts())
                 {
-                    // The seeded posting type is FeeHeadWise: one row per day, pay type and fee head.
+                    // The seeded posting type is ReceiptWise: a row a receipt, credited to the student's ledger.
                     Assert.Equal("2024-25", s.Get<ComboBox>("BatchComboBox").Text);
-                    Assert.Contains("Tuition Fee", s.Column("FeeHeadName"));
-                    int rows = s.Grid.Rows.Count, mapped = s.Column("FeeId").Count(id => id == "1" || id == "4");
-                    Assert.True(rows > mapped && mapped > 1);
+                    Assert.Contains("Aarav Sharma S001", s.Column("FeeHeadName"));
+                    int rows = s.Grid.Rows.Count;
+                    Assert.True(rows > 1);
 
                     s.Click("SaveButton");
 
                     Assert.Contains("Receipt Posting successfully Done!!!", s.Boxes.All);
                     Assert.Equal(rows, Data.Erp("SELECT * FROM sTally.tReceiptPosting WHERE VoucherNumber > " + last).Rows.Count);
-                    // Only the fee heads with a ledger mapping go to Tally, credited to that ledger.
-                    Assert.Equal(before + mapped, Vouchers("Receipt"));
-                    Assert.Equal("Tuition Fee", Lines("Tuition Fee collection 01-04-2024")[0]);
+                    Assert.Equal(before + rows, Vouchers("Receipt"));
                     Assert.Equal(0, s.Grid.Rows.Count);
                 }
             }
@@ -239,7 +237,7 @@ namespace BeltaRia.Tests
 
         /// <summary>The other posting types that run on the stand-ins (the discount variants' temp tables do not).</summary>
         [Theory]
-        [InlineData("ReceiptWise", "Receipt")]
+        [InlineData("FeeHeadWise", "Receipt")]
         [InlineData("FeeHeadAndReceiptBookWise", "Receipt")]
         [InlineData("FeeHeadWiseCustom", "Receipt-SF")]
         [InlineData("FeeHeadWiseReceipt_AllDetail", "Receipt")]
@@ -261,7 +259,7 @@ namespace BeltaRia.Tests
             }
             finally
             {
-                Config("Tally.PostingType", null);
+                Config("Tally.PostingType", "ReceiptWise");
                 Data.ErpRun("DELETE FROM sTally.tFeeLedgerMapping WHERE ReceiptBookId = 1 AND '" + mode + "' IN ('FeeHeadAndReceiptBookWise', 'FeeHeadWiseReceipt_AllDetail')");
                 Data.ErpRun("DELETE FROM sTally.tReceiptPosting WHERE VoucherNumber > " + last);
             }

@@ -31,6 +31,16 @@ namespace BeltaRia.Tests
                 + "') ORDER BY e.$IsDeemedPositive").Rows.Cast<DataRow>().Select(r => r[0]).ToArray();
         }
 
+        /// <summary>Creates in Tally the ledgers (name, group) the ERP query lists, as the mapping screens do.</summary>
+        private static void CreateLedgers(string sql)
+        {
+            var tally = new TallySapphire.TallySapphire();
+            foreach (DataRow ledger in Data.Erp(sql).Rows)
+            {
+                tally.SentDataToTally(tally.CreateLedger(ledger[0].ToString(), ledger[1].ToString(), "Create", "Demo School", false), "http://localhost:" + ConfigurationManager.AppSettings["TallyODBCPort"]);
+            }
+        }
+
         private static long LastPosting() { return Convert.ToInt64(Data.Erp("SELECT COALESCE(MAX(VoucherNumber), 0) FROM sTally.tReceiptPosting").Rows[0][0]); }
 
         /// <summary>Receipt Posting of the Main Fee Book's April receipts in batch 2024-25, up to Search.</summary>
@@ -42,11 +52,7 @@ namespace BeltaRia.Tests
             s.Pick("ReceiptBookComboBox", "Main Fee Book");
             s.Click("SearchButton");
             // The book's student ledgers exist in Tally (Student Ledger Mapping creates them).
-            var tally = new TallySapphire.TallySapphire();
-            foreach (DataRow ledger in Data.Erp("SELECT LedgerName FROM sTally.tStudentLedgerMapping WHERE ReceiptBookId = 1").Rows)
-            {
-                tally.SentDataToTally(tally.CreateLedger(ledger[0].ToString(), "Sundry Debtors", "Create", "Demo School", false), "http://localhost:" + ConfigurationManager.AppSettings["TallyODBCPort"]);
-            }
+            CreateLedgers("SELECT LedgerName, 'Sundry Debtors' FROM sTally.tStudentLedgerMapping WHERE ReceiptBookId = 1");
             return s;
         }
 
@@ -161,11 +167,7 @@ namespace BeltaRia.Tests
         public void AccountTallyPostingPostsTheYearsVouchersWithTheirMappedLedgers()
         {
             // The year's mapped ledgers exist in Tally (Account Ledger Mapping creates them).
-            var tally = new TallySapphire.TallySapphire();
-            foreach (DataRow ledger in Data.Erp("SELECT LedgerName, LedgerGroup FROM sTally.tAccountLedgerMapping WHERE AccountId = 1 AND AccountingYearId = 2").Rows)
-            {
-                tally.SentDataToTally(tally.CreateLedger(ledger[0].ToString(), ledger[1].ToString(), "Create", "Demo School", false), "http://localhost:" + ConfigurationManager.AppSettings["TallyODBCPort"]);
-            }
+            CreateLedgers("SELECT LedgerName, LedgerGroup FROM sTally.tAccountLedgerMapping WHERE AccountId = 1 AND AccountingYearId = 2");
             try
             {
                 using (var s = new Screen<AccountTallyPosting>())
@@ -244,11 +246,15 @@ namespace BeltaRia.Tests
         public void ReceiptPostingModesPostTheirVouchers(string mode, string voucherType)
         {
             long last = LastPosting(), before = Vouchers(voucherType);
+            // The book-wise types read the fee head ledgers Fee Head Ledger Mapping stores for the book.
+            bool bookWise = mode == "FeeHeadAndReceiptBookWise" || mode == "FeeHeadWiseReceipt_AllDetail";
             try
             {
                 Config("Tally.PostingType", mode);
-                // The book-wise types read the fee head ledgers Fee Head Ledger Mapping stores for the book.
-                Data.ErpRun("INSERT INTO sTally.tFeeLedgerMapping (FeeId, ReceiptBookId, LedgerName, LedgerGroup) SELECT FeeId, 1, LedgerName, LedgerGroup FROM sTally.tFeeLedgerMapping WHERE ReceiptBookId = 0 AND '" + mode + "' IN ('FeeHeadAndReceiptBookWise', 'FeeHeadWiseReceipt_AllDetail')");
+                if (bookWise)
+                {
+                    Data.ErpRun("INSERT INTO sTally.tFeeLedgerMapping (FeeId, ReceiptBookId, LedgerName, LedgerGroup) SELECT FeeId, 1, LedgerName, LedgerGroup FROM sTally.tFeeLedgerMapping WHERE ReceiptBookId = 0");
+                }
                 using (var s = SearchReceipts())
                 {
                     s.Click("SaveButton");
@@ -260,7 +266,10 @@ namespace BeltaRia.Tests
             finally
             {
                 Config("Tally.PostingType", "ReceiptWise");
-                Data.ErpRun("DELETE FROM sTally.tFeeLedgerMapping WHERE ReceiptBookId = 1 AND '" + mode + "' IN ('FeeHeadAndReceiptBookWise', 'FeeHeadWiseReceipt_AllDetail')");
+                if (bookWise)
+                {
+                    Data.ErpRun("DELETE FROM sTally.tFeeLedgerMapping WHERE ReceiptBookId = 1");
+                }
                 Data.ErpRun("DELETE FROM sTally.tReceiptPosting WHERE VoucherNumber > " + last);
             }
         }

@@ -79,7 +79,7 @@ namespace TimeTableTallyUpgradeVersion
                     }
                 }
 
-                Process.Start(Application.StartupPath + "" + "\\BeltaRia.exe");
+                Process.Start(Path.Combine(Application.StartupPath, "BeltaRia.exe"));
                 Process.GetCurrentProcess().Kill();
                 this.Dispose();
                 Application.Exit();

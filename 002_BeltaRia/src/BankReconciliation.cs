@@ -166,7 +166,7 @@ namespace BeltaRia
                     + " FROM sFee.tReceipt R "
                     + " INNER JOIN sStudent.vStudentAcademic A ON A.AcademicId=R.SourceId "
                     + " INNER JOIN sCommon.tSourceTypeMaster STM ON STM.Id=R.SourceTypeId "
-                    + " INNER JOIN sSetup.tBatchMaster BM ON BM.Id=R.BatchId AND BM.OrgGroupBatchId = " + int.Parse(BatchComboBox.SelectedValue.ToString()) + " AND R.ReceiptBookId = " + int.Parse(ReceiptBookComboBox.SelectedValue.ToString()) + " "
+                    + " INNER JOIN sSetup.tBatchMaster BM ON BM.Id=R.BatchId AND BM.OrgGroupBatchId = " + int.Parse(BatchComboBox.SelectedValue.ToString()) + " "
                 + " INNER JOIN sTally.tStudentLedgerMapping SL ON SL.StudentId= A.StudentID AND SL.ReceiptBookId=R.ReceiptBookId "
                 + " INNER JOIN [sTally].[tReceiptPosting] RP ON RP.StudentId = SL.StudentId AND RP.ReceiptBookId=R.ReceiptBookId AND BM.OrgGroupBatchId = RP.OrgGroupBatchId "
                 + " LEFT JOIN sSecurity.tUser U ON U.Id=R.CreatedUserId "

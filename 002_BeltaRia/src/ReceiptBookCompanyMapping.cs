@@ -104,8 +104,8 @@ namespace BeltaRia
                         dataGridView1.Visible = true;
                         for (int i = 0; i < dataGridView1.Rows.Count; i++)
                         {
-                            // Cells[17] and Cells[5] are positional and follow the designer's
-                            // AddRange order, where 17 is IsLocked and 5 is ChequeLedgerName.
+                            // Cells[17] is positional and follows the designer's AddRange
+                            // order, where 17 is IsLocked: a locked row makes its lock read-only.
                             // Inserting or moving a column in the designer shifts them. A user
                             // reordering columns on screen does not, since Cells indexes by column
                             // Index.

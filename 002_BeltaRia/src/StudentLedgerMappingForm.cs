@@ -167,6 +167,7 @@ namespace BeltaRia
                     sbSaveXML.Append("<" + TableName + " ");
                     sbSaveXML.Append("StudentId = '" + long.Parse(row.Cells["StudentId"].Value.ToString()) + "' ");
                     sbSaveXML.Append("LedgerName = '" + ReplaceSpecialChar(LedgerNameValue) + "' ");
+                    sbSaveXML.Append("CompanyName = '" + ReplaceSpecialChar(Convert.ToString(row.Cells["CompanyName"].Value)) + "' ");
                     sbSaveXML.Append("ReceiptBookId = '" + ReceiptBookId + "' ");
                     sbSaveXML.Append("/>\r\n");
 

@@ -148,8 +148,8 @@ namespace BeltaRia
                                         dt = dr.CopyToDataTable();
                                     if (dt.Rows.Count == 0)
                                     {
-                                        // The first unlocked row of the division with SubjectId 0
-                                        // receives the teacher and subject. Locked rows are never
+                                        // The first unlocked row of the division, day and lecture with
+                                        // SubjectId 0 receives the teacher and subject. Locked rows are never
                                         // written here.
                                         var rowUpdates = dtTimeTable.AsEnumerable().Where(x => int.Parse(x["DivisionId"].ToString()) == int.Parse(dtTimeTableTemp.Rows[i]["DivisionId"].ToString())).Where(x => x["DayId"].ToString() == dtTimeTableTemp.Rows[i]["DayId"].ToString() && x["LectureNumber"].ToString() == dtTimeTableTemp.Rows[i]["LectureNumber"].ToString()).Where(x => int.Parse(x["SubjectId"].ToString()) == 0).Where(x => x.Field<byte>("LockNo") == 0).ToList();
                                         if (rowUpdates.Count > 0)

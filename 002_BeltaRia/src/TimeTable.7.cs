@@ -155,7 +155,7 @@ namespace BeltaRia
 				if (setColorToolStripMenuItem.Checked)
 				{
 					MainDataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.BackColor = ColorTextBox.BackColor;
-					// The row is matched by timetable id (the grid's tag), day and lecture number;
+					// The row is matched by the column's DivisionId (its tag), day and lecture number;
 					// only the first match is changed.
 					List<DataRow> list = dtTimeTable.AsEnumerable().Where((DataRow x) => x["DivisionId"].ToString() == MainDataGridView.Columns[e.ColumnIndex].Tag.ToString()).Where((DataRow x) => x["DayId"].ToString() == MainDataGridView.Rows[e.RowIndex].Tag.ToString())
 						.Where((DataRow x) => x["LectureNumber"].ToString() == MainDataGridView.Rows[e.RowIndex].Cells[0].Tag.ToString())

@@ -101,7 +101,7 @@ namespace BeltaRia
                             }
                             else
                             {
-                                // Id numbering restarts at 1 for each setup row handled here.
+                                // Id numbering goes on from the highest Id in the timetable.
                                 ID = Convert.ToInt64(dtTimeTable.Compute("Max(Id)", "")) + 1;
                                 for (int d1 = 0; d1 < int.Parse(ds.Tables[0].Rows[j][0].ToString()); d1++)
                                 {

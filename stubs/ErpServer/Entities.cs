@@ -94,14 +94,12 @@ namespace ErpServer
         public int VoucherNo { get; set; }
         public int BatchId { get; set; }
         public string BatchName { get; set; }
-        public int LedgerId { get; set; }
         public int ToLedgerId { get; set; }
         public int ByLedgerId { get; set; }
         public bool IsAccountNarration { get; set; }
         public string AccountNarration { get; set; }
         public decimal Debit { get; set; }
         public decimal Credit { get; set; }
-        public string Ledger { get; set; }
         public string ToLedger { get; set; }
         public string ByLedger { get; set; }
         public int OrgGroupBatchId { get; set; }

@@ -28,8 +28,6 @@ namespace ErpServer
 
         public DataSet GetAccountLedgerMappingList(string sQuesry) { return ErpDatabase.Query(sQuesry); }
 
-        public DataSet GetAccountTallyPostingList(string sQuesry) { return ErpDatabase.Query(sQuesry); }
-
         public DataSet GetAccountTallyList(string sQuesry) { return ErpDatabase.Query(sQuesry); }
 
         // ------------------------------------------------------------------ receipt book / account company mapping
@@ -179,15 +177,22 @@ namespace ErpServer
 
         public long CreateStudentLedgerMapping(string XMLstr)
         {
-            return Store(XMLstr, "StudentLedgerMapping", (writer, row) => Upsert(writer, "sTally.tStudentLedgerMapping", new Dictionary<string, object>
+            return Store(XMLstr, "StudentLedgerMapping", (writer, row) =>
             {
-                { "StudentId", long.Parse(row.Attr("StudentId")) },
-                { "ReceiptBookId", int.Parse(row.Attr("ReceiptBookId")) },
-                { "LedgerName", Untoken(row.Attr("LedgerName")) },
-                { "CompanyName", Untoken(row.Attr("CompanyName")) },
-                { "OrgId", int.Parse(row.Attr("OrgId") ?? "0") },
-                { "FormatType", row.Attr("FormatType") },
-            }, "StudentId", "ReceiptBookId"));
+                var values = new Dictionary<string, object>
+                {
+                    { "StudentId", long.Parse(row.Attr("StudentId")) },
+                    { "ReceiptBookId", int.Parse(row.Attr("ReceiptBookId")) },
+                    { "LedgerName", Untoken(row.Attr("LedgerName")) },
+                    { "CompanyName", Untoken(row.Attr("CompanyName")) },
+                };
+                // What the screen does not send keeps the value the row held.
+                foreach (string column in new[] { "OrgId", "FormatType" }.Where(c => row.Attr(c) != null))
+                {
+                    values.Add(column, row.Attr(column));
+                }
+                return Upsert(writer, "sTally.tStudentLedgerMapping", values, "StudentId", "ReceiptBookId");
+            });
         }
 
         // ------------------------------------------------------------------ receipt posting

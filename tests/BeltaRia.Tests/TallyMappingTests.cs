@@ -188,19 +188,27 @@ namespace BeltaRia.Tests
         public void StudentLedgerMappingListsTheBooksStudentsAndSavesTheirLedgersInErpAndTally()
         {
             string ledger = Data.Unique("Diya Patel");
-            using (var s = new Screen<StudentLedgerMappingForm>())
+            try
             {
-                s.Pick("BatchComboBox", "2024-25");
-                s.Pick("ReceiptBookComboBox", "Main Fee Book");
-                Assert.Contains("Diya Patel", s.Column("StudentName"));
-                Assert.True(s.Grid.Rows.Count > 1);
+                using (var s = new Screen<StudentLedgerMappingForm>())
+                {
+                    s.Pick("BatchComboBox", "2024-25");
+                    s.Pick("ReceiptBookComboBox", "Main Fee Book");
+                    Assert.Contains("Diya Patel", s.Column("StudentName"));
+                    Assert.True(s.Grid.Rows.Count > 1);
 
-                s.Row("StudentName", "Diya Patel").Cells["LedgerName"].Value = ledger;
-                s.Click("SaveButton");
+                    s.Row("StudentName", "Diya Patel").Cells["LedgerName"].Value = ledger;
+                    s.Click("SaveButton");
 
-                Assert.Matches("^(StudentLedger Mapping successfully Done!!!|Record Updated)$", s.Boxes.All);
-                Assert.Equal(ledger, Data.Erp("SELECT LedgerName FROM sTally.tStudentLedgerMapping WHERE StudentId = 2 AND ReceiptBookId = 1").Rows[0][0]);
-                Assert.Equal("Sundry Debtors", Data.Tally("SELECT $Parent FROM Ledger WHERE $Name = '" + ledger + "'").Rows[0][0]);
+                    Assert.Matches("^(StudentLedger Mapping successfully Done!!!|Record Updated)$", s.Boxes.All);
+                    // The save keeps the company the row held.
+                    Assert.Equal(new[] { ledger, "Demo School", "1" }, Data.Erp("SELECT LedgerName, CompanyName, OrgId FROM sTally.tStudentLedgerMapping WHERE StudentId = 2 AND ReceiptBookId = 1").Rows[0].ItemArray.Select(Convert.ToString));
+                    Assert.Equal("Sundry Debtors", Data.Tally("SELECT $Parent FROM Ledger WHERE $Name = '" + ledger + "'").Rows[0][0]);
+                }
+            }
+            finally
+            {
+                Data.ErpRun("UPDATE sTally.tStudentLedgerMapping SET LedgerName = 'Diya Patel S002' WHERE StudentId = 2 AND ReceiptBookId = 1");
             }
         }
 

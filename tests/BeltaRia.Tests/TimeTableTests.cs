@@ -191,10 +191,8 @@ namespace BeltaRia.Tests
             Assert.Equal(170, local.GetDataSetOLEDB("SELECT * FROM tTimeTable").Tables[0].Select("TimeTableSchemaId = 1").Length);
 
             // One more lecture on Saturdays in the ERP: generating again adds it for every division.
-            var db = new DataBase();
-            var command = db.GetSqlStringCommand("UPDATE sTimeTable.tTimeSetup SET NoOfLecture = NoOfLecture + @By WHERE TimeTableSchemaId = 1 AND DayId = 7");
-            db.AddInParameter(command, "@By", DbType.Int32, 1);
-            db.ExecuteNonQuery(command);
+            const string saturday = "UPDATE sTimeTable.tTimeSetup SET NoOfLecture = NoOfLecture {0} 1 WHERE TimeTableSchemaId = 1 AND DayId = 7";
+            Data.ErpRun(string.Format(saturday, "+"));
             try
             {
                 using (var boxes = new MessageBoxes(DialogResult.Yes))
@@ -206,8 +204,7 @@ namespace BeltaRia.Tests
             }
             finally
             {
-                command.Parameters[0].Value = -1;
-                db.ExecuteNonQuery(command);
+                Data.ErpRun(string.Format(saturday, "-"));
             }
             Assert.Equal(175, Slots(tt).Rows.Count);
             Assert.Equal(175, Slots(tt).Rows.Cast<DataRow>().Select(r => r["Id"]).Distinct().Count());

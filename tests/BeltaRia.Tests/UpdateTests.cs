@@ -75,11 +75,17 @@ namespace BeltaRia.Tests
             return condition();
         }
 
-        private bool Running(string exe)
+        /// <summary>Whether a process of the exe in the folder has loaded the folder's file (an assembly it found beside itself).</summary>
+        private bool Loaded(string exe, string file)
         {
             return Directory.GetDirectories("/proc").Any(p =>
             {
-                try { string command = File.ReadAllText(p + "/cmdline"); return command.Contains(folder) && command.Contains(exe); } catch (Exception) { return false; }
+                try
+                {
+                    string command = File.ReadAllText(p + "/cmdline");
+                    return command.Contains(folder) && command.Contains(exe) && File.ReadAllText(p + "/maps").Contains(Path.Combine(folder, file));
+                }
+                catch (Exception) { return false; }
             });
         }
 
@@ -116,7 +122,8 @@ namespace BeltaRia.Tests
         {
             Start("TimeTableTallyUpgradeVersion.exe");
 
-            Assert.True(Within(60, () => Running("BeltaRia.exe")));
+            // The program starts from its own folder, as a normal start does: it finds its assemblies there.
+            Assert.True(Within(60, () => Loaded("BeltaRia.exe", "Newtonsoft.Json.dll")));
             string log = Directory.GetFiles(Path.Combine(folder, "TimeTableTally", "UpdateVersion_ErrorLog")).Single();
             Assert.Contains("Downloading Error-", File.ReadAllText(log));
         }

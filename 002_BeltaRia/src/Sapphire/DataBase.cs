@@ -102,15 +102,5 @@ namespace Sapphire.Ohu.DataAccess.Framework.BaseDA
                 return result;
             }
         }
-
-        public int ExecuteNonQuery(DbCommand command)
-        {
-            using (DbConnection connection = CreateConnection())
-            {
-                connection.Open();
-                command.Connection = connection;
-                return command.ExecuteNonQuery();
-            }
-        }
     }
 }

@@ -73,22 +73,6 @@ namespace ErpServer
                     var result = new DataSet();
                     adapter.SelectCommand = command;
                     adapter.Fill(result);
-                    foreach (DataTable table in result.Tables)
-                    {
-                        // T-SQL's ISNULL(x, y) has x's type, so ISNULL(IsLocked, 0) stays a bit (the screens read it with
-                        // Boolean.Parse); SQLite's IFNULL gives an integer. The ERP's bit flags are the columns named Is...
-                        foreach (DataColumn column in table.Columns.Cast<DataColumn>().Where(c => c.ColumnName.StartsWith("Is") && c.DataType == typeof(long)).ToList())
-                        {
-                            DataColumn bit = table.Columns.Add(column.ColumnName + "#", typeof(bool));
-                            foreach (DataRow row in table.Rows)
-                            {
-                                row[bit] = row[column] == DBNull.Value ? (object)DBNull.Value : Convert.ToInt64(row[column]) != 0;
-                            }
-                            bit.SetOrdinal(column.Ordinal);
-                            table.Columns.Remove(column);
-                            bit.ColumnName = column.ColumnName;
-                        }
-                    }
                     return result;
                 }
             }

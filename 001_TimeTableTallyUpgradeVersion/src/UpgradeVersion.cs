@@ -61,6 +61,10 @@ namespace TimeTableTallyUpgradeVersion
                         p.StartInfo.Arguments = string.Format("x -o+ \"{0}\" \"{1}\"", path, RarPath);
                         p.Start();
                         p.WaitForExit();
+                        if (p.ExitCode != 0)
+                        {
+                            throw new Exception("Rar exit code " + p.ExitCode);
+                        }
                         Application.DoEvents();
                         Application.DoEvents();
                         if(File.Exists(WinRarPath))
@@ -90,6 +94,8 @@ namespace TimeTableTallyUpgradeVersion
                 Cursor.Current = Cursors.Default;
                 ErrorLog("Download Error-", ex);
                 Console.WriteLine("Download Error-" + ex.Message);
+                MessageBox.Show("Version Upgrade Error");
+                Application.Exit();
                 return;
             }
         }

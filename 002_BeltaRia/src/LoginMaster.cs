@@ -94,7 +94,7 @@ namespace BeltaRia
                         sQuery = "SELECT Id,Title FROM [tBatchMaster] Where OrgId = " + OrganizationcomboBox.SelectedValue.ToString() + " ORDER BY Title";
                         CF.LoadDropDownList(BatchComboBox, sQuery, "Id", "Title", true);
                     }
-                    if (BatchComboBox.Items.Count > 0)
+                    if (BatchComboBox.Items.Count > 1)
                         BatchComboBox.SelectedIndex = 1;
                 }
                 
@@ -180,7 +180,7 @@ namespace BeltaRia
 
         private bool LoginProcess(int orgId, string hashedPassword, int BatchId)
         {
-            if (UserNameTextBox.Text.ToUpper() == "ADMIN" && PasswordTextBox.Text.ToUpper() == "ADMIN")
+            if (UserNameTextBox.Text.ToUpper() == Convert.ToString(ConfigurationManager.AppSettings["TimeTableUserName"]).ToUpper() && hashedPassword == SecurityCryptography.EncryptString(ConfigurationManager.AppSettings["TimeTablePassword"]))
             {
                 SetUserSession(orgId, 0, BatchId);
                 return true;
@@ -518,6 +518,10 @@ namespace BeltaRia
                 catch
                 {
                     MessageBox.Show("Error in Data Import!!!");
+                }
+                finally
+                {
+                    objbulk.Close();
                 }
 
             }

@@ -243,12 +243,15 @@ namespace BeltaRia
         {
             string STR = string.Empty;
 
-            STR = "SELECT 1 FROM TBLUSERS WHERE UPPER(MUserName) = '" + UserNameTextBox.Text.ToUpper().Replace("'", "''") + "' " +
-                  "AND UPPER(MPassword) = '" + PasswordTextBox.Text.ToUpper().Replace("'", "''") + "'";
+            STR = "SELECT 1 FROM TBLUSERS WHERE UPPER(MUserName) = @UserName " +
+                  "AND UPPER(MPassword) = @Password";
 
             DataSet objDataSetCommon = new DataSet();
-            Sapphire.Ohu.BaseFramework.Utilities.CommonFunctions objFunx = new Sapphire.Ohu.BaseFramework.Utilities.CommonFunctions();
-            objDataSetCommon = objFunx.GetDataset(STR);
+            Sapphire.Ohu.DataAccess.Framework.BaseDA.DataBase objDataBase = new Sapphire.Ohu.DataAccess.Framework.BaseDA.DataBase();
+            System.Data.Common.DbCommand objCommand = objDataBase.GetSqlStringCommand(STR);
+            objDataBase.AddInParameter(objCommand, "@UserName", DbType.String, UserNameTextBox.Text.ToUpper());
+            objDataBase.AddInParameter(objCommand, "@Password", DbType.String, PasswordTextBox.Text.ToUpper());
+            objDataSetCommon = objDataBase.ExecuteDataSet(objCommand);
 
             if (objDataSetCommon != null && objDataSetCommon.Tables.Count > 0)
             {
@@ -260,7 +263,7 @@ namespace BeltaRia
                 }
                 else
                 {
-                    if (UserNameTextBox.Text == "SysSuperAdmin" && PasswordTextBox.Text == "<ADMIN_PASSWORD>")
+                    if (UserNameTextBox.Text == ConfigurationManager.AppSettings["AdminUserName"] && PasswordTextBox.Text == ConfigurationManager.AppSettings["AdminPassword"])
                     {
                         LogInPanel.Visible = false;
                         this.dBSettingToolStripMenuItem.Visible = false;

@@ -175,8 +175,8 @@ namespace BeltaRia
                 CF.BulkCopyAccess(dtTimeTable, "tTimeTable");
                 progressBar1.Visible = false;
             }
-            catch
-            { progressBar1.Visible = false; }
+            catch (Exception ex)
+            { progressBar1.Visible = false; MessageBox.Show(ex.Message); }
 
 
         }
@@ -202,7 +202,7 @@ namespace BeltaRia
                 int a = 0;
                 long ClassTeacherId = 0;
                 // This starts as the same table object as dtTimeTable. It becomes a separate copy
-                // only when the filter matches rows.
+                // of the rows the filter matches, empty when none match.
                 DataTable dtTimeTable1 = dtTimeTable;
                 ds = (DataSet)AppGlobel.Cache["TimeTableDivision"];
                 dtTeacherWorkLoad2 = ds.Tables[0];
@@ -219,6 +219,8 @@ namespace BeltaRia
                 dr = dtTimeTable1.Select(Squery);
                 if (dr.Length > 0)
                     dtTimeTable1 = dr.CopyToDataTable();
+                else
+                    dtTimeTable1 = dtTimeTable.Clone();
 
                 ds = (DataSet)AppGlobel.Cache["TimeTableDivisionWorkLoad"];
                 dtTeacherWorkLoad = ds.Tables[0];
@@ -249,7 +251,7 @@ namespace BeltaRia
                         ds1 = CF.GetDataSetOLEDB("SELECT ClassTeacherId from tDivision Where Id = " + long.Parse(dtTimeTable1.Rows[j]["DivisionId"].ToString()));
                         if (ds1.Tables[0].Rows.Count > 0)
                         {
-                            ClassTeacherId = long.Parse(ds1.Tables[0].Rows[0][0].ToString());
+                            long.TryParse(ds1.Tables[0].Rows[0][0].ToString(), out ClassTeacherId);
                         }
                         if (ClassTeacherId == 0)
                             continue;
@@ -310,8 +312,8 @@ namespace BeltaRia
                 CF.BulkCopyAccess(dtTimeTable, "tTimeTable");
                 progressBar1.Visible = false;
             }
-            catch
-            { progressBar1.Visible = false; }
+            catch (Exception ex)
+            { progressBar1.Visible = false; MessageBox.Show(ex.Message); }
         }
 
 

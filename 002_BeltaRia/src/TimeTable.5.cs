@@ -214,9 +214,9 @@ namespace BeltaRia
                 }
                 FillGrid();
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -255,9 +255,9 @@ namespace BeltaRia
                 CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
                 CF.BulkCopyAccess(dtTimeTable, "tTimeTable");
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -517,14 +517,14 @@ namespace BeltaRia
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
 
 
             // The checkbox column is added after the try block, so it appears only when the method
-            // did not return early. An exception inside the try still reaches this point.
+            // did not return early. An exception inside the try is shown, then still reaches this point.
             DataGridViewCheckBoxColumn chk = new DataGridViewCheckBoxColumn();
 
             chk.HeaderText = "";

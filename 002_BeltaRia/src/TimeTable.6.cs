@@ -679,9 +679,7 @@ namespace BeltaRia
                 {
                     result = TimeTableSyncWebServiceObject.TimeTableAdd(strRequest, orgId);
 
-                    // Detail rows are rebuilt only when the header upload returns 1.
-                    // TimeTableDetailAdd is still called either way, and on failure it resends the
-                    // header XML that was left in strRequest.
+                    // Detail rows are rebuilt and sent only when the header upload returns 1.
                     if (result == 1)
                     {
                         DataTable dt1 = new DataTable();
@@ -706,10 +704,9 @@ namespace BeltaRia
                         sb.Append("</Table>");
 
                         strRequest = sb.ToString();
+                        // After a header success, the detail upload decides the result.
+                        result = TimeTableSyncWebServiceObject.TimeTableDetailAdd(strRequest, orgId);
                     }
-                    // This result overwrites the header result, so success is decided by the
-                    // detail upload alone.
-                    result = TimeTableSyncWebServiceObject.TimeTableDetailAdd(strRequest, orgId);
                 }
                 else if (Utils.PlatForm.Equals("Window"))
                 {

@@ -58,6 +58,7 @@ namespace BeltaRia
         private int OrgGroupId = 0;
 
         private DataSet ds = new DataSet();
+        private DataTable ReceiptBookTable = new DataTable();
        
         private TallySapphire.TallySapphire Tallyobj = new TallySapphire.TallySapphire();
         private DataGridViewComboBoxColumn ColumnLedger = new DataGridViewComboBoxColumn();
@@ -172,7 +173,7 @@ namespace BeltaRia
                 + " LEFT JOIN sSecurity.tUser U ON U.Id=R.CreatedUserId "
                 + " WHERE ISNULL(R.PayTypeId,0) in (2,3) AND (R.ReceiptDate>='" + Convert.ToDateTime(ReceiptDatePickerControl.Text).ToString("yyyy-MM-dd") + "') " +
                 " AND (R.ReceiptDate<='" + Convert.ToDateTime(ReceiptToDatePickerControl.Text).ToString("yyyy-MM-dd") + "') " +
-                " AND IsChequeCleared= 1";
+                " AND IsChequeCleared= 1 AND R.ReceiptBookId = " + int.Parse(ReceiptBookComboBox.SelectedValue.ToString());
                                 
                 ds = TimeTableSyncWebServiceObject.GetFeeReceiptList(tquery);
                 dataGridView1.DataSource = ds.Tables[0];
@@ -190,6 +191,8 @@ namespace BeltaRia
         /// </summary>
         private void ReceiptBookComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (ReceiptBookComboBox.SelectedIndex > 0)
+                SaveButton.Enabled = !bool.Parse(ReceiptBookTable.Rows[ReceiptBookComboBox.SelectedIndex - 1]["IsLocked"].ToString());
             FillGrid();
         }
 
@@ -285,6 +288,7 @@ namespace BeltaRia
             sQuery = "SELECT RBM.Id,RBM.Title,ISnull(IsLocked,0) AS IsLocked from stally.tReceiptBookCompanyMapping RBC INNER JOIN sFee.tReceiptBookMaster RBM  ON RBM.Id = RBC.ReceiptBookId WHERE RBC.OrgGroupBatchId =" + OrgGroupBatchId;
             DataTable dt = new DataTable();
             dt = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
+            ReceiptBookTable = dt;
 
             SaveButton.Enabled = true;
             if (dt.Rows.Count > 0)
@@ -423,6 +427,7 @@ namespace BeltaRia
             this.ReceiptToDatePickerControl.Name = "ReceiptToDatePickerControl";
             this.ReceiptToDatePickerControl.Size = new System.Drawing.Size(149, 20);
             this.ReceiptToDatePickerControl.TabIndex = 11;
+            this.ReceiptToDatePickerControl.ValueChanged += new System.EventHandler(this.ReceiptBookComboBox_SelectedIndexChanged);
             // 
             // label3
             // 

@@ -209,15 +209,17 @@ namespace BeltaRia
                                 ResponseStr = Tallyobj.SentDataToTally(Tallyobj.CreateLedger(row.Cells["BankLedgerName"].Value.ToString(), "BALANCE WITH BANKS", "Create", row.Cells["CompanyName"].Value.ToString(), false), TallyODBCServer);
                             else
                                 ResponseStr = Tallyobj.SentDataToTally(Tallyobj.CreateLedger(row.Cells["BankLedgerName"].Value.ToString(), "Bank Accounts", "Create", row.Cells["CompanyName"].Value.ToString(), false), TallyODBCServer);
+                            if (!ResponseStr.Contains("<ERRORS>0</ERRORS>")) { MessageBox.Show("Ledger Not Created In Tally: " + ResponseStr); return; }
                         }
                         if (!string.IsNullOrEmpty(row.Cells["CashLedgerName"].Value.ToString()))
                         {
                             ResponseStr = Tallyobj.SentDataToTally(Tallyobj.CreateLedger(row.Cells["CashLedgerName"].Value.ToString(), "Cash-in-hand", "Create", row.Cells["CompanyName"].Value.ToString(), false), TallyODBCServer);
+                            if (!ResponseStr.Contains("<ERRORS>0</ERRORS>")) { MessageBox.Show("Ledger Not Created In Tally: " + ResponseStr); return; }
                         }
                         // Every ledger in this list is created under the "Bank Accounts" group.
                         string[] ledgerNames = new string[]
                         {
-                            "BankLedgerName", "ChequeLedgerName", "DDLedgerName", "DebitCardLedgerName", "CreditCardLedgerName",
+                            "ChequeLedgerName", "DDLedgerName", "DebitCardLedgerName", "CreditCardLedgerName",
                             "NetBankingLedgerName", "PaymentGatewayLedgerName", "UPILedgerName", "NEFTLedgerName", "ECSLedgerName",
                             "DepositLedgerName", "CreditLedgerName", "NoChargedLedgerName"
                         };
@@ -227,6 +229,7 @@ namespace BeltaRia
                             if (!string.IsNullOrEmpty(row.Cells[ledge].Value.ToString()))
                             {
                                 ResponseStr = Tallyobj.SentDataToTally(Tallyobj.CreateLedger(row.Cells[ledge].Value.ToString(), "Bank Accounts", "Create", row.Cells["CompanyName"].Value.ToString(), false), TallyODBCServer);
+                                if (!ResponseStr.Contains("<ERRORS>0</ERRORS>")) { MessageBox.Show("Ledger Not Created In Tally: " + ResponseStr); return; }
                             }
                         }
                     }

@@ -138,6 +138,8 @@ namespace BeltaRia {
 
         DataSet ds = new DataSet();
 
+        DataTable ReceiptBookTable = new DataTable();
+
         TallySapphire.TallySapphire Tallyobj = new TallySapphire.TallySapphire();
 
         System.Windows.Forms.DataGridViewComboBoxColumn ColumnLedger = new System.Windows.Forms.DataGridViewComboBoxColumn();
@@ -343,7 +345,12 @@ namespace BeltaRia {
 
         private void ReceiptBookComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            FillGrid();
+            if (ReceiptBookComboBox.SelectedIndex > 0)
+            {
+                SaveButton.Enabled = !Boolean.Parse(ReceiptBookTable.Rows[ReceiptBookComboBox.SelectedIndex - 1]["IsLocked"].ToString());
+                FillGrid();
+            }
+            else dataGridView1.DataSource = null;
         }
 
         private void SaveButton_Click(object sender, EventArgs e)
@@ -517,7 +524,7 @@ namespace BeltaRia {
                                     PaymentMode = NoChargedLedgerName;
                                     break;
                                 default:
-                                    PaymentMode = row.Cells[9].Value.ToString();
+                                    PaymentMode = row.Cells[ColumnLedger.Index].Value.ToString();
                                     break;
                             }
                                 row.Cells["LedgerName"].Value = PaymentMode;                        
@@ -681,7 +688,7 @@ namespace BeltaRia {
 
                                     dt1 = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
                                     CommonFunctionWin Win = new CommonFunctionWin();
-                                    ResponseStr = Tallyobj.SentDataToTally(Tallyobj.CreateVoucherCustom("Receipt-SF", PaymentMode, dt1.Rows[0][0].ToString(), double.Parse(row.Cells["Amount"].Value.ToString()), "Create", dt.ToString("yyyyMMdd"), dt.ToString("yyyyMMdd"), row.Cells["Narration"].Value.ToString(), ds.Tables[0].Rows[0][0].ToString(), CompanyNameTemp, dt1, BeltaRia.CommonFunction.Common.CheckNullString(row.Cells["ChequeNo"].Value)), "http://localhost:9000");
+                                    ResponseStr = Tallyobj.SentDataToTally(Tallyobj.CreateVoucherCustom("Receipt-SF", PaymentMode, dt1.Rows[0][0].ToString(), double.Parse(row.Cells["Amount"].Value.ToString()), "Create", dt.ToString("yyyyMMdd"), dt.ToString("yyyyMMdd"), row.Cells["Narration"].Value.ToString(), ds.Tables[0].Rows[0][0].ToString(), CompanyNameTemp, dt1, BeltaRia.CommonFunction.Common.CheckNullString(row.Cells["ChequeNo"].Value)), TallyODBCServer);
                                     if (System.Configuration.ConfigurationManager.AppSettings["ShowResponse"] != null)
                                     {
                                         if (Convert.ToBoolean(int.Parse(System.Configuration.ConfigurationManager.AppSettings["ShowResponse"].ToString())))
@@ -928,6 +935,7 @@ namespace BeltaRia {
             }
             DataTable dt = new DataTable();
             dt = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
+            ReceiptBookTable = dt;
             SaveButton.Enabled = true;
             if (dt.Rows.Count > 0)
             {
@@ -1044,6 +1052,7 @@ namespace BeltaRia {
             this.ReceiptBookComboBox.Name = "ReceiptBookComboBox";
             this.ReceiptBookComboBox.Size = new System.Drawing.Size(352, 21);
             this.ReceiptBookComboBox.TabIndex = 6;
+            this.ReceiptBookComboBox.SelectedIndexChanged += new System.EventHandler(this.ReceiptBookComboBox_SelectedIndexChanged);
 
             this.label2.AutoSize = true;
             this.label2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

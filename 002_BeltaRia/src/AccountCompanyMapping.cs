@@ -231,19 +231,19 @@ namespace BeltaRia
                         strBuilderObj.Append("AccountId = '" + int.Parse(dr.Cells["AccountId"].Value.ToString()) + "' ");
                         strBuilderObj.Append("AccountName = '" + System.Security.SecurityElement.Escape(dr.Cells["AccountName"].Value.ToString()) + "' ");
                         strBuilderObj.Append("CompanyName = '" + System.Security.SecurityElement.Escape(dr.Cells["CompanyName"].Value.ToString()) + "' ");
-                        strBuilderObj.Append("CashLedgerName = '" + System.Security.SecurityElement.Escape(dr.Cells["CashLedgerName"].Value.ToString()) + "' ");
-                        strBuilderObj.Append("BankLedgerName = '" + System.Security.SecurityElement.Escape(dr.Cells["BankLedgerName"].Value.ToString()) + "' ");
+                        strBuilderObj.Append("CashLedgerName = '" + System.Security.SecurityElement.Escape(Convert.ToString(dr.Cells["CashLedgerName"].Value)) + "' ");
+                        strBuilderObj.Append("BankLedgerName = '" + System.Security.SecurityElement.Escape(Convert.ToString(dr.Cells["BankLedgerName"].Value)) + "' ");
                         strBuilderObj.Append("IsLocked = '" + System.Security.SecurityElement.Escape(dr.Cells["IsLocked"].Value.ToString()) + "' ");
                         strBuilderObj.Append("/>\r\n");
 
 
                         // The ledger is created in Tally before the mapping is saved, so a later
                         // service failure still leaves ledgers in Tally.
-                        if (!String.IsNullOrEmpty(dr.Cells["CashLedgerName"].Value.ToString()))
+                        if (!String.IsNullOrEmpty(Convert.ToString(dr.Cells["CashLedgerName"].Value)))
                         ResponseStr = Tallyobj.SentDataToTally(Tallyobj.CreateLedger(dr.Cells["CashLedgerName"].Value.ToString(),
                         "Cash-in-hand", "Create", dr.Cells["CompanyName"].Value.ToString(), false), TallyODBCServer);
 
-                        if (!String.IsNullOrEmpty(dr.Cells["BankLedgerName"].Value.ToString())){
+                        if (!String.IsNullOrEmpty(Convert.ToString(dr.Cells["BankLedgerName"].Value))){
                             
                         // TallyCustomization = 1 puts bank ledgers under "BALANCE WITH BANKS"
                         // instead of the standard "Bank Accounts" group; a missing setting

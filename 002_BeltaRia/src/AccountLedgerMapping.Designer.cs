@@ -43,6 +43,7 @@ namespace BeltaRia
         int AccountNameId = 0;
         int OrgGroupId = 0;
         DataSet ds1 = new DataSet();
+        DataTable AccountingYearList = new DataTable();
         string ReceiptPostingWise = String.Empty;
         bool IsCostCentre = false;
         string TallyODBCDSN = String.Empty;
@@ -205,7 +206,7 @@ namespace BeltaRia
                     AccountNameId = 0;
                 }
                 SQL_String = "SELECT Id,Title,Isnull(IsLocked,0) AS IsLocked from sAccounting.tAccountingYearMaster WHERE AccountId =" + AccountNameId;
-                DataTable FinanceYearId = TallySyncWebServiceObject.GetAccountLedgerMappingList(SQL_String).Tables[0];
+                DataTable FinanceYearId = AccountingYearList = TallySyncWebServiceObject.GetAccountLedgerMappingList(SQL_String).Tables[0];
                 SaveButton.Enabled = true;
                 if (FinanceYearId.Rows.Count > 0)
                 {
@@ -239,7 +240,7 @@ namespace BeltaRia
                 {
                     if (IsCheckAccountLedgerNameWithTally.Checked == true)
                     {
-                        var LedgerNameExists = "SELECT $Name FROM  Ledger WHERE $Name = '"+ Row.Cells["LedgerName"].Value.ToString().Replace("'", "''") + "'";
+                        var LedgerNameExists = "SELECT $Name FROM  Ledger WHERE $Name = '"+ Convert.ToString(Row.Cells["LedgerName"].Value).Replace("'", "''") + "'";
                        DataSet LedgerNameExistItems= Tallyobj.TallyRequest(TallyODBCDSN + TallyODBCPort, LedgerNameExists);
                         if (LedgerNameExistItems != null && LedgerNameExistItems.Tables.Count >0 && LedgerNameExistItems.Tables[0].Rows.Count > 0 )
                         {
@@ -247,7 +248,7 @@ namespace BeltaRia
                         }
                         else
                         {
-                            MessageBox.Show("Ledger Name '" + Row.Cells["LedgerName"].Value.ToString() + "' Not Match With Tally Ledger Name.");
+                            MessageBox.Show("Ledger Name '" + Convert.ToString(Row.Cells["LedgerName"].Value) + "' Not Match With Tally Ledger Name.");
                             continue;
                         }
                     }
@@ -351,6 +352,8 @@ namespace BeltaRia
 
         private void AccountingYearComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (AccountingYearComboBox.SelectedIndex > 0)
+                SaveButton.Enabled = !bool.Parse(AccountingYearList.Rows[AccountingYearComboBox.SelectedIndex - 1]["IsLocked"].ToString());
             FillGrid();
         }
 

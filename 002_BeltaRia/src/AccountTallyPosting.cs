@@ -144,7 +144,7 @@ namespace BeltaRia
                 dtable = TimeTableSyncWebServiceObject.GetAccountTallyList( sQuery).Tables[0];
                 LoadDropDownListValues(BatchComboBox, sQuery, "Id", "Title", "", 0, SortOrder.DESCENDING, "", false, dtable);
 
-                if (BatchComboBox.Items.Count >= 1)
+                if (BatchComboBox.Items.Count > 1)
                     BatchComboBox.SelectedIndex = 1;
 
             
@@ -472,7 +472,8 @@ namespace BeltaRia
                 progressbar.Close();
                 Application.DoEvents();
                 this.Enabled = true;
-                MessageBox.Show("AccountTally Posting successfully Done!!!");
+                if (RetVal == 101 && ds.Tables[0].Rows.Count > 0)
+                    MessageBox.Show("AccountTally Posting successfully Done!!!");
                 FillGrid();
             }
             catch (Exception exp)
@@ -549,6 +550,12 @@ namespace BeltaRia
             {
                 MessageBox.Show(exp.Message);
             }
+        }
+
+        private void AccountingYearComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // The rows of an earlier search are not saved under the account, batch or year now selected.
+            dataGridView1.DataSource = null;
         }
 
         private void SearchButton_Click(object sender, EventArgs e)
@@ -732,6 +739,7 @@ namespace BeltaRia
             this.AccountingYearComboBox.Name = "AccountingYearComboBox";
             this.AccountingYearComboBox.Size = new System.Drawing.Size(250, 21);
             this.AccountingYearComboBox.TabIndex = 18;
+            this.AccountingYearComboBox.SelectedIndexChanged += new System.EventHandler(this.AccountingYearComboBox_SelectedIndexChanged);
             // 
             // dataGridView1
             // 

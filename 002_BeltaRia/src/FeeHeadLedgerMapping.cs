@@ -43,6 +43,7 @@ namespace BeltaRia
         private int OrgGroupBatchId = 0;
         private int OrgGroupId = 0;
         DataSet ds1 = new DataSet();
+        DataTable ReceiptBookList = new DataTable();
         string ReceiptPostingWise = string.Empty;
         bool IsCostCentre = false;
         string TallyODBCDSN = string.Empty;
@@ -67,7 +68,6 @@ namespace BeltaRia
 
             TallyODBCDSN = ConfigurationManager.AppSettings["TallyODBCDSN"].ToString();
 
-            LoadDropDown();
             ds1 = TimeTableSyncWebServiceObject.GetFeeReceiptList("SELECT CASE WHEN CS.ItemValue IS NULL THEN C.ItemValue ELSE CS.ItemValue END  " +
                 "FROM sConfig.tConfigurationMaster C INNER JOIN sConfig.tConfigurationLevelMaster CM ON CM.Id = C.ConfigurationLevelId" +
                 " LEFT JOIN sConfig.tConfigurationSetup CS ON CS.ConfigurationId = C.Id AND CS.SOURCEID=" + OrgGroupId  + "" +
@@ -78,6 +78,7 @@ namespace BeltaRia
             {
                 ReceiptPostingWise = ds1.Tables[0].Rows[0][0].ToString();
             }
+            LoadDropDown();
         }
         #region LoadDropDown
         protected void LoadDropDown()
@@ -175,6 +176,8 @@ namespace BeltaRia
         #region ReceiptBookComboBox_SelectedIndexChanged
         private void ReceiptBookComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (ReceiptBookComboBox.SelectedIndex > 0)
+                SaveButton.Enabled = !Boolean.Parse(ReceiptBookList.Rows[ReceiptBookComboBox.SelectedIndex - 1]["IsLocked"].ToString());
             FillGrid();
         }
         #endregion
@@ -197,7 +200,7 @@ namespace BeltaRia
                 if (IsCheckLedgerNameWithTally.Checked)
                 {
                     string strGetLedgerNameCount = "SELECT $Name FROM  Ledger WHERE $Name = '" + 
-                        row.Cells["LedgerName"].Value.ToString().Replace("'", "''") + "'";
+                        Convert.ToString(row.Cells["LedgerName"].Value).Replace("'", "''") + "'";
 
                         // Tally is queried by ledger name alone; any returned row counts as a
                         // match, and an empty result skips the whole row, so it is neither written
@@ -209,7 +212,7 @@ namespace BeltaRia
                     }
                     else
                     {
-                            MessageBox.Show("Ledger Name '"+ row.Cells["LedgerName"].Value.ToString() + "' Not Match With Tally Ledger Name.");
+                            MessageBox.Show("Ledger Name '"+ Convert.ToString(row.Cells["LedgerName"].Value) + "' Not Match With Tally Ledger Name.");
                             continue;
                     }
                 }
@@ -288,8 +291,7 @@ namespace BeltaRia
                 OrgGroupBatchId = 0;
             // "OrgMainGroupWise" posting takes receipt books from tOrgSubGroupMaster; every other
             // posting type takes them from tReceiptBookMaster. ReceiptPostingWise is read in Load
-            // after LoadDropDown, so the first batch selection made during Load still sees it
-            // empty and uses the receipt book table.
+            // before LoadDropDown, so the first batch selection made during Load sees it too.
             if (ReceiptPostingWise == "OrgMainGroupWise")
             {
                 SQL_String = "SELECT RBM.Id,RBM.Title,Isnull(IsLocked,0) AS IsLocked from stally.tReceiptBookCompanyMapping RBC INNER JOIN sSetup.tOrgSubGroupMaster RBM  ON RBM.Id = RBC.ReceiptBookId WHERE RBC.OrgGroupBatchId =" + OrgGroupBatchId;
@@ -298,10 +300,10 @@ namespace BeltaRia
             {
                 SQL_String = "SELECT RBM.Id,RBM.Title,Isnull(IsLocked,0) AS IsLocked from stally.tReceiptBookCompanyMapping RBC INNER JOIN sFee.tReceiptBookMaster RBM  ON RBM.Id = RBC.ReceiptBookId WHERE RBC.OrgGroupBatchId =" + OrgGroupBatchId;
             }
-            DataTable dt = TimeTableSyncWebServiceObject.GetFeeReceiptList(SQL_String).Tables[0];
-            // Only the first returned receipt book's IsLocked decides whether Save is enabled,
-            // whichever book is selected later. Boolean.Parse expects "True"/"False", which is how
-            // a bit column converts to text.
+            DataTable dt = ReceiptBookList = TimeTableSyncWebServiceObject.GetFeeReceiptList(SQL_String).Tables[0];
+            // The first returned receipt book's IsLocked decides whether Save is enabled until a
+            // book is selected; selecting one rechecks it for that book. Boolean.Parse expects
+            // "True"/"False", which is how a bit column converts to text.
             SaveButton.Enabled = true;
             if (dt.Rows.Count > 0)
             {

@@ -68,6 +68,7 @@ namespace BeltaRia
         bool IsAccountNarration = false;
         
         DataSet ds = new DataSet();
+        DataTable AccountList = new DataTable();
         TallySapphire.TallySapphire Tallyobj = new TallySapphire.TallySapphire();
         DataGridViewComboBoxColumn ColumnLedger = new DataGridViewComboBoxColumn();
         private DataGridViewTextBoxColumn VoucherType;
@@ -233,6 +234,7 @@ namespace BeltaRia
                 if (AccountComboBox.SelectedIndex > 0)
                 {
                     AccountNameId = int.Parse(AccountComboBox.SelectedValue.ToString());
+                    SaveButton.Enabled = !Boolean.Parse(AccountList.Rows[AccountComboBox.SelectedIndex - 1]["IsLocked"].ToString());
                 }
                 else
                 {
@@ -529,12 +531,12 @@ namespace BeltaRia
                 }
                 sQuery = "SELECT AM.Id,AM.Title,Isnull(IsLocked,0) AS IsLocked from sTally.tAccountCompanyMapping ACM INNER JOIN sAccounting.tAccountMaster AM  ON AM.Id = ACM.AccountId WHERE ACM.OrgGroupBatchId =" + OrgGroupBatchId;
                 DataTable dtable = new DataTable();
-                dtable = TimeTableSyncWebServiceObject.GetAccountTallyList(sQuery).Tables[0];
+                dtable = AccountList = TimeTableSyncWebServiceObject.GetAccountTallyList(sQuery).Tables[0];
                 SaveButton.Enabled = true;
                 if (dtable.Rows.Count > 0)
                 {
-                    // Only the first account row's IsLocked decides whether Save is enabled for
-                    // the whole batch.
+                    // The first account row's IsLocked decides whether Save is enabled until an
+                    // account is selected; selecting one rechecks it for that account.
                     if (Boolean.Parse(dtable.Rows[0]["IsLocked"].ToString()))
                     {
                         SaveButton.Enabled = false;

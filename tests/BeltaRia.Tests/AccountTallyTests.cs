@@ -92,6 +92,28 @@ namespace BeltaRia.Tests
             }
         }
 
+        [Fact]
+        public void AccountTallyPostingLocksSaveByTheSelectedAccount()
+        {
+            try
+            {
+                // 2023-24: the General Account is locked, the Building Fund Account is not.
+                Data.ErpRun("INSERT INTO sTally.tAccountCompanyMapping (AccountId, OrgGroupBatchId, AccountName, CompanyName, IsLocked) VALUES (2, 11, 'Building Fund Account', 'Demo School', 0)");
+                using (var s = new Screen<AccountTallyPosting>())
+                {
+                    s.Pick("BatchComboBox", "2023-24");
+                    s.Pick("AccountComboBox", "Building Fund Account");
+                    Assert.True(s.Get<Button>("SaveButton").Enabled);
+                    s.Pick("AccountComboBox", "General Account");
+                    Assert.False(s.Get<Button>("SaveButton").Enabled);
+                }
+            }
+            finally
+            {
+                Data.ErpRun("DELETE FROM sTally.tAccountCompanyMapping WHERE AccountId = 2 AND OrgGroupBatchId = 11");
+            }
+        }
+
         private static Screen<AccountTallyPosting> SearchVouchers()
         {
             var s = new Screen<AccountTallyPosting>();

@@ -68,6 +68,7 @@ namespace BeltaRia
         bool IsAccountNarration = false;
         
         DataSet ds = new DataSet();
+        DataTable AccountList = new DataTable();
         TallySapphire.TallySapphire Tallyobj = new TallySapphire.TallySapphire();
         DataGridViewComboBoxColumn ColumnLedger = new DataGridViewComboBoxColumn();
         private DataGridViewTextBoxColumn VoucherType;
@@ -144,7 +145,7 @@ namespace BeltaRia
                 dtable = TimeTableSyncWebServiceObject.GetAccountTallyList( sQuery).Tables[0];
                 LoadDropDownListValues(BatchComboBox, sQuery, "Id", "Title", "", 0, SortOrder.DESCENDING, "", false, dtable);
 
-                if (BatchComboBox.Items.Count >= 1)
+                if (BatchComboBox.Items.Count > 1)
                     BatchComboBox.SelectedIndex = 1;
 
             
@@ -233,6 +234,7 @@ namespace BeltaRia
                 if (AccountComboBox.SelectedIndex > 0)
                 {
                     AccountNameId = int.Parse(AccountComboBox.SelectedValue.ToString());
+                    SaveButton.Enabled = !Boolean.Parse(AccountList.Rows[AccountComboBox.SelectedIndex - 1]["IsLocked"].ToString());
                 }
                 else
                 {
@@ -472,7 +474,8 @@ namespace BeltaRia
                 progressbar.Close();
                 Application.DoEvents();
                 this.Enabled = true;
-                MessageBox.Show("AccountTally Posting successfully Done!!!");
+                if (RetVal == 101 && ds.Tables[0].Rows.Count > 0)
+                    MessageBox.Show("AccountTally Posting successfully Done!!!");
                 FillGrid();
             }
             catch (Exception exp)
@@ -528,12 +531,12 @@ namespace BeltaRia
                 }
                 sQuery = "SELECT AM.Id,AM.Title,Isnull(IsLocked,0) AS IsLocked from sTally.tAccountCompanyMapping ACM INNER JOIN sAccounting.tAccountMaster AM  ON AM.Id = ACM.AccountId WHERE ACM.OrgGroupBatchId =" + OrgGroupBatchId;
                 DataTable dtable = new DataTable();
-                dtable = TimeTableSyncWebServiceObject.GetAccountTallyList(sQuery).Tables[0];
+                dtable = AccountList = TimeTableSyncWebServiceObject.GetAccountTallyList(sQuery).Tables[0];
                 SaveButton.Enabled = true;
                 if (dtable.Rows.Count > 0)
                 {
-                    // Only the first account row's IsLocked decides whether Save is enabled for
-                    // the whole batch.
+                    // The first account row's IsLocked decides whether Save is enabled until an
+                    // account is selected; selecting one rechecks it for that account.
                     if (Boolean.Parse(dtable.Rows[0]["IsLocked"].ToString()))
                     {
                         SaveButton.Enabled = false;
@@ -549,6 +552,12 @@ namespace BeltaRia
             {
                 MessageBox.Show(exp.Message);
             }
+        }
+
+        private void AccountingYearComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // The rows of an earlier search are not saved under the account, batch or year now selected.
+            dataGridView1.DataSource = null;
         }
 
         private void SearchButton_Click(object sender, EventArgs e)
@@ -732,6 +741,7 @@ namespace BeltaRia
             this.AccountingYearComboBox.Name = "AccountingYearComboBox";
             this.AccountingYearComboBox.Size = new System.Drawing.Size(250, 21);
             this.AccountingYearComboBox.TabIndex = 18;
+            this.AccountingYearComboBox.SelectedIndexChanged += new System.EventHandler(this.AccountingYearComboBox_SelectedIndexChanged);
             // 
             // dataGridView1
             // 

@@ -61,6 +61,7 @@ namespace BeltaRia
             if (!string.IsNullOrEmpty(LoadDropDownData.TableName) & !string.IsNullOrEmpty(LoadDropDownData.KeyFieldName) & !string.IsNullOrEmpty(LoadDropDownData.FieldName))
             {
                 lst.Clear();
+                cbo.DataSource = null;
                 cbo.Items.Clear();
                 lst = LoadDropDownList(LoadDropDownData);
                 if (!(lst.Count == 0) & cbo.Items.Count == 0)
@@ -247,14 +248,20 @@ namespace BeltaRia
                         lst.Add(dpm);
                     }
 
-                    while (rdrResult.Read())
+                    try
                     {
-                        dpm = new DropDownManagerProperties();
-                        dpm.Key = Convert.ToString(rdrResult.GetString(0));
-                        dpm.Value = Convert.ToString(rdrResult.GetString(1));
-                        lst.Add(dpm);
+                        while (rdrResult.Read())
+                        {
+                            dpm = new DropDownManagerProperties();
+                            dpm.Key = Convert.ToString(rdrResult.GetString(0));
+                            dpm.Value = Convert.ToString(rdrResult.GetString(1));
+                            lst.Add(dpm);
+                        }
                     }
-                    rdrResult.Close();
+                    finally
+                    {
+                        rdrResult.Close();
+                    }
                 }
             }
             catch
@@ -305,6 +312,7 @@ namespace BeltaRia
             if (!string.IsNullOrEmpty(LoadDropDownData.TableName) & !string.IsNullOrEmpty(LoadDropDownData.KeyFieldName) & !string.IsNullOrEmpty(LoadDropDownData.FieldName))
             {
                 lst.Clear();
+                cbo.DataSource = null;
                 cbo.Items.Clear();
                 lst = LoadDropDownListWithQuery(LoadDropDownData, Platform);
                 if (!(lst.Count == 0) & cbo.Items.Count == 0)
@@ -410,14 +418,20 @@ namespace BeltaRia
                         lst.Add(dpm);
                     }
 
-                    while (rdrResult.Read())
+                    try
                     {
-                        dpm = new DropDownManagerProperties();
-                        dpm.Key = Convert.ToString(rdrResult.GetString(0));
-                        dpm.Value = Convert.ToString(rdrResult.GetString(1));
-                        lst.Add(dpm);
+                        while (rdrResult.Read())
+                        {
+                            dpm = new DropDownManagerProperties();
+                            dpm.Key = Convert.ToString(rdrResult.GetString(0));
+                            dpm.Value = Convert.ToString(rdrResult.GetString(1));
+                            lst.Add(dpm);
+                        }
                     }
-                    rdrResult.Close();
+                    finally
+                    {
+                        rdrResult.Close();
+                    }
                 }
             }
             catch
@@ -509,6 +523,7 @@ namespace BeltaRia
             }
             ComboBox cbo = new ComboBox();
             cbo = LoadDropDownData.ComboBoxControlName;
+            cbo.DataSource = null;
             if (!(lst.Count == 0) & cbo.Items.Count == 0)
             {
                 if (lst.Count > 0)
@@ -587,7 +602,7 @@ namespace BeltaRia
                 strfilename = Title + ".xls";
                 Cursor.Current = Cursors.WaitCursor;
 
-                Excel._Application app1 = new Excel.Application();
+                Excel._Application app1 = app;
                 Excel._Workbook workbook = app1.Workbooks.Add(Type.Missing);
                 Excel._Worksheet worksheet = null;
                 worksheet = workbook.Sheets["Sheet1"];

@@ -22,12 +22,12 @@ namespace BeltaRia
             string driverName, bool trustedConnection, string database)
         {
 
-            // Every failure, including a driver key with no "Driver" value, is swallowed, so the
-            // caller cannot tell whether the DSN was created.
+            // Every failure, including a missing driver key or one with no "Driver" value, is
+            // passed on to the caller.
             try
             {
                 // Look up the registry to verify the keys do not already exist.
-                RegistryKey regKey = Registry.LocalMachine.CreateSubKey(ODBCINST_INI_REG_PATH + driverName);
+                RegistryKey regKey = Registry.LocalMachine.OpenSubKey(ODBCINST_INI_REG_PATH + driverName);
                 if (regKey == null)
                     throw new Exception(string.Format("ODBC Registry key for driver " +
                         "'{0}' does not exist", driverName));
@@ -51,16 +51,27 @@ namespace BeltaRia
                 regKey = Registry.LocalMachine.CreateSubKey(ODBC_INI_REG_PATH + dsnName);
                 if (regKey == null) throw new Exception("ODBC Registry key for DSN was not created");
 
-                regKey.SetValue("DBQ", database);
                 regKey.SetValue("Driver", driver);
-                // The Access-specific values below are written as fixed strings and one integer,
-                // whatever driver name is passed.
-                regKey.SetValue("DriverId", "25");
-                regKey.SetValue("FIL", "MS Access;");
-                regKey.SetValue("SafeTransactions", 0);
+                regKey.SetValue("Description", description);
+                // The Access-specific values below are written as fixed strings and one integer for
+                // an Access driver; any other driver gets its server, database and trusted connection.
+                if (driverName.Contains("Access"))
+                {
+                    regKey.SetValue("DBQ", database);
+                    regKey.SetValue("DriverId", "25");
+                    regKey.SetValue("FIL", "MS Access;");
+                    regKey.SetValue("SafeTransactions", 0);
+                }
+                else
+                {
+                    regKey.SetValue("Server", server);
+                    regKey.SetValue("Database", database);
+                    regKey.SetValue("Trusted_Connection", trustedConnection ? "Yes" : "No");
+                }
             }
             catch
             {
+                throw;
             }
         }
 
@@ -82,9 +93,9 @@ namespace BeltaRia
 
         public static bool DSNExists(string dsnName)
         {
-            // Looks the name up in the installed-driver list, not in the data-source list.
-            RegistryKey regKey = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\ODBC\ODBCINST.INI\ODBC Drivers");
-            if (regKey == null) throw new Exception("ODBC Registry key for drivers does not exist");
+            // Looks the name up in the data-source list.
+            RegistryKey regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\ODBC\ODBC.INI\ODBC Data Sources");
+            if (regKey == null) throw new Exception("ODBC Registry key for datasources does not exist");
 
             return (regKey.GetValue(dsnName) != null); ;
         }
@@ -92,7 +103,7 @@ namespace BeltaRia
         public static string[] GetInstalledDrivers()
         {
 
-            RegistryKey regKey = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\ODBC\ODBCINST.INI\ODBC Drivers");
+            RegistryKey regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\ODBC\ODBCINST.INI\ODBC Drivers");
             if (regKey == null) throw new Exception("ODBC Registry key for drivers does not exist");
             string[] driverNames = regKey.GetValueNames();
 

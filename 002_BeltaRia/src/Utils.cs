@@ -41,12 +41,12 @@ namespace BeltaRia
 
                 sb.Append(StringToAdd.Trim());
 
-     // A space is added after every word but the last piece, so a trailing empty piece still
-     // leaves a trailing space.
+     // A space is added after every word but the last piece; a trailing empty piece leaves a
+     // trailing space, trimmed below.
      if (i < WordsSplit.Length - 1) sb.Append(" ");
   
             }
-            return sb.ToString();
+            return sb.ToString().TrimEnd();
         }
 
         internal static bool CheckForDuplicateName(List<string> NamesCollection, string name)
@@ -159,12 +159,12 @@ namespace BeltaRia
 
         internal static string RipOffDescription(this string value)
         {
-            string deBodiedValue = "";
+            string deBodiedValue = value;
             string deBodyPattern = @"<[\/]{0,1}(BODY|body)[^><]*>";
             System.Text.RegularExpressions.Regex deBodyReg = new System.Text.RegularExpressions.Regex(deBodyPattern, System.Text.RegularExpressions.RegexOptions.Compiled | System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
             System.Text.RegularExpressions.Match mr = deBodyReg.Match(value);
-            // With no BODY tag the result is empty, not the input; with tags, every opening and
-            // closing BODY tag is removed.
+            // With no BODY tag the input is kept; with tags, every opening and closing BODY tag is
+            // removed.
             if (mr.Success) deBodiedValue = deBodyReg.Replace(value, string.Empty);
             return deBodiedValue.TrimStart().TrimEnd();
         }

@@ -1,0 +1,112 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Sapphire.Ohu.BusinessEntity.Framework.BaseFrameworkBE;
+using Xunit;
+
+namespace BeltaRia.Tests
+{
+    /// <summary>
+    /// CommonFunctionWin's combo box loaders, ODBCManager on Mono's file-backed registry, and Utils.
+    /// </summary>
+    public class CommonFunctionTests
+    {
+        private readonly CommonFunctionWin cf = new CommonFunctionWin();
+
+        private static LoadDropDown Load(ComboBox combo, string table, string key, string field, string condition)
+        {
+            return new LoadDropDown { ComboBoxControlName = combo, TableName = table, KeyFieldName = key, FieldName = field, Condition = condition };
+        }
+
+        private static DataTable Table(string title)
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("Id");
+            table.Columns.Add("Title");
+            table.Rows.Add("7", title);
+            return table;
+        }
+
+        [Fact]
+        public void ComboBoxLoadersReloadABoundComboBox()
+        {
+            using (Form form = new Form())
+            {
+                ComboBox combo = new ComboBox();
+                form.Controls.Add(combo);
+                cf.LoadComboBoxWithDataSet(Load(combo, "T", "Id", "Title", ""), Table("Old"));
+                cf.LoadComboBoxWithDataSet(Load(combo, "T", "Id", "Title", ""), Table("New"));
+                Assert.Equal("New", combo.GetItemText(combo.Items[1]));
+
+                cf.LoadComboBoxWithQuery(Load(combo, "SELECT '1', 'One'", "Id", "Title", ""), "Window");
+                cf.LoadComboBoxWithQuery(Load(combo, "SELECT '2', 'Two'", "Id", "Title", ""), "Window");
+                Assert.Equal("Two", combo.GetItemText(combo.Items[1]));
+
+                cf.LoadComboBox(Load(combo, "sSetup_tBatchMaster", "Id", "Title", "Id = 21"));
+                cf.LoadComboBox(Load(combo, "sSetup_tBatchMaster", "Id", "Title", "Id = 22"));
+                Assert.Equal("Secondary 2024-25", combo.GetItemText(combo.Items[1]));
+            }
+        }
+
+        private static int OpenErpFiles()
+        {
+            return new DirectoryInfo("/proc/self/fd").GetFiles().Count(f => Path.GetFileName(Readlink(f.FullName)) == "erp.db");
+        }
+
+        [System.Runtime.InteropServices.DllImport("libc")]
+        private static extern long readlink(string path, byte[] buffer, long size);
+
+        private static string Readlink(string path)
+        {
+            byte[] buffer = new byte[4096];
+            long length = readlink(path, buffer, buffer.Length);
+            return length > 0 ? System.Text.Encoding.UTF8.GetString(buffer, 0, (int)length) : "";
+        }
+
+        [Fact]
+        public void DropDownListsCloseTheReaderWhenARowHasANull()
+        {
+            int before = OpenErpFiles();
+            Assert.ThrowsAny<Exception>(() => cf.LoadDropDownList(Load(new ComboBox(), "sFee_tReceipt", "Id", "ChequeNo", "ChequeNo IS NULL")));
+            Assert.ThrowsAny<Exception>(() => cf.LoadDropDownListWithQuery(Load(new ComboBox(), "SELECT '1', NULL", "Id", "Title", ""), "Window"));
+            Assert.Equal(before, OpenErpFiles());
+        }
+
+        [Fact]
+        public void OdbcManagerCreatesFindsAndReportsDataSources()
+        {
+            string name = "C2Test" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            bool hadOdbc = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\ODBC") != null;
+            try
+            {
+                Assert.ThrowsAny<Exception>(() => ODBCManager.CreateDSN(name, "Test", "localhost", name + " Missing Driver", true, "erp"));
+                Registry.LocalMachine.CreateSubKey(@"SOFTWARE\ODBC\ODBCINST.INI\" + name + " Driver").SetValue("Driver", "/usr/lib/libtest.so");
+                ODBCManager.CreateDSN(name, "Test DSN", "localhost", name + " Driver", true, "erp");
+
+                RegistryKey dsn = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\ODBC\ODBC.INI\" + name);
+                Assert.Equal(new object[] { "localhost", "Test DSN", "Yes", null }, new[] { "Server", "Description", "Trusted_Connection", "DriverId" }.Select(v => dsn.GetValue(v)));
+                Assert.True(ODBCManager.DSNExists(name));
+                Assert.False(ODBCManager.DSNExists(name + " Driver"));
+                ODBCManager.RemoveDSN(name);
+                Assert.False(ODBCManager.DSNExists(name));
+            }
+            finally
+            {
+                if (hadOdbc) Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\ODBC\ODBCINST.INI\" + name + " Driver", false);
+                else Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\ODBC", false);
+            }
+        }
+
+        [Fact]
+        public void RipOffDescriptionKeepsTextWithoutABodyTag()
+        {
+            MethodInfo rip = typeof(CommonFunctionWin).Assembly.GetType("BeltaRia.Utils").GetMethod("RipOffDescription", BindingFlags.Static | BindingFlags.NonPublic);
+            Assert.Equal("Plain text", rip.Invoke(null, new object[] { " Plain text " }));
+            Assert.Equal("Hi", rip.Invoke(null, new object[] { "<body>Hi</BODY>" }));
+        }
+    }
+}

@@ -80,7 +80,7 @@ namespace BeltaRia.Tests
         public void OdbcManagerCreatesFindsAndReportsDataSources()
         {
             string name = "C2Test" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            bool hadOdbc = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\ODBC") != null;
+            string made = new[] { "SOFTWARE", @"SOFTWARE\ODBC", @"SOFTWARE\ODBC\ODBCINST.INI\" + name + " Driver" }.First(k => Registry.LocalMachine.OpenSubKey(k) == null);
             try
             {
                 Assert.ThrowsAny<Exception>(() => ODBCManager.CreateDSN(name, "Test", "localhost", name + " Missing Driver", true, "erp"));
@@ -96,8 +96,7 @@ namespace BeltaRia.Tests
             }
             finally
             {
-                if (hadOdbc) Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\ODBC\ODBCINST.INI\" + name + " Driver", false);
-                else Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\ODBC", false);
+                Registry.LocalMachine.DeleteSubKeyTree(made, false);
             }
         }
 

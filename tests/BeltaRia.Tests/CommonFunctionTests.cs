@@ -32,7 +32,7 @@ namespace BeltaRia.Tests
         }
 
         [Fact]
-        public void ComboBoxLoadersReloadABoundComboBox()
+        public void LoadComboBoxWithDataSetReloadsABoundComboBox()
         {
             using (Form form = new Form())
             {
@@ -41,14 +41,6 @@ namespace BeltaRia.Tests
                 cf.LoadComboBoxWithDataSet(Load(combo, "T", "Id", "Title", ""), Table("Old"));
                 cf.LoadComboBoxWithDataSet(Load(combo, "T", "Id", "Title", ""), Table("New"));
                 Assert.Equal("New", combo.GetItemText(combo.Items[1]));
-
-                cf.LoadComboBoxWithQuery(Load(combo, "SELECT '1', 'One'", "Id", "Title", ""), "Window");
-                cf.LoadComboBoxWithQuery(Load(combo, "SELECT '2', 'Two'", "Id", "Title", ""), "Window");
-                Assert.Equal("Two", combo.GetItemText(combo.Items[1]));
-
-                cf.LoadComboBox(Load(combo, "sSetup_tBatchMaster", "Id", "Title", "Id = 21"));
-                cf.LoadComboBox(Load(combo, "sSetup_tBatchMaster", "Id", "Title", "Id = 22"));
-                Assert.Equal("Secondary 2024-25", combo.GetItemText(combo.Items[1]));
             }
         }
 

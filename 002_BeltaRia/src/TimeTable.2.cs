@@ -269,13 +269,13 @@ namespace BeltaRia
                                         // When the teacher and subject pair has no workload row
                                         // for this division, the assignment counts as stale and is
                                         // reset to 0/0 in dtTimeTable.
-                                        fun1 = b => byte.Parse(b["DivisionId"].ToString()) == int.Parse(MainDataGridView.Columns[j].Tag.ToString()) && byte.Parse(b["DayId"].ToString()) == byte.Parse(MainDataGridView.Rows[i].Tag.ToString()) && byte.Parse(b["LectureNumber"].ToString()) == byte.Parse(MainDataGridView.Rows[i].Cells[0].Tag.ToString());
+                                        fun1 = b => int.Parse(b["DivisionId"].ToString()) == int.Parse(MainDataGridView.Columns[j].Tag.ToString()) && byte.Parse(b["DayId"].ToString()) == byte.Parse(MainDataGridView.Rows[i].Tag.ToString()) && byte.Parse(b["LectureNumber"].ToString()) == byte.Parse(MainDataGridView.Rows[i].Cells[0].Tag.ToString());
                                         fun2 = b => int.Parse(b["SubjectId"].ToString()) > 0 || long.Parse(b["EmployeeId"].ToString()) > 0;
 
                                         List<DataRow> result = dtTimeTable.AsEnumerable()
                                          .Where(fun1)
                                          .Where(fun2)
-                                         .Where(b => byte.Parse(b["DivisionId"].ToString()) == int.Parse(MainDataGridView.Columns[j].Tag.ToString())
+                                         .Where(b => int.Parse(b["DivisionId"].ToString()) == int.Parse(MainDataGridView.Columns[j].Tag.ToString())
                                          && int.Parse(b["SubjectId"].ToString()) == int.Parse(dt.Rows[0]["SubjectId"].ToString()) && int.Parse(b["EmployeeId"].ToString()) == int.Parse(dt.Rows[0]["EmployeeId"].ToString())).ToList();
                                         if (result.Count > 0)
                                         {
@@ -290,13 +290,13 @@ namespace BeltaRia
                                 }
                                 else
                                 {
-                                    Func<DataRow, Boolean> fun3 = b => byte.Parse(b["DivisionId"].ToString()) == 0 && byte.Parse(b["DayId"].ToString()) == byte.Parse(MainDataGridView.Rows[i].Tag.ToString()) && byte.Parse(b["LectureNumber"].ToString()) == byte.Parse(MainDataGridView.Rows[i].Cells[0].Tag.ToString());
+                                    Func<DataRow, Boolean> fun3 = b => int.Parse(b["DivisionId"].ToString()) == 0 && byte.Parse(b["DayId"].ToString()) == byte.Parse(MainDataGridView.Rows[i].Tag.ToString()) && byte.Parse(b["LectureNumber"].ToString()) == byte.Parse(MainDataGridView.Rows[i].Cells[0].Tag.ToString());
                                     Func<DataRow, Boolean> fun4 = b => int.Parse(b["SubjectId"].ToString()) > 0 || long.Parse(b["EmployeeId"].ToString()) > 0;
 
                                     List<DataRow> result = dtTimeTable.AsEnumerable()
                                      .Where(fun3)
                                      .Where(fun4)
-                                     .Where(b => byte.Parse(b["DivisionId"].ToString()) == int.Parse(MainDataGridView.Columns[j].Tag.ToString())
+                                     .Where(b => int.Parse(b["DivisionId"].ToString()) == int.Parse(MainDataGridView.Columns[j].Tag.ToString())
                                      && int.Parse(b["SubjectId"].ToString()) == int.Parse(dt.Rows[0]["SubjectId"].ToString()) && int.Parse(b["EmployeeId"].ToString()) == int.Parse(dt.Rows[0]["EmployeeId"].ToString())).ToList();
                                     if (result.Count > 0)
                                     {

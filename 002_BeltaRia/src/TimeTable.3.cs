@@ -13,8 +13,7 @@ namespace BeltaRia
         /// <summary>
         /// Fills open periods of the in-memory timetable over three passes, using the cached
         /// division, workload and time-setup tables, then redraws the grid. Any exception hides the
-        /// progress bar and ends the run quietly, keeping whatever assignments were made before the
-        /// failure.
+        /// progress bar and is shown, keeping whatever assignments were made before the failure.
         /// </summary>
         public void AutoArrangeTimeTable()
         {
@@ -43,7 +42,7 @@ namespace BeltaRia
                     }
 
                     // Both bounds are parsed as integers. Non-numeric text throws here and lands
-                    // in the catch below, so the run simply stops.
+                    // in the catch below, which shows the error.
                     if (int.Parse(PeriodToTextBox.Text.ToString()) < int.Parse(PeriodFromTextBox.Text.ToString()))
                     {
                         MessageBox.Show("Period From Is Less then To, Please Change Value!!!");
@@ -142,8 +141,8 @@ namespace BeltaRia
                     if (ClassComboBox.SelectedIndex > 0)
                     {
                         // Collects the division ids of the selected class as a comma list, for
-                        // example "4,7,9". If the class has no divisions the list stays empty and
-                        // the filter becomes "IN ()".
+                        // example "4,7,9". If the class has no divisions the filter becomes
+                        // "IN (0)", which matches no slot.
                         dt = CF.GetDataSetOLEDB("SELECT Id FRom tDivision Where ClassID=" + long.Parse(ClassComboBox.SelectedValue.ToString())).Tables[0];
                         if (dt.Rows.Count > 0)
                         {
@@ -155,7 +154,7 @@ namespace BeltaRia
                             if (divId != "")
                                 divId = divId.Substring(0, divId.Length - 1);
                         }
-                        Squery = Squery + " AND DivisionId IN (" + divId + ")";
+                        Squery = Squery + " AND DivisionId IN (" + (divId == "" ? "0" : divId) + ")";
                     }
                     if (DivisionComboBox.SelectedIndex > 0)
                         Squery = Squery + " AND DivisionId = " + DivisionComboBox.SelectedValue;
@@ -202,20 +201,19 @@ namespace BeltaRia
                         #endregion
                         #region Teacher 3 time in A Day        
                         // A filled slot whose teacher's count for the day is a multiple of 3, such
-                        // as 3 or 6, resets that count to 0. It also breaks out of the period
-                        // loop, which ends the current pass rather than skipping only this slot.
+                        // as 3 or 6, resets that count to 0 and skips only this slot.
                         if (long.Parse(dtTimeTableTemp.Rows[i]["EmployeeId"].ToString()) != 0)
                         {
                             var Cntz = from cust in dtTeacherFilled.AsEnumerable()
                                        where cust.Field<int>("DayId") == int.Parse(dtTimeTableTemp.Rows[i]["DayId"].ToString()) &&
                                              cust.Field<Int64>("EmployeeId") == long.Parse(dtTimeTableTemp.Rows[i]["EmployeeId"].ToString()) &&
-                                             cust.Field<int>("Cnt") % 3 == 0
+                                             cust.Field<int>("Cnt") > 0 && cust.Field<int>("Cnt") % 3 == 0
                                        select cust;
                             List<DataRow> l = Cntz.ToList();
                             if (l.Count != 0)
                             {
                                 l[0]["Cnt"] = 0;
-                                break;
+                                continue;
                             }
                         }
                         #endregion
@@ -391,7 +389,7 @@ namespace BeltaRia
                                                 var Cnty = from cust in dtTeacherFilled.AsEnumerable()
                                                            where cust.Field<int>("DayId") == int.Parse(dtTimeTableTemp.Rows[i]["DayId"].ToString()) &&
                                                                  cust.Field<Int64>("EmployeeId") == long.Parse(dt.Rows[K]["EmployeeID"].ToString()) &&
-                                                                 cust.Field<int>("Cnt") % 3 == 0
+                                                                 cust.Field<int>("Cnt") > 0 && cust.Field<int>("Cnt") % 3 == 0
                                                            select cust;
                                                 List<DataRow> l = Cnty.ToList();
                                                 if (l.Count != 0)
@@ -519,9 +517,10 @@ namespace BeltaRia
                 }
                 #endregion
             }
-            catch
+            catch (Exception ex)
             {
                 progressBar1.Visible = false;
+                MessageBox.Show(ex.Message);
             }
         }
         #endregion

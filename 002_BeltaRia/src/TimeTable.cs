@@ -276,12 +276,17 @@ namespace BeltaRia
                                                                      .Where(x => x.Field<byte>("LectureNumber") == byte.Parse(MainDataGridView.Rows[SameLectureRow].Cells[0].Tag.ToString())).Where(x => x.Field<byte>("LockNo") != 1)
                                                                      .ToList<DataRow>();
 
-            // If the slot is locked or not found, replaceEmpId and replaceSubjectId keep their
-            // earlier values.
+            // If the slot is locked or not found, replaceEmpId and replaceSubjectId are cleared,
+            // so the second step finds no workload and copies nothing.
             if (ManageDivision.Count > 0)
             {
                 replaceEmpId = long.Parse(ManageDivision[0]["EmployeeId"].ToString());
                 replaceSubjectId = int.Parse(ManageDivision[0]["SubjectId"].ToString());
+            }
+            else
+            {
+                replaceEmpId = 0;
+                replaceSubjectId = 0;
             }
 
             currentMouseOverRow = -2;
@@ -375,9 +380,9 @@ namespace BeltaRia
                                                                      .Where(x => x.Field<byte>("DAyId") == byte.Parse(MainDataGridView.Rows[currentMouseOverRow].Tag.ToString()))
                                                                      .Where(x => x.Field<byte>("LectureNumber") == byte.Parse(MainDataGridView.Rows[currentMouseOverRow].Cells[0].Tag.ToString())).Where(x => x.Field<byte>("LockNo") != 1)
                                                                      .ToList<DataRow>();
-            // The target must be empty, meaning EmployeeId 0. If the target is locked, the query
-            // returns nothing and ManageDivision[0] throws.
-            if (int.Parse(ManageDivision[0]["EmployeeId"].ToString()) != 0)
+            // The target must be empty, meaning EmployeeId 0, and not locked (a locked target is
+            // not in the list).
+            if (ManageDivision.Count == 0 || int.Parse(ManageDivision[0]["EmployeeId"].ToString()) != 0)
             {
                 MessageBox.Show("This lecture already Set...");
                 return;

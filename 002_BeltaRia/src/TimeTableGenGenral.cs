@@ -118,10 +118,10 @@ namespace BeltaRia
                             .Where(myRow => myRow["DayId"].ToString().Equals(ds.Tables[0].Rows[j][1].ToString()))
                             .Where(myRow => myRow["LectureNumber"].ToString().Equals((d1 + 1).ToString()))
                             .ToList();
-                                        // At the first division that already has this slot, the
-                                        // division loop ends and moves on to the next lecture.
+                                        // A division that already has this slot is skipped; the
+                                        // other divisions still get it.
                                         if (rows.Count > 0)
-                                            break;
+                                            continue;
 
                                         drt = dtTimeTable.NewRow();
                                         drt["Id"] = ID++;
@@ -230,9 +230,9 @@ namespace BeltaRia
                 this.ShowTimeTable();
                 MessageBox.Show("Time Table Generated Successfully !!!");
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -349,8 +349,8 @@ namespace BeltaRia
                             divId = divId.Substring(0, divId.Length - 1);
                     }
 
-                    // If the class has no divisions, divId stays empty here.
-                    Squery = Squery + " AND DivisionId IN (" + divId + ")";
+                    // If the class has no divisions, divId stays empty and no slot matches.
+                    Squery = Squery + " AND DivisionId IN (" + (divId == "" ? "0" : divId) + ")";
                 }
 
                 // Filters
@@ -444,7 +444,7 @@ namespace BeltaRia
                                 if (int.Parse(dtdivsubnew.Rows[div]["NoOfLecture"].ToString()) - count > 0)
                                 {
 
-                                    result1 = dtTimeTable.Select("DivisionId = " + dtDS.Rows[di]["DivisionId"].ToString() + " AND SubjectId= " + dtdivsubnew.Rows[div]["EmployeeId"].ToString()
+                                    result1 = dtTimeTable.Select("DivisionId = " + dtDS.Rows[di]["DivisionId"].ToString() + " AND SubjectId= " + dtdivsubnew.Rows[div]["SubjectId"].ToString()
                                     + " AND DayId=" + byte.Parse(dtDS.Rows[di]["DayId"].ToString()) + " AND LectureNumber=" + int.Parse(dtDS.Rows[di]["LectureNumber"].ToString()));
                                     dtlock = new DataTable();
                                     if (result1.Length > 0)
@@ -483,11 +483,12 @@ namespace BeltaRia
                 this.FillGrid();
                 progressBar1.Visible = false;
             }
-            catch
+            catch (Exception ex)
             {
-                // Any failure only hides the progress bar. No rows are written after the point of
-                // failure.
+                // Any failure hides the progress bar and is shown. No rows are written after the
+                // point of failure.
                 progressBar1.Visible = false;
+                MessageBox.Show(ex.Message);
             }
         }
 

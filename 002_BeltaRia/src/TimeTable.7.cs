@@ -37,6 +37,7 @@ namespace BeltaRia
 			normalModeToolStripMenuItem.Checked = true;
 			eraseModeToolStripMenuItem.Checked = false;
 			drageAndDropModeToolStripMenuItem.Checked = false;
+			replaceCellModeToolStripMenuItem.Checked = false;
 			blockPeriodModeToolStripMenuItem.Checked = false;
 			setLockToolStripMenuItem.Checked = false;
 			unSetLockToolStripMenuItem.Checked = false;
@@ -51,6 +52,7 @@ namespace BeltaRia
 			normalModeToolStripMenuItem.Checked = true;
 			eraseModeToolStripMenuItem.Checked = false;
 			drageAndDropModeToolStripMenuItem.Checked = false;
+			replaceCellModeToolStripMenuItem.Checked = false;
 			blockPeriodModeToolStripMenuItem.Checked = false;
 			setLockToolStripMenuItem.Checked = false;
 			unSetLockToolStripMenuItem.Checked = false;
@@ -116,6 +118,7 @@ namespace BeltaRia
 		/// </summary>
 		private void MainDataGridView_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 		{
+			if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
 			if (eraseModeToolStripMenuItem.Checked)
 			{
 				ErasePeriod(e.RowIndex, e.ColumnIndex);

@@ -15,9 +15,10 @@ namespace BeltaRia
 
         private void MainDataGridView_CellMouseUp(object sender, DataGridViewCellMouseEventArgs e)
         {
-            // The whole handler runs inside a try with an empty catch, so any parse failure, a
-            // missing Tag or a DragRow of -1 when nothing was picked in the search grid ends the
-            // action silently with no message.
+            // The whole handler runs inside a try whose catch shows the error, so any parse failure, a
+            // missing Tag, a failed save or a DragRow of -1 when nothing was picked in the search grid
+            // ends the action with its message. A header (index -1) is no cell and does nothing.
+            if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
             try
             {
                 DataTable dt = new DataTable();
@@ -129,10 +130,10 @@ namespace BeltaRia
 
                     // Saving works by deleting every row of the current TimeTableSchemaId and bulk
                     // copying the whole of dtTimeTable back. If the bulk copy fails after the
-                    // delete, the schema's rows stay gone in the database and the empty catch
-                    // hides it.
+                    // delete, the schema's saved rows are copied back and the catch shows the error.
+                    DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId).Tables[0];
                     CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
-                    CF.BulkCopyAccess(dtTimeTable, "tTimeTable");
+                    try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
                     // FillGrid rebuilds the grid from the saved data, so the code written into the
                     // cell above only shows until this refresh.
                     FillGrid();
@@ -171,7 +172,7 @@ namespace BeltaRia
                     dt = new DataTable(); DataSet DS = new DataSet();
 
                     //for this class time table!!
-                    dt = CF.GetDataSetOLEDB("Select Id From tTimeTable where divisionId =" + int.Parse(MainDataGridView.Columns[e.ColumnIndex].Tag.ToString()) + " AND DayId=" + Byte.Parse(MainDataGridView.Rows[e.RowIndex].Tag.ToString()) + " AND LectureNumber=" + Byte.Parse(MainDataGridView.Rows[e.RowIndex].Cells[0].Tag.ToString())).Tables[0];
+                    dt = CF.GetDataSetOLEDB("Select Id From tTimeTable where divisionId =" + int.Parse(MainDataGridView.Columns[e.ColumnIndex].Tag.ToString()) + " AND DayId=" + Byte.Parse(MainDataGridView.Rows[e.RowIndex].Tag.ToString()) + " AND LectureNumber=" + Byte.Parse(MainDataGridView.Rows[e.RowIndex].Cells[0].Tag.ToString()) + " AND TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId).Tables[0];
 
                     // The second teacher is written straight into tTimeTableDetail against the
                     // period's database Id, and this happens before the full rewrite of tTimeTable
@@ -224,8 +225,9 @@ namespace BeltaRia
                     SearchdataGridView.Cursor = Cursors.Default;
                     MainDataGridView.Cursor = Cursors.Default;
                     
+                    DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId).Tables[0];
                     CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
-                    CF.BulkCopyAccess(dtTimeTable, "tTimeTable");
+                    try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
                     FillGrid();
                 }
 
@@ -334,6 +336,13 @@ namespace BeltaRia
                                 //First Replace Lecture To new employee And subject !!
                                 emp = long.Parse(lst[0]["EmployeeId"].ToString());
                                 subject = int.Parse(lst[0]["SubjectId"].ToString());
+                                //if Time Off for existing lecture
+                                cnt = TimeOffLecture(int.Parse(DragDivision.ToString()), Byte.Parse(DragDay.ToString()), int.Parse(DragLectureNumber.ToString()), subject, emp, 0);
+
+                                if (cnt >= 1)
+                                {
+                                    MessageBox.Show("TimeOff set so lecture not Set at this position"); return;
+                                }
                                 lst[0]["EmployeeId"] = dt.Rows[0]["EmployeeId"].ToString();
                                 lst[0]["SubjectId"] = dt.Rows[0]["SubjectId"].ToString();
                                 dtTimeTable.AcceptChanges();
@@ -350,13 +359,6 @@ namespace BeltaRia
                         var lst1 = rs1.ToList();
                         if (lst1.Count > 0)
                         {
-                            //if Time Off for existing lecture
-                            cnt = TimeOffLecture(int.Parse(DragDivision.ToString()), Byte.Parse(DragDay.ToString()), int.Parse(DragLectureNumber.ToString()), subject, emp, 0);
-
-                            if (cnt >= 1)
-                            {
-                                MessageBox.Show("TimeOff set so lecture not Set at this position"); return;
-                            }
                             /////////////////////
                             //Replace
                             lst1[0]["EmployeeId"] = emp;
@@ -370,7 +372,7 @@ namespace BeltaRia
                         dtcode = new DataTable();
 
                         // This uses dt from the source period. If dt is empty, Rows[0] throws and
-                        // the empty catch hides it.
+                        // the catch shows it.
                         DataRow[] dr1 = ds.Tables[0].Select("DivisionId = " + int.Parse(MainDataGridView.Columns[e.ColumnIndex].Tag.ToString())+ " AND SubjectId=" + dt.Rows[0]["SubjectId"].ToString() + " AND EmployeeId=" + long.Parse(dt.Rows[0]["EmployeeId"].ToString()));
                         if (dr1.Length > 0) {
                             dtcode = dr1.CopyToDataTable();
@@ -417,8 +419,9 @@ namespace BeltaRia
                         DragDay = "0"; DragDivision = "0"; DragLectureNumber = "0";
                         DragCol = 0; DragRow = 0;
 
+                        DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId).Tables[0];
                         CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
-                        CF.BulkCopyAccess(dtTimeTable, "tTimeTable");
+                        try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
                         FillGrid();
 
                         SearchdataGridView.Cursor = Cursors.Default;
@@ -429,7 +432,10 @@ namespace BeltaRia
 
                 
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
         #endregion
 

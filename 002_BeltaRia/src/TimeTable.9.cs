@@ -13,14 +13,15 @@ namespace BeltaRia
     {
         /// <summary>
         /// The first checked row fills the "replace" selection and the second fills the "with"
-        /// selection. Further clicks are ignored until Clear. The row Tag holds the DayId, the
+        /// selection. Only a click that checks a box counts (the box's value is not yet changed when
+        /// this runs). Further clicks are ignored until Clear. The row Tag holds the DayId, the
         /// Cells[1] Tag holds the lecture number, and the Columns[2] Tag holds the DivisionId.
         /// </summary>
         private void RemainDivisiondataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             DataGridViewCheckBoxCell chkcell = new DataGridViewCheckBoxCell();
             chkcell = (DataGridViewCheckBoxCell)RemainDivisiondataGridView.Rows[this.RemainDivisiondataGridView.CurrentRow.Index].Cells[0];
-            if (chkcell.Value != null)
+            if (chkcell.Value != null && e.ColumnIndex == 0 && !Convert.ToBoolean(chkcell.Value))
             {
                 if (string.IsNullOrEmpty(ReplaceThisLabel.Text.ToString()))
                 {
@@ -192,6 +193,12 @@ namespace BeltaRia
                         empId = replaceEmpId;
                         subjectId = replaceSubjectId;
                     }
+                    // A locked replace period keeps its lecture, so the with period keeps its own.
+                    else if (replaceDayId != 0)
+                    {
+                        MessageBox.Show("Lecture Is Locked");
+                        return;
+                    }
 
                 }
                 // RemainReplace applies to one replace action only and is always reset here,
@@ -256,6 +263,7 @@ namespace BeltaRia
                     // unlocked lecture somewhere and the replace teacher is not among the teachers
                     // at that day and lecture.
                     dr = dtTimeTable.Select(" DayId=" + RemainDivisiondataGridView.Rows[i].Tag + " And LectureNumber=" + RemainDivisiondataGridView.Rows[i].Cells[1].Tag + " AND LockNo=0");
+                    dtSearch = new DataTable();
                     if (dr.Length > 0)
                         dtSearch = dr.CopyToDataTable();
                     if (dtSearch.Rows.Count > 0)
@@ -283,8 +291,9 @@ namespace BeltaRia
                     // The second pass is limited to the selected division, and skips blocked
                     // periods (EmployeeId below 0) and locked ones. The replace teacher must be
                     // free of time-off at the candidate. The candidate's teacher must be free of
-                    // time-off and of lectures at the with period.
+                    // time-off and of lectures at the replace period, where the swap moves it.
                     dr = dtTimeTable.Select("DivisionId=" + DivisionComboBox.SelectedValue.ToString() + " AND DayId=" + dtTemp.Rows[i][0].ToString() + " And LectureNumber=" + dtTemp.Rows[i][1].ToString() + " And EmployeeId >=0 And LockNo=0");
+                    dtSearch = new DataTable();
                     if (dr.Length > 0)
                         dtSearch = dr.CopyToDataTable();
                     if (dtSearch.Rows.Count > 0)
@@ -292,10 +301,10 @@ namespace BeltaRia
                         checkStatus = TimeOffLecture(int.Parse(DivisionComboBox.SelectedValue.ToString()), byte.Parse(dtTemp.Rows[i][0].ToString()), int.Parse(dtTemp.Rows[i][1].ToString()), replaceSubjectId, replaceEmpId, 0);
                         if (checkStatus == 0)
                         {
-                            checkStatus = TimeOffLecture(int.Parse(DivisionComboBox.SelectedValue.ToString()), byte.Parse(WithDayId.ToString()), WithLectureNumber, int.Parse(dtSearch.Rows[0]["SubjectId"].ToString()), long.Parse(dtSearch.Rows[0]["EmployeeId"].ToString()), 0);
+                            checkStatus = TimeOffLecture(int.Parse(DivisionComboBox.SelectedValue.ToString()), byte.Parse(replaceDayId.ToString()), replaceLectureNumber, int.Parse(dtSearch.Rows[0]["SubjectId"].ToString()), long.Parse(dtSearch.Rows[0]["EmployeeId"].ToString()), 0);
                             if (checkStatus == 0)
                             {
-                                dr = dtTimeTable.Select("EmployeeId = " + dtSearch.Rows[0]["EmployeeId"].ToString() + " AND DayId=" + WithDayId + " And LectureNumber=" + WithLectureNumber);
+                                dr = dtTimeTable.Select("EmployeeId = " + dtSearch.Rows[0]["EmployeeId"].ToString() + " AND DayId=" + replaceDayId + " And LectureNumber=" + replaceLectureNumber);
                                 dtEmployee = new DataTable();
                                 if (dr.Length > 0)
                                     dtEmployee = dr.CopyToDataTable();
@@ -378,7 +387,7 @@ namespace BeltaRia
                         if(divId!="")
                             divId = divId.Substring(0, divId.Length - 1);
                     }
-                    Squery = Squery + " AND DivisionId IN (" + divId + ")";
+                    Squery = Squery + " AND DivisionId IN (" + (divId == "" ? "0" : divId) + ")";
                 }
                 if (DivisionComboBox.SelectedIndex > 0)
                     Squery = Squery + " AND DivisionId = " + DivisionComboBox.SelectedValue;
@@ -516,12 +525,14 @@ namespace BeltaRia
 
         /// <summary>
         /// Persists the timetable by deleting every row of the current schema and bulk-copying the
-        /// whole in-memory table. The delete must come first or the rows would be stored twice.
+        /// whole in-memory table. The delete must come first or the rows would be stored twice; if the
+        /// copy fails, the saved rows are copied back.
         /// </summary>
         private void TimeTable_FormClosed(object sender, FormClosedEventArgs e)
         {
+            DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId).Tables[0];
             CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
-            CF.BulkCopyAccess(this.dtTimeTable, "tTimeTable");
+            try { CF.BulkCopyAccess(this.dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
             
         }
 

@@ -13,15 +13,15 @@ namespace BeltaRia
     {
         /// <summary>
         /// The first checked row fills the "replace" selection and the second fills the "with"
-        /// selection. Only a click that checks a box counts (the box's value is not yet changed when
-        /// this runs). Further clicks are ignored until Clear. The row Tag holds the DayId, the
+        /// selection. Only a click that ticks a box counts: while the box is edited its edited value is
+        /// the new state, otherwise the click turns its value over. Further clicks are ignored until Clear. The row Tag holds the DayId, the
         /// Cells[1] Tag holds the lecture number, and the Columns[2] Tag holds the DivisionId.
         /// </summary>
         private void RemainDivisiondataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             DataGridViewCheckBoxCell chkcell = new DataGridViewCheckBoxCell();
             chkcell = (DataGridViewCheckBoxCell)RemainDivisiondataGridView.Rows[this.RemainDivisiondataGridView.CurrentRow.Index].Cells[0];
-            if (chkcell.Value != null && e.ColumnIndex == 0 && !Convert.ToBoolean(chkcell.Value))
+            if (chkcell.Value != null && e.ColumnIndex == 0 && (chkcell.IsInEditMode ? Convert.ToBoolean(chkcell.EditedFormattedValue) : !Convert.ToBoolean(chkcell.Value)))
             {
                 if (string.IsNullOrEmpty(ReplaceThisLabel.Text.ToString()))
                 {

@@ -236,12 +236,16 @@ namespace BeltaRia.Tests
             Pick(tt, Row(tt, 4, 2));
             Assert.Equal(new object[] { "Thu-3" }, Arranged(tt));
 
-            // Only a click that checks a box picks a period.
+            // Only a click that ticks a box picks a period: not one beside it, nor one that unticks it.
             Click(tt, "ClearButton");
             Pick(tt, Row(tt, 3, 1), 1);
-            periods.Rows[Row(tt, 4, 1)].Cells[0].Value = true;
-            Pick(tt, Row(tt, 4, 1));
-            Assert.Equal("", Get<Label>(tt, "ReplaceThisLabel").Text + Get<Label>(tt, "WithLabel").Text);
+            MethodInfo click = typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            for (int i = 0; i < 2; i++)
+            {
+                periods.CurrentCell = periods.Rows[Row(tt, 4, 1)].Cells[0];
+                click.Invoke(periods, new object[] { new DataGridViewCellEventArgs(0, Row(tt, 4, 1)) });
+            }
+            Assert.Equal("Wed-1-", Get<Label>(tt, "ReplaceThisLabel").Text + Get<Label>(tt, "WithLabel").Text);
 
             // A locked replace period stops the swap before the with period changes.
             Click(tt, "setLockToolStripMenuItem");

@@ -64,13 +64,23 @@ namespace BeltaRia
             }
         }
 
-        public DataSet GetDataSetOLEDB(string sql)
+        /// <summary>
+        /// Runs the query; values, where given, are its parameters @p0, @p1, ...
+        /// </summary>
+        public DataSet GetDataSetOLEDB(string sql, params object[] values)
         {
             using (DbConnection connection = OpenConnection())
             using (DbCommand command = connection.CreateCommand())
             using (DbDataAdapter adapter = factory.CreateDataAdapter())
             {
                 command.CommandText = sql;
+                for (int i = 0; i < values.Length; i++)
+                {
+                    DbParameter parameter = command.CreateParameter();
+                    parameter.ParameterName = "@p" + i;
+                    parameter.Value = values[i];
+                    command.Parameters.Add(parameter);
+                }
                 adapter.SelectCommand = command;
                 DataSet result = new DataSet();
                 adapter.Fill(result);

@@ -314,10 +314,11 @@ namespace BeltaRia
 
 
                 // Clear the timetable data and than add the datatable in the tTimeTable table
+                DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
                 CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
                 // The delete before this runs on the same schema id, so the bulk copy replaces the
                 // stored timetable instead of appending duplicates.
-                CF.BulkCopyAccess(dtTimeTable, "tTimeTable");
+                try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
                 // Lets the form process pending messages before the grid is repainted.
                 Application.DoEvents();
 

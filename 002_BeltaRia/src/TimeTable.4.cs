@@ -171,8 +171,9 @@ namespace BeltaRia
                 // schema is deleted and the whole working table is bulk copied back. The delete
                 // must come first, or the copy would add a second set of rows.
                 ShowTimeTable();
+                DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
                 CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
-                CF.BulkCopyAccess(dtTimeTable, "tTimeTable");
+                try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
                 progressBar1.Visible = false;
             }
             catch (Exception ex)
@@ -308,8 +309,9 @@ namespace BeltaRia
                 ShowTimeTable();
                 // The same delete-then-bulk-copy save as the subject-wise fill, done after the
                 // grid refresh.
+                DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
                 CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
-                CF.BulkCopyAccess(dtTimeTable, "tTimeTable");
+                try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
                 progressBar1.Visible = false;
             }
             catch (Exception ex)

@@ -252,8 +252,9 @@ namespace BeltaRia
                 // The old rows for this schema are deleted before the bulk copy so the reinserted
                 // table does not duplicate them. Every row of dtTimeTable is written, not only the
                 // changed one.
+                DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
                 CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
-                CF.BulkCopyAccess(dtTimeTable, "tTimeTable");
+                try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
             }
             catch (Exception ex)
             {

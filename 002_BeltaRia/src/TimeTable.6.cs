@@ -599,10 +599,11 @@ namespace BeltaRia
                 string strRequest = string.Empty;
                 DataTable dt = new DataTable();
 
+                DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
                 CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
 
 
-                CF.BulkCopyAccess(dtTimeTable, "tTimeTable");
+                try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
 
                 dtTimeTable = CF.GetDataSetOLEDB("Select * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId).Tables[0];
 
@@ -745,8 +746,9 @@ namespace BeltaRia
                 {
                     // The table is rewritten a second time so that local storage matches what was
                     // sent, including the slots cleared above.
+                    dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
                     CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
-                    CF.BulkCopyAccess(dtTimeTable, "tTimeTable");
+                    try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
                     MessageBox.Show("TimeTable Data Synch Successfully...");
                 }
                 else

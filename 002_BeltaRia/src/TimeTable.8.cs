@@ -16,8 +16,8 @@ namespace BeltaRia
         private void MainDataGridView_CellMouseUp(object sender, DataGridViewCellMouseEventArgs e)
         {
             // The whole handler runs inside a try whose catch shows the error, so any parse failure, a
-            // missing Tag, a failed save or a DragRow of -1 when nothing was picked in the search grid
-            // ends the action with its message. A header (index -1) is no cell and does nothing.
+            // missing Tag or a failed save ends the action with its message. A header (index -1) is
+            // no cell and does nothing.
             if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
             try
             {
@@ -34,6 +34,8 @@ namespace BeltaRia
                         MessageBox.Show("Period is Busy");
                         return;
                     }
+                    // Nothing picked in the search grid (DragRow -1 after a drop): nothing to place.
+                    if (DragRow < 0) return;
 
 
                     // Remain is the count of lectures the teacher still has to place for this
@@ -131,7 +133,7 @@ namespace BeltaRia
                     // Saving works by deleting every row of the current TimeTableSchemaId and bulk
                     // copying the whole of dtTimeTable back. If the bulk copy fails after the
                     // delete, the schema's saved rows are copied back and the catch shows the error.
-                    DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId).Tables[0];
+                    DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
                     CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
                     try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
                     // FillGrid rebuilds the grid from the saved data, so the code written into the
@@ -149,6 +151,8 @@ namespace BeltaRia
                         MessageBox.Show("can not add employee when lecture is empty in AddInSameLecture Mode ON!");
                         return;
                     }
+                    // Nothing picked in the search grid (DragRow -1 after a drop): nothing to place.
+                    if (DragRow < 0) return;
 
                     if (!(int.Parse(SearchdataGridView.Rows[DragRow].Cells["Remain"].Value.ToString()) > 0))
                     {
@@ -172,7 +176,7 @@ namespace BeltaRia
                     dt = new DataTable(); DataSet DS = new DataSet();
 
                     //for this class time table!!
-                    dt = CF.GetDataSetOLEDB("Select Id From tTimeTable where divisionId =" + int.Parse(MainDataGridView.Columns[e.ColumnIndex].Tag.ToString()) + " AND DayId=" + Byte.Parse(MainDataGridView.Rows[e.RowIndex].Tag.ToString()) + " AND LectureNumber=" + Byte.Parse(MainDataGridView.Rows[e.RowIndex].Cells[0].Tag.ToString()) + " AND TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId).Tables[0];
+                    dt = CF.GetDataSetOLEDB("Select Id From tTimeTable where divisionId =" + int.Parse(MainDataGridView.Columns[e.ColumnIndex].Tag.ToString()) + " AND DayId=" + Byte.Parse(MainDataGridView.Rows[e.RowIndex].Tag.ToString()) + " AND LectureNumber=" + Byte.Parse(MainDataGridView.Rows[e.RowIndex].Cells[0].Tag.ToString()) + " AND TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
 
                     // The second teacher is written straight into tTimeTableDetail against the
                     // period's database Id, and this happens before the full rewrite of tTimeTable
@@ -225,7 +229,7 @@ namespace BeltaRia
                     SearchdataGridView.Cursor = Cursors.Default;
                     MainDataGridView.Cursor = Cursors.Default;
                     
-                    DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId).Tables[0];
+                    DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
                     CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
                     try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
                     FillGrid();
@@ -419,7 +423,7 @@ namespace BeltaRia
                         DragDay = "0"; DragDivision = "0"; DragLectureNumber = "0";
                         DragCol = 0; DragRow = 0;
 
-                        DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId).Tables[0];
+                        DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
                         CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
                         try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
                         FillGrid();

@@ -459,8 +459,9 @@ namespace BeltaRia
             {
                 // Deletes all rows of the current schema before the bulk copy. Without the delete,
                 // each update would add a second copy of the rows.
+                DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
                 CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
-                CF.BulkCopyAccess(dtTimeTable, "tTimeTable");
+                try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
 
                 MessageBox.Show("Local Database Updated Successfully !!!");
             }

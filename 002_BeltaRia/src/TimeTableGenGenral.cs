@@ -150,8 +150,9 @@ namespace BeltaRia
 
                     // The existing rows for the schema are deleted before the bulk copy, so the
                     // whole table is written once and no slot is stored twice.
+                    DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
                     CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
-                    CF.BulkCopyAccess(dtTimeTable, "tTimeTable");
+                    try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
                     this.ShowTimeTable();
                     MessageBox.Show("Time Table Generated Successfully !!!");
                     // Marks the timetable as existing once it has been saved and shown.
@@ -477,8 +478,9 @@ namespace BeltaRia
 
                 // Replaces every stored row for the schema with the in-memory table, in the same
                 // order as in GenerateTimeTable.
+                DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
                 CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
-                CF.BulkCopyAccess(dtTimeTable, "tTimeTable");
+                try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
 
                 this.FillGrid();
                 progressBar1.Visible = false;

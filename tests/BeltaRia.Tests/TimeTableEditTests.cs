@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static BeltaRia.Tests.TimeTableTests;
 
 namespace BeltaRia.Tests
 {
@@ -22,34 +23,6 @@ namespace BeltaRia.Tests
         {
         }
 
-        private static T Get<T>(object form, string field)
-        {
-            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        private static void Call(object target, string method, params object[] args)
-        {
-            target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
-            Application.DoEvents();
-        }
-
-        private static void Click(TimeTable tt, string item)
-        {
-            object control = Get<object>(tt, item);
-            if (control is Button) ((Button)control).PerformClick(); else ((ToolStripItem)control).PerformClick();
-            Application.DoEvents();
-        }
-
-        private static TimeTable Open(MDIParent1 main, Action<Form> show, int schema = 1)
-        {
-            show(main);
-            Form screen = main.MdiChildren.OfType<TimeTableSchemaNameForm>().Single();
-            Get<ComboBox>(screen, "TimeTableSchemaNameComboBox").SelectedIndex = schema;
-            Get<Button>(screen, "SelectButton").PerformClick();
-            Application.DoEvents();
-            return main.MdiChildren.OfType<TimeTable>().Single();
-        }
-
         /// <summary>The schema's timetable, deleted and generated empty, in drag and drop mode.</summary>
         private static TimeTable Fresh(MDIParent1 main, TimeTable open = null, int schema = 1)
         {
@@ -63,39 +36,9 @@ namespace BeltaRia.Tests
             return tt;
         }
 
-        private static MDIParent1 Main()
-        {
-            var main = new MDIParent1();
-            using (new MessageBoxes())
-            {
-                main.Show();
-            }
-            return main;
-        }
-
         private static DataRow Slot(TimeTable tt, int division, int day, int lecture)
         {
             return Get<DataTable>(tt, "dtTimeTable").Select("DivisionId = " + division + " AND DayId = " + day + " AND LectureNumber = " + lecture).Single();
-        }
-
-        private static int Row(TimeTable tt, int day, int lecture)
-        {
-            DataGridView grid = Get<DataGridView>(tt, "MainDataGridView");
-            return grid.Rows.Cast<DataGridViewRow>().Single(r => r.Tag.ToString() == day.ToString() && r.Cells[0].Tag.ToString() == lecture.ToString()).Index;
-        }
-
-        private static void Mouse(TimeTable tt, string handler, string grid, int row, int col, MouseButtons button = MouseButtons.Left)
-        {
-            Call(tt, handler, Get<DataGridView>(tt, grid), new DataGridViewCellMouseEventArgs(col, row, 1, 1, new MouseEventArgs(button, 1, 1, 1, 0)));
-        }
-
-        private static void Drop(TimeTable tt, string code, int row, int col)
-        {
-            Click(tt, "SearchButton");
-            DataGridView list = Get<DataGridView>(tt, "SearchdataGridView");
-            int pick = list.Rows.Cast<DataGridViewRow>().First(r => r.Cells["Code"].Value.ToString() == code && r.Cells["DivisionId"].Value.ToString() == Get<DataGridView>(tt, "MainDataGridView").Columns[col].Tag.ToString()).Index;
-            Mouse(tt, "SearchdataGridView_CellMouseUp", "SearchdataGridView", pick, 3);
-            Mouse(tt, "MainDataGridView_CellMouseUp", "MainDataGridView", row, col);
         }
 
         private static void DoubleClick(TimeTable tt, int row, int col)

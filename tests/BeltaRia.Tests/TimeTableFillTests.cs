@@ -2,6 +2,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static BeltaRia.Tests.TimeTableTests;
 
 namespace BeltaRia.Tests
 {
@@ -9,17 +10,6 @@ namespace BeltaRia.Tests
     public class TimeTableFillTests : IClassFixture<TimeTableTests.MasterData>
     {
         private readonly AppHelperClass local = new AppHelperClass();
-
-        private static T Get<T>(object form, string field)
-        {
-            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        private static void Click(TimeTable tt, string item)
-        {
-            ((ToolStripItem)Get<object>(tt, item)).PerformClick();
-            Application.DoEvents();
-        }
 
         /// <summary>Schema 1's timetable, deleted and generated empty.</summary>
         private static TimeTable Fresh(MDIParent1 main)
@@ -40,11 +30,6 @@ namespace BeltaRia.Tests
                 Click(tt, "GenerateTimeTableMenuItem");
             }
             return tt;
-        }
-
-        private static int Filled(TimeTable tt, string filter)
-        {
-            return Get<System.Data.DataTable>(tt, "dtTimeTable").Select("EmployeeId > 0 AND " + filter).Length;
         }
 
         /// <summary>Fills by class teacher within the periods typed, answering and returning the message boxes.</summary>

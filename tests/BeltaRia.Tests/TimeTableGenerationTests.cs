@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static BeltaRia.Tests.TimeTableTests;
 
 namespace BeltaRia.Tests
 {
@@ -20,44 +21,6 @@ namespace BeltaRia.Tests
         {
         }
 
-        private static T Get<T>(object form, string field)
-        {
-            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        private static void Call(object form, string method, params object[] args)
-        {
-            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
-            Application.DoEvents();
-        }
-
-        private static void Click(TimeTable tt, string item)
-        {
-            object control = Get<object>(tt, item);
-            if (control is Button) ((Button)control).PerformClick(); else ((ToolStripItem)control).PerformClick();
-            Application.DoEvents();
-        }
-
-        private static MDIParent1 Main()
-        {
-            var main = new MDIParent1();
-            using (new MessageBoxes())
-            {
-                main.Show();
-            }
-            return main;
-        }
-
-        private static TimeTable Open(MDIParent1 main, Action<Form> show)
-        {
-            show(main);
-            Form screen = main.MdiChildren.OfType<TimeTableSchemaNameForm>().Single();
-            Get<ComboBox>(screen, "TimeTableSchemaNameComboBox").SelectedIndex = 1;
-            Get<Button>(screen, "SelectButton").PerformClick();
-            Application.DoEvents();
-            return main.MdiChildren.OfType<TimeTable>().Single();
-        }
-
         /// <summary>Schema 1's timetable, deleted and generated empty for the organization picked (0 = all).</summary>
         private static TimeTable Fresh(MDIParent1 main, int organization = 0)
         {
@@ -70,41 +33,6 @@ namespace BeltaRia.Tests
             }
             Click(tt, "drageAndDropModeToolStripMenuItem");
             return tt;
-        }
-
-        private static DataTable Slots(TimeTable tt)
-        {
-            return Get<DataTable>(tt, "dtTimeTable");
-        }
-
-        private static int Filled(TimeTable tt, string filter = "1=1")
-        {
-            return Slots(tt).Select("EmployeeId > 0 AND " + filter).Length;
-        }
-
-        private static string Cell(TimeTable tt, int row, int col)
-        {
-            return Convert.ToString(Get<DataGridView>(tt, "MainDataGridView").Rows[row].Cells[col].Value);
-        }
-
-        private static int Row(TimeTable tt, int day, int lecture)
-        {
-            DataGridView grid = Get<DataGridView>(tt, "MainDataGridView");
-            return grid.Rows.Cast<DataGridViewRow>().Single(r => r.Tag.ToString() == day.ToString() && r.Cells[0].Tag.ToString() == lecture.ToString()).Index;
-        }
-
-        private static void Mouse(TimeTable tt, string handler, string grid, int row, int col)
-        {
-            Call(tt, handler, Get<DataGridView>(tt, grid), new DataGridViewCellMouseEventArgs(col, row, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)));
-        }
-
-        private static void Drop(TimeTable tt, string code, int row, int col)
-        {
-            Click(tt, "SearchButton");
-            DataGridView list = Get<DataGridView>(tt, "SearchdataGridView");
-            int pick = list.Rows.Cast<DataGridViewRow>().First(r => r.Cells["Code"].Value.ToString() == code && r.Cells["DivisionId"].Value.ToString() == Get<DataGridView>(tt, "MainDataGridView").Columns[col].Tag.ToString()).Index;
-            Mouse(tt, "SearchdataGridView_CellMouseUp", "SearchdataGridView", pick, 3);
-            Mouse(tt, "MainDataGridView_CellMouseUp", "MainDataGridView", row, col);
         }
 
         private static void Lock(TimeTable tt, int row, int col)

@@ -44,26 +44,26 @@ namespace BeltaRia.Tests
             this.data = data;
         }
 
-        private static T Get<T>(object form, string field)
+        internal static T Get<T>(object form, string field)
         {
             return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        private static void Call(object form, string method, params object[] args)
+        internal static void Call(object form, string method, params object[] args)
         {
             form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
             Application.DoEvents();
         }
 
         /// <summary>Clicks a menu item or a button of the timetable.</summary>
-        private static void Click(TimeTable tt, string item)
+        internal static void Click(TimeTable tt, string item)
         {
             object control = Get<object>(tt, item);
             if (control is Button) ((Button)control).PerformClick(); else ((ToolStripItem)control).PerformClick();
             Application.DoEvents();
         }
 
-        private static MDIParent1 Main()
+        internal static MDIParent1 Main()
         {
             var main = new MDIParent1();
             using (new MessageBoxes())
@@ -74,11 +74,11 @@ namespace BeltaRia.Tests
         }
 
         /// <summary>Picks the schema on the schema screen and returns the timetable it opens.</summary>
-        private static TimeTable Open(MDIParent1 main, Action<Form> show)
+        internal static TimeTable Open(MDIParent1 main, Action<Form> show, int schema = 1)
         {
             show(main);
             Form screen = main.MdiChildren.OfType<TimeTableSchemaNameForm>().Single();
-            Get<ComboBox>(screen, "TimeTableSchemaNameComboBox").SelectedIndex = 1;
+            Get<ComboBox>(screen, "TimeTableSchemaNameComboBox").SelectedIndex = schema;
             Get<Button>(screen, "SelectButton").PerformClick();
             Application.DoEvents();
             return main.MdiChildren.OfType<TimeTable>().Single();
@@ -97,35 +97,35 @@ namespace BeltaRia.Tests
             return tt;
         }
 
-        private static DataTable Slots(TimeTable tt)
+        internal static DataTable Slots(TimeTable tt)
         {
             return Get<DataTable>(tt, "dtTimeTable");
         }
 
-        private static int Filled(TimeTable tt, string filter = "1=1")
+        internal static int Filled(TimeTable tt, string filter = "1=1")
         {
             return Slots(tt).Select("EmployeeId > 0 AND " + filter).Length;
         }
 
-        private static string Cell(TimeTable tt, int row, int col)
+        internal static string Cell(TimeTable tt, int row, int col)
         {
             return Convert.ToString(Get<DataGridView>(tt, "MainDataGridView").Rows[row].Cells[col].Value);
         }
 
         /// <summary>The grid row of a day (1 = Sunday) and lecture.</summary>
-        private static int Row(TimeTable tt, int day, int lecture)
+        internal static int Row(TimeTable tt, int day, int lecture)
         {
             DataGridView grid = Get<DataGridView>(tt, "MainDataGridView");
             return grid.Rows.Cast<DataGridViewRow>().Single(r => r.Tag.ToString() == day.ToString() && r.Cells[0].Tag.ToString() == lecture.ToString()).Index;
         }
 
-        private static void Mouse(TimeTable tt, string handler, string grid, int row, int col, MouseButtons button = MouseButtons.Left)
+        internal static void Mouse(TimeTable tt, string handler, string grid, int row, int col, MouseButtons button = MouseButtons.Left)
         {
             Call(tt, handler, Get<DataGridView>(tt, grid), new DataGridViewCellMouseEventArgs(col, row, 1, 1, new MouseEventArgs(button, 1, 1, 1, 0)));
         }
 
         /// <summary>Picks the workload row of the teacher's code in the list, then releases the mouse on a cell.</summary>
-        private static void Drop(TimeTable tt, string code, int row, int col)
+        internal static void Drop(TimeTable tt, string code, int row, int col)
         {
             Click(tt, "SearchButton");
             DataGridView list = Get<DataGridView>(tt, "SearchdataGridView");

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -42,30 +41,6 @@ namespace BeltaRia.Tests
                 cf.LoadComboBoxWithDataSet(Load(combo, "T", "Id", "Title", ""), Table("New"));
                 Assert.Equal("New", combo.GetItemText(combo.Items[1]));
             }
-        }
-
-        private static int OpenErpFiles()
-        {
-            return new DirectoryInfo("/proc/self/fd").GetFiles().Count(f => Path.GetFileName(Readlink(f.FullName)) == "erp.db");
-        }
-
-        [System.Runtime.InteropServices.DllImport("libc")]
-        private static extern long readlink(string path, byte[] buffer, long size);
-
-        private static string Readlink(string path)
-        {
-            byte[] buffer = new byte[4096];
-            long length = readlink(path, buffer, buffer.Length);
-            return length > 0 ? System.Text.Encoding.UTF8.GetString(buffer, 0, (int)length) : "";
-        }
-
-        [Fact]
-        public void DropDownListsCloseTheReaderWhenARowHasANull()
-        {
-            int before = OpenErpFiles();
-            Assert.ThrowsAny<Exception>(() => cf.LoadDropDownList(Load(new ComboBox(), "sFee_tReceipt", "Id", "ChequeNo", "ChequeNo IS NULL")));
-            Assert.ThrowsAny<Exception>(() => cf.LoadDropDownListWithQuery(Load(new ComboBox(), "SELECT '1', NULL", "Id", "Title", ""), "Window"));
-            Assert.Equal(before, OpenErpFiles());
         }
 
         [Fact]

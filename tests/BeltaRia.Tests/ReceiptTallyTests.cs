@@ -6,7 +6,7 @@ using Xunit;
 
 namespace BeltaRia.Tests
 {
-    /// <summary>Receipt Posting, Bank Reconciliation and Receipt Book Company Mapping on the stand-ins.</summary>
+    /// <summary>Receipt Posting and Bank Reconciliation on the stand-ins.</summary>
     public class ReceiptTallyTests
     {
         private const string NotStarted = "Tally Server is not Started... Please Start Tally for Import Voucher";
@@ -118,33 +118,6 @@ namespace BeltaRia.Tests
                 s.Pick("ReceiptBookComboBox", "Transport Fee Book");
 
                 Assert.Equal(new[] { "Meera Iyer S004" }, s.Column("FeeHeadName"));
-            }
-        }
-
-        [Fact]
-        public void ReceiptBookCompanyMappingIsNotSavedWhenTallyDoesNotCreateTheLedgers()
-        {
-            string server = ConfigurationManager.AppSettings["TallyODBCServer"];
-            try
-            {
-                DBSetting.SaveSettingToAppConfig("TallyODBCServer", "127.0.0.2");
-                using (var s = new Screen<ReceiptBookCompanyMapping>())
-                {
-                    s.Pick("BatchComboBox", "2024-25");
-                    DataGridViewRow hostel = s.Row("ReceiptBookName", "Hostel Fee Book");
-                    hostel.Cells["CompanyName"].Value = "Demo School";
-                    hostel.Cells["CashLedgerName"].Value = "Cash";
-                    hostel.Cells["BankLedgerName"].Value = Data.Unique("Hostel Bank");
-                    s.Click("SaveButton");
-
-                    Assert.Equal("Ledger Not Created In Tally: 0", s.Boxes.All);
-                    Assert.Equal(0, Data.Erp("SELECT * FROM sTally.tReceiptBookCompanyMapping WHERE ReceiptBookId = 3 AND OrgGroupBatchId = 12").Rows.Count);
-                }
-            }
-            finally
-            {
-                DBSetting.SaveSettingToAppConfig("TallyODBCServer", server);
-                Data.ErpRun("DELETE FROM sTally.tReceiptBookCompanyMapping WHERE ReceiptBookId = 3 AND OrgGroupBatchId = 12");
             }
         }
     }

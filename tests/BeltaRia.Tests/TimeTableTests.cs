@@ -417,9 +417,16 @@ namespace BeltaRia.Tests
                 Click(tt, "synchTimeTableToolStripMenuItem");
                 Assert.Contains("TimeTable Data Synch Successfully", boxes.All);
             }
-            // The division time-offs (-2) are not sent: 170 slots less 2.
-            Assert.Equal(168, ErpCount("SELECT COUNT(*) FROM sTimeTable.tTimeTable WHERE TimeTableSchemaId = @SchemaId"));
-            Assert.Equal(88, ErpCount("SELECT COUNT(*) FROM sTimeTable.tTimeTable WHERE TimeTableSchemaId = @SchemaId AND EmployeeId > 0"));
+            try
+            {
+                // The division time-offs (-2) are not sent: 170 slots less 2.
+                Assert.Equal(168, ErpCount("SELECT COUNT(*) FROM sTimeTable.tTimeTable WHERE TimeTableSchemaId = @SchemaId"));
+                Assert.Equal(88, ErpCount("SELECT COUNT(*) FROM sTimeTable.tTimeTable WHERE TimeTableSchemaId = @SchemaId AND EmployeeId > 0"));
+            }
+            finally
+            {
+                Data.ErpRun("DELETE FROM sTimeTable.tTimeTable WHERE TimeTableSchemaId = 1");
+            }
             MessageBoxes.Close(main);
         }
 

@@ -99,9 +99,24 @@ namespace BeltaRia
         }
 
         /// <summary>
-        /// Inserts every row of the table into the table of that name, by the columns both have.
+        /// Inserts every row of the table into the table of that name, by the columns both have. If that
+        /// fails, the saved rows, where given (those a delete just before removed), are inserted back
+        /// and the error is passed on.
         /// </summary>
-        public void BulkCopyAccess(DataTable table, string tableName)
+        public void BulkCopyAccess(DataTable table, string tableName, DataTable saved = null)
+        {
+            try
+            {
+                InsertRows(table, tableName);
+            }
+            catch when (saved != null)
+            {
+                InsertRows(saved, tableName);
+                throw;
+            }
+        }
+
+        private void InsertRows(DataTable table, string tableName)
         {
             using (DbConnection connection = OpenConnection())
             using (DbTransaction transaction = connection.BeginTransaction())

@@ -318,7 +318,7 @@ namespace BeltaRia
                 CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
                 // The delete before this runs on the same schema id, so the bulk copy replaces the
                 // stored timetable instead of appending duplicates.
-                try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
+                CF.BulkCopyAccess(dtTimeTable, "tTimeTable", dtSaved);
                 // Lets the form process pending messages before the grid is repainted.
                 Application.DoEvents();
 

@@ -173,7 +173,7 @@ namespace BeltaRia
                 ShowTimeTable();
                 DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
                 CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
-                try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
+                CF.BulkCopyAccess(dtTimeTable, "tTimeTable", dtSaved);
                 progressBar1.Visible = false;
             }
             catch (Exception ex)
@@ -311,7 +311,7 @@ namespace BeltaRia
                 // grid refresh.
                 DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
                 CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
-                try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
+                CF.BulkCopyAccess(dtTimeTable, "tTimeTable", dtSaved);
                 progressBar1.Visible = false;
             }
             catch (Exception ex)

@@ -603,7 +603,7 @@ namespace BeltaRia
                 CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
 
 
-                try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
+                CF.BulkCopyAccess(dtTimeTable, "tTimeTable", dtSaved);
 
                 dtTimeTable = CF.GetDataSetOLEDB("Select * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId).Tables[0];
 
@@ -748,7 +748,7 @@ namespace BeltaRia
                     // sent, including the slots cleared above.
                     dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
                     CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
-                    try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
+                    CF.BulkCopyAccess(dtTimeTable, "tTimeTable", dtSaved);
                     MessageBox.Show("TimeTable Data Synch Successfully...");
                 }
                 else

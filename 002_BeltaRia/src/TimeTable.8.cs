@@ -135,7 +135,7 @@ namespace BeltaRia
                     // delete, the schema's saved rows are copied back and the catch shows the error.
                     DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
                     CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
-                    try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
+                    CF.BulkCopyAccess(dtTimeTable, "tTimeTable", dtSaved);
                     // FillGrid rebuilds the grid from the saved data, so the code written into the
                     // cell above only shows until this refresh.
                     FillGrid();
@@ -231,7 +231,7 @@ namespace BeltaRia
                     
                     DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
                     CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
-                    try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
+                    CF.BulkCopyAccess(dtTimeTable, "tTimeTable", dtSaved);
                     FillGrid();
                 }
 
@@ -425,7 +425,7 @@ namespace BeltaRia
 
                         DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
                         CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
-                        try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
+                        CF.BulkCopyAccess(dtTimeTable, "tTimeTable", dtSaved);
                         FillGrid();
 
                         SearchdataGridView.Cursor = Cursors.Default;

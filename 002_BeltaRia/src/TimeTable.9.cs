@@ -532,7 +532,7 @@ namespace BeltaRia
         {
             DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
             CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
-            try { CF.BulkCopyAccess(this.dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
+            CF.BulkCopyAccess(this.dtTimeTable, "tTimeTable", dtSaved);
             
         }
 

@@ -461,7 +461,7 @@ namespace BeltaRia
                 // each update would add a second copy of the rows.
                 DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
                 CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
-                try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
+                CF.BulkCopyAccess(dtTimeTable, "tTimeTable", dtSaved);
 
                 MessageBox.Show("Local Database Updated Successfully !!!");
             }

@@ -152,7 +152,7 @@ namespace BeltaRia
                     // whole table is written once and no slot is stored twice.
                     DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
                     CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
-                    try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
+                    CF.BulkCopyAccess(dtTimeTable, "tTimeTable", dtSaved);
                     this.ShowTimeTable();
                     MessageBox.Show("Time Table Generated Successfully !!!");
                     // Marks the timetable as existing once it has been saved and shown.
@@ -480,7 +480,7 @@ namespace BeltaRia
                 // order as in GenerateTimeTable.
                 DataTable dtSaved = CF.GetDataSetOLEDB("select * from tTimeTable Where TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
                 CF.GetDataSetOLEDB("delete * from tTimeTable Where TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId);
-                try { CF.BulkCopyAccess(dtTimeTable, "tTimeTable"); } catch { CF.BulkCopyAccess(dtSaved, "tTimeTable"); throw; }
+                CF.BulkCopyAccess(dtTimeTable, "tTimeTable", dtSaved);
 
                 this.FillGrid();
                 progressBar1.Visible = false;

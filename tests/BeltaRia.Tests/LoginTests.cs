@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static BeltaRia.Tests.TimeTableTests;
 
 namespace BeltaRia.Tests
 {
@@ -12,21 +12,6 @@ namespace BeltaRia.Tests
     /// </summary>
     public class LoginTests : IClassFixture<TimeTableTests.MasterData>
     {
-        private static T Get<T>(object form, string field)
-        {
-            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        private static MDIParent1 Main()
-        {
-            var main = new MDIParent1();
-            using (new MessageBoxes())
-            {
-                main.Show();
-            }
-            return main;
-        }
-
         [Fact]
         public void TimeTableLoginTakesThePasswordAsSetOnly()
         {
@@ -52,7 +37,7 @@ namespace BeltaRia.Tests
             {
                 Get<TextBox>(main, "UserNameTextBox").Text = user;
                 Get<TextBox>(main, "PasswordTextBox").Text = password;
-                typeof(MDIParent1).GetMethod("LoginButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty });
+                Call(main, "LoginButton_Click", null, EventArgs.Empty);
             };
             string admin = DBSetting.GetSettingFromAppConfig("AdminPassword");
             try

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using System.Data;
 using System.Diagnostics;
 using System.Net;
 
@@ -22,16 +21,15 @@ namespace TimeTableTallyUpgradeVersion
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                DataSet DsMain = new DataSet();
-                string WinRarPath = Application.StartupPath + @"\TimeTableTally.rar";
-                string ApplicationPath = Application.StartupPath + @"\Rar.exe";
-                string VersionBanAddress = System.Configuration.ConfigurationManager.OpenExeConfiguration(Path.Combine(Application.StartupPath, "BeltaRia.exe")).AppSettings.Settings["UpdateVersionURL"].Value + "TimeTableTally.rar";
+                string RarFilePath = Application.StartupPath + @"\TimeTableTally.rar";
+                string RarExePath = Application.StartupPath + @"\Rar.exe";
+                string VersionDownloadAddress = System.Configuration.ConfigurationManager.OpenExeConfiguration(Path.Combine(Application.StartupPath, "BeltaRia.exe")).AppSettings.Settings["UpdateVersionURL"].Value + "TimeTableTally.rar";
 
                 Console.WriteLine("Please Wait New Version Downloading in Progress...");
                 var client = new WebClient();
                 try
                 {
-                    client.DownloadFile(VersionBanAddress , WinRarPath);
+                    client.DownloadFile(VersionDownloadAddress , RarFilePath);
                 }
                 catch (Exception ex)
                 {
@@ -40,10 +38,10 @@ namespace TimeTableTallyUpgradeVersion
                     Cursor.Current = Cursors.Default;
                 }
                
-                if (!File.Exists(WinRarPath))
+                if (!File.Exists(RarFilePath))
                 {
-                    ErrorLog("File Not Exist On : " + WinRarPath, null);
-                    Console.WriteLine("File Not Exist On : " + WinRarPath);
+                    ErrorLog("File Not Exist On : " + RarFilePath, null);
+                    Console.WriteLine("File Not Exist On : " + RarFilePath);
                     Cursor.Current = Cursors.Default;
                 }
                 else
@@ -51,14 +49,12 @@ namespace TimeTableTallyUpgradeVersion
                     try
                     {
                         Console.WriteLine("Please Wait New Version Upgrading in Progress...");
-                        string path = WinRarPath;
-                        string RarPath = Application.StartupPath;
                         System.Diagnostics.Process p = new System.Diagnostics.Process();
-                        p.StartInfo.FileName = ApplicationPath;
+                        p.StartInfo.FileName = RarExePath;
                         p.StartInfo.CreateNoWindow = true;
                         p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                         p.EnableRaisingEvents = false;
-                        p.StartInfo.Arguments = string.Format("x -o+ \"{0}\" \"{1}\"", path, RarPath);
+                        p.StartInfo.Arguments = string.Format("x -o+ \"{0}\" \"{1}\"", RarFilePath, Application.StartupPath);
                         p.Start();
                         p.WaitForExit();
                         if (p.ExitCode != 0)
@@ -67,9 +63,9 @@ namespace TimeTableTallyUpgradeVersion
                         }
                         Application.DoEvents();
                         Application.DoEvents();
-                        if(File.Exists(WinRarPath))
+                        if(File.Exists(RarFilePath))
                         {
-                            File.Delete(WinRarPath);
+                            File.Delete(RarFilePath);
                         }
                         Cursor.Current = Cursors.Default;
                         Console.WriteLine("Version Successfully Updated !");

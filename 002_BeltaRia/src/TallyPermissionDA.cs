@@ -1,3 +1,7 @@
+using Sapphire.Ohu.BaseFramework;
+using Sapphire.Ohu.BusinessEntity.Framework.BaseFrameworkBE;
+using Sapphire.Ohu.BusinessLogic.Framework.BaseFrameworkBL;
+using Sapphire.Ohu.DataAccess.Framework.BaseDA;
 using System.Collections.Generic;
 
 namespace BeltaRia

@@ -5,7 +5,7 @@ namespace BeltaRia
 {
     partial class TimeTable
     {
-        // Named only by a branch that cannot be reached (TimeTable.6.cs), so it is not placed on the form.
+        // Named only by a branch that cannot be reached (TimeTable.CombosAndMenus.cs), so it is not placed on the form.
         private ComboBox ClassTimeTableReportComboBox;
 
         #region Windows Form Designer generated code

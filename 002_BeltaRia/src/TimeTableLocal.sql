@@ -1,6 +1,6 @@
 -- The local timetable database (it shipped as an Access file). Column types follow what the code reads:
 -- TINYINT is Byte, SMALLINT Int16, INT Int32 (Access Long), BIGINT Int64, BIT Boolean (Yes/No).
--- tTimeTable: the types of the table GenerateTimeTable builds (TimeTableGenGenral.cs), in its column order.
+-- tTimeTable: the types of the table GenerateTimeTable builds (TimeTable.Generation.cs), in its column order.
 CREATE TABLE tTimeTable (Id INT, TimeTableSchemaId BIGINT, EmployeeId BIGINT, DivisionId INT, SubjectId INT, DayId TINYINT, LectureNumber TINYINT, LockNo TINYINT, LockColour VARCHAR(50), SchoolRoomId INT, IsBreak BIT);
 CREATE TABLE tTimeTableDetail (TimeTableId INT, EmployeeId BIGINT, SubjectId INT, SchoolRoomId INT);
 CREATE TABLE tOrganizationMaster (Id INT, Code VARCHAR(50), Title VARCHAR(255), OrgGroupId INT);

@@ -1,5 +1,5 @@
 // STAND-IN part of the ERP web services (see Program.cs): the entities the web methods take and return,
-// with the XML shape of the program's proxy classes (StudentLedgerMapping.cs, PayrollTallyPosting).
+// with the XML shape of the program's proxy classes (TallySyncEntities.cs, PayrollTallyPosting).
 using System;
 using System.Xml.Serialization;
 

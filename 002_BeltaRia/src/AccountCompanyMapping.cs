@@ -39,13 +39,6 @@ namespace BeltaRia
                 return new TallySyncWebService();
             }
         }
-        TallySyncWebService TimeTableSyncWebServiceObject
-        {
-            get
-            {
-                return new TallySyncWebService();
-            }
-        }
         Sapphire.Ohu.BaseFramework.Utilities.CommonFunctions CommonFunctionsServiceClient
         {
             get
@@ -158,7 +151,7 @@ namespace BeltaRia
                 dataGridView1.AutoGenerateColumns = false;
                 CompanyMapping obj = new CompanyMapping();
                 obj.OrgGroupBatchId=Int32.Parse(BatchComboBox.SelectedValue.ToString());
-                dataGridView1.DataSource = TimeTableSyncWebServiceObject.AccountCompanyMappingList(obj);
+                dataGridView1.DataSource = TallySyncWebServiceObject.AccountCompanyMappingList(obj);
                 if (dataGridView1.Rows.Count > 0)
                 {
                     dataGridView1.Visible = true;                    
@@ -267,7 +260,7 @@ namespace BeltaRia
 
                 // The batch id goes separately from the XML, so rows are stored against the batch
                 // picked at save time.
-                Int64 result = TimeTableSyncWebServiceObject.CreateAccountCompanyMapping(xmlDoc, Int32.Parse(BatchComboBox.SelectedValue.ToString()));
+                Int64 result = TallySyncWebServiceObject.CreateAccountCompanyMapping(xmlDoc, Int32.Parse(BatchComboBox.SelectedValue.ToString()));
                 // 101 means the mapping was created and 102 that it was updated; any other result
                 // shows no message.
                 if (result == 101)

@@ -48,7 +48,7 @@ namespace BeltaRia
         /// <summary>
         /// Each access creates a new service proxy, so every call below uses its own instance.
         /// </summary>
-        private TallySyncWebService TimeTableSyncWebServiceObject { get { return new TallySyncWebService(); } }
+        private TallySyncWebService TallySyncWebServiceObject { get { return new TallySyncWebService(); } }
         string TallyODBCPort = string.Empty;
         string TallyODBCServer = string.Empty;
         string TallyODBCDSN = string.Empty;
@@ -142,7 +142,7 @@ namespace BeltaRia
                 sQuery = "SELECT Id,Title FROM sSetup.tOrgGroupBatchMaster WHERE IsObsolete = 0 AND IsHistory = 0 AND OrgGroupId="+ OrgGroupId +" ORDER BY OrderIndex DESC";
                 // The query is kept in sQuery, and the batch handler later overwrites it. Save
                 // reads whatever sQuery holds at that moment.
-                dtable = TimeTableSyncWebServiceObject.GetAccountTallyList( sQuery).Tables[0];
+                dtable = TallySyncWebServiceObject.GetAccountTallyList( sQuery).Tables[0];
                 LoadDropDownListValues(BatchComboBox, sQuery, "Id", "Title", "", 0, SortOrder.DESCENDING, "", false, dtable);
 
                 if (BatchComboBox.Items.Count > 1)
@@ -215,7 +215,7 @@ namespace BeltaRia
                 AccountTallyPostingGetObj.BatchId = int.Parse(BatchComboBox.SelectedValue.ToString());
                 // Columns come only from the designer. AutoGenerateColumns is off, so the
                 // DataPropertyName of each column must match the fields of the service result.
-                dataGridView1.DataSource = TimeTableSyncWebServiceObject.AccountTallyPostingListGet(AccountTallyPostingGetObj);
+                dataGridView1.DataSource = TallySyncWebServiceObject.AccountTallyPostingListGet(AccountTallyPostingGetObj);
                 NumberOfAccountLabel.Text = "Number Of Receipt : " + dataGridView1.Rows.Count.ToString();
             }
             catch (Exception exp)
@@ -244,7 +244,7 @@ namespace BeltaRia
                 // With no account selected, AccountNameId is 0 and the query runs with AccountId =
                 // 0.
                 string Query = "SELECT Id,Title,Isnull(IsLocked,0) AS IsLocked from sAccounting.tAccountingYearMaster WHERE AccountId ="+ AccountNameId;
-                dtable = TimeTableSyncWebServiceObject.GetAccountLedgerMappingList(Query).Tables[0];
+                dtable = TallySyncWebServiceObject.GetAccountLedgerMappingList(Query).Tables[0];
                 LoadDropDownListValues(AccountingYearComboBox, Query, "Id", "Title", "", 0, SortOrder.DESCENDING, "", false, dtable);
 
                 // Index 0 is selected here, which FillGrid rejects, so the user has to pick a year
@@ -287,7 +287,7 @@ namespace BeltaRia
                 }
 
  
-                ds = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery);
+                ds = TallySyncWebServiceObject.GetFeeReceiptList(sQuery);
 
                 xmlString = new StringBuilder();
 
@@ -326,7 +326,7 @@ namespace BeltaRia
                 TranXMLstring = xmlString.ToString();
               
                
-                long RetVal = TimeTableSyncWebServiceObject.CreateAccountTallyPosting(TranXMLstring, int.Parse(AccountComboBox.SelectedValue.ToString()), int.Parse(BatchComboBox.SelectedValue.ToString()), int.Parse(AccountingYearComboBox.SelectedValue.ToString()), PostingTypeIndex);
+                long RetVal = TallySyncWebServiceObject.CreateAccountTallyPosting(TranXMLstring, int.Parse(AccountComboBox.SelectedValue.ToString()), int.Parse(BatchComboBox.SelectedValue.ToString()), int.Parse(AccountingYearComboBox.SelectedValue.ToString()), PostingTypeIndex);
                                              
                 // Only a return value of 101 leads on to the Tally posting. Any other value skips
                 // straight to the closing steps after this block.
@@ -348,7 +348,7 @@ namespace BeltaRia
 
                     CommonFunctions CommonFunctionsObj = new CommonFunctions();
 
-                    ds = TimeTableSyncWebServiceObject.GetAccountTallyList("SELECT * FROM sTally.tAccountCompanyMapping where AccountId  = " + int.Parse(AccountComboBox.SelectedValue.ToString()) + " AND OrgGroupBatchId = " + int.Parse(BatchComboBox.SelectedValue.ToString()));
+                    ds = TallySyncWebServiceObject.GetAccountTallyList("SELECT * FROM sTally.tAccountCompanyMapping where AccountId  = " + int.Parse(AccountComboBox.SelectedValue.ToString()) + " AND OrgGroupBatchId = " + int.Parse(BatchComboBox.SelectedValue.ToString()));
 
                     // When no company mapping exists for this account and batch, no row is sent to
                     // Tally.
@@ -368,7 +368,7 @@ namespace BeltaRia
                             // row in the selected accounting year. A row with no mapping at all is
                             // passed over without being sent.
                             TranXMLstring = "SELECT * FROM sTally.tAccountLedgerMapping WHERE AccountLedgerId IN (" + int.Parse(dr.Cells["ToLedgerId"].Value.ToString()) + ", " + int.Parse(dr.Cells["ByLedgerId"].Value.ToString()) + ") AND AccountingYearId = "+ int.Parse(AccountingYearComboBox.SelectedValue.ToString());
-                            dsledgerlist = TimeTableSyncWebServiceObject.GetAccountTallyList(TranXMLstring);
+                            dsledgerlist = TallySyncWebServiceObject.GetAccountTallyList(TranXMLstring);
                             if (dsledgerlist != null)
                             {
                                 if (dsledgerlist.Tables != null)
@@ -522,7 +522,7 @@ namespace BeltaRia
                 DataSet DS = new DataSet();
                 // The per-source setup value for Tally.PostingType is used when one exists,
                 // otherwise the master value.
-                DS = TimeTableSyncWebServiceObject.GetAccountTallyList("SELECT CASE WHEN CS.ItemValue IS NULL THEN C.ItemValue ELSE CS.ItemValue END  FROM sConfig.tConfigurationMaster C INNER JOIN sConfig.tConfigurationLevelMaster CM ON CM.Id = C.ConfigurationLevelId LEFT JOIN sConfig.tConfigurationSetup CS ON CS.ConfigurationId = C.Id AND CS.SOURCEID=" + OrgGroupId + "  WHERE  C.ItemKey = 'Tally.PostingType'");
+                DS = TallySyncWebServiceObject.GetAccountTallyList("SELECT CASE WHEN CS.ItemValue IS NULL THEN C.ItemValue ELSE CS.ItemValue END  FROM sConfig.tConfigurationMaster C INNER JOIN sConfig.tConfigurationLevelMaster CM ON CM.Id = C.ConfigurationLevelId LEFT JOIN sConfig.tConfigurationSetup CS ON CS.ConfigurationId = C.Id AND CS.SOURCEID=" + OrgGroupId + "  WHERE  C.ItemKey = 'Tally.PostingType'");
 
                 if (DS.Tables[0].Rows.Count > 0)
                 {
@@ -531,7 +531,7 @@ namespace BeltaRia
                 }
                 sQuery = "SELECT AM.Id,AM.Title,Isnull(IsLocked,0) AS IsLocked from sTally.tAccountCompanyMapping ACM INNER JOIN sAccounting.tAccountMaster AM  ON AM.Id = ACM.AccountId WHERE ACM.OrgGroupBatchId =" + OrgGroupBatchId;
                 DataTable dtable = new DataTable();
-                dtable = AccountList = TimeTableSyncWebServiceObject.GetAccountTallyList(sQuery).Tables[0];
+                dtable = AccountList = TallySyncWebServiceObject.GetAccountTallyList(sQuery).Tables[0];
                 SaveButton.Enabled = true;
                 if (dtable.Rows.Count > 0)
                 {

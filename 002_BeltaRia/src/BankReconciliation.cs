@@ -69,7 +69,7 @@ namespace BeltaRia
 
         #region Service Provider
 
-        private TallySyncWebService TimeTableSyncWebServiceObject
+        private TallySyncWebService TallySyncWebServiceObject
         {
             get { return new TallySyncWebService(); }
         }
@@ -113,7 +113,7 @@ namespace BeltaRia
         {
             DataTable dt = new DataTable();
             sQuery = "SELECT Id,Title FROM sSetup.tOrgGroupBatchMaster WHERE IsObsolete = 0 AND IsHistory = 0 AND OrgGroupId=" + OrgGroupId + " ORDER BY OrderIndex DESC";
-            dt = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
+            dt = TallySyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
             LoadDropDownListValues(this.BatchComboBox, sQuery, "Id", "Title", "", 0, Sapphire.Ohu.BusinessEntity.Framework.BaseFrameworkBE.SortOrder.Ascending, "", false, dt);
 
             if (BatchComboBox.Items.Count > 1)
@@ -175,7 +175,7 @@ namespace BeltaRia
                 " AND (R.ReceiptDate<='" + Convert.ToDateTime(ReceiptToDatePickerControl.Text).ToString("yyyy-MM-dd") + "') " +
                 " AND IsChequeCleared= 1 AND R.ReceiptBookId = " + int.Parse(ReceiptBookComboBox.SelectedValue.ToString());
                                 
-                ds = TimeTableSyncWebServiceObject.GetFeeReceiptList(tquery);
+                ds = TallySyncWebServiceObject.GetFeeReceiptList(tquery);
                 dataGridView1.DataSource = ds.Tables[0];
                 dataGridView1.Visible = true;
             }
@@ -236,7 +236,7 @@ namespace BeltaRia
                + " WHERE ISNULL(R.PayTypeId,0)=2 AND (R.ReceiptDate>='" + Convert.ToDateTime(ReceiptDatePickerControl.Text).ToString("yyyy-MM-dd") + "') " +
                " AND (R.ReceiptDate<='" + Convert.ToDateTime(ReceiptToDatePickerControl.Text).ToString("yyyy-MM-dd") + "') " +
                " AND IsChequeCleared= 1";
-                ds = TimeTableSyncWebServiceObject.GetFeeReceiptList(re);
+                ds = TallySyncWebServiceObject.GetFeeReceiptList(re);
                 if (ds.Tables[0].Rows.Count>0)
                 {
                     if (ResponseStr.Equals("0"))
@@ -287,7 +287,7 @@ namespace BeltaRia
 
             sQuery = "SELECT RBM.Id,RBM.Title,ISnull(IsLocked,0) AS IsLocked from stally.tReceiptBookCompanyMapping RBC INNER JOIN sFee.tReceiptBookMaster RBM  ON RBM.Id = RBC.ReceiptBookId WHERE RBC.OrgGroupBatchId =" + OrgGroupBatchId;
             DataTable dt = new DataTable();
-            dt = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
+            dt = TallySyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
             ReceiptBookTable = dt;
 
             SaveButton.Enabled = true;

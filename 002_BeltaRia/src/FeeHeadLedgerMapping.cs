@@ -19,7 +19,7 @@ namespace BeltaRia
         /// <summary>
         /// Each access creates a new service proxy; nothing is cached between calls.
         /// </summary>
-        private TallySyncWebService TimeTableSyncWebServiceObject
+        private TallySyncWebService TallySyncWebServiceObject
         {
             get
             {
@@ -68,7 +68,7 @@ namespace BeltaRia
 
             TallyODBCDSN = ConfigurationManager.AppSettings["TallyODBCDSN"].ToString();
 
-            ds1 = TimeTableSyncWebServiceObject.GetFeeReceiptList("SELECT CASE WHEN CS.ItemValue IS NULL THEN C.ItemValue ELSE CS.ItemValue END  " +
+            ds1 = TallySyncWebServiceObject.GetFeeReceiptList("SELECT CASE WHEN CS.ItemValue IS NULL THEN C.ItemValue ELSE CS.ItemValue END  " +
                 "FROM sConfig.tConfigurationMaster C INNER JOIN sConfig.tConfigurationLevelMaster CM ON CM.Id = C.ConfigurationLevelId" +
                 " LEFT JOIN sConfig.tConfigurationSetup CS ON CS.ConfigurationId = C.Id AND CS.SOURCEID=" + OrgGroupId  + "" +
                 "  WHERE  C.ItemKey = 'Tally.PostingType'");
@@ -85,7 +85,7 @@ namespace BeltaRia
         {
             DataTable dt = new DataTable();
             SQL_String = "SELECT Id,Title FROM sSetup.tOrgGroupBatchMaster WHERE IsObsolete = 0 AND IsHistory = 0 AND OrgGroupId=" + OrgGroupId + " ORDER BY OrderIndex DESC";
-            dt = TimeTableSyncWebServiceObject.GetFeeReceiptList(SQL_String).Tables[0];
+            dt = TallySyncWebServiceObject.GetFeeReceiptList(SQL_String).Tables[0];
             LoadDropDownListValues(BatchComboBox, SQL_String, "Id", "Title", "", 0, SortOrder.Ascending, "", false, dt);
             if (BatchComboBox.Items.Count >= 1)
                 BatchComboBox.SelectedIndex = 0;
@@ -134,9 +134,9 @@ namespace BeltaRia
                 Obj.OrgGroupBatchId =int.Parse(BatchComboBox.SelectedValue.ToString());
                 Obj.ReceiptBookId = int.Parse(ReceiptBookComboBox.SelectedValue.ToString());
 
-                dataGridView1.DataSource = TimeTableSyncWebServiceObject.GetFeeLedgerMappingList(Obj);
+                dataGridView1.DataSource = TallySyncWebServiceObject.GetFeeLedgerMappingList(Obj);
 
-                DataSet ds = TimeTableSyncWebServiceObject.GetFeeReceiptList("Select FeeId,LedgerGroup From sTally.tFeeLedgerMapping where ReceiptBookid = " + Obj.ReceiptBookId);
+                DataSet ds = TallySyncWebServiceObject.GetFeeReceiptList("Select FeeId,LedgerGroup From sTally.tFeeLedgerMapping where ReceiptBookid = " + Obj.ReceiptBookId);
                 if (ds != null && ds.Tables.Count > 0)
                 {
                     for (int i = 0; i <= dataGridView1.Rows.Count - 1; i++)
@@ -259,7 +259,7 @@ namespace BeltaRia
             }
             sbSaveXML.Append("</Table>");
             SaveXML = sbSaveXML.ToString();
-            long i = TimeTableSyncWebServiceObject.CreateFeeLedgerMapping(SaveXML);
+            long i = TallySyncWebServiceObject.CreateFeeLedgerMapping(SaveXML);
 
             // 101 and 102 are the service's insert and update results; any other value shows no
             // message, yet the grid is still reloaded.
@@ -300,7 +300,7 @@ namespace BeltaRia
             {
                 SQL_String = "SELECT RBM.Id,RBM.Title,Isnull(IsLocked,0) AS IsLocked from stally.tReceiptBookCompanyMapping RBC INNER JOIN sFee.tReceiptBookMaster RBM  ON RBM.Id = RBC.ReceiptBookId WHERE RBC.OrgGroupBatchId =" + OrgGroupBatchId;
             }
-            DataTable dt = ReceiptBookList = TimeTableSyncWebServiceObject.GetFeeReceiptList(SQL_String).Tables[0];
+            DataTable dt = ReceiptBookList = TallySyncWebServiceObject.GetFeeReceiptList(SQL_String).Tables[0];
             // The first returned receipt book's IsLocked decides whether Save is enabled until a
             // book is selected; selecting one rechecks it for that book. Boolean.Parse expects
             // "True"/"False", which is how a bit column converts to text.

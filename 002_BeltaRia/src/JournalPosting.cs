@@ -17,7 +17,7 @@ namespace BeltaRia
     public partial class JournalPosting : Form
     {
         #region Service Refrence String
-        private TallySyncWebService TimeTableSyncWebServiceObject
+        private TallySyncWebService TallySyncWebServiceObject
         {
             get { return new TallySyncWebService(); }
         }
@@ -52,7 +52,7 @@ namespace BeltaRia
         protected void LoadDropDown()
         {
             sQuery = "SELECT Id,Title FROM sSetup.tOrgGroupBatchMaster WHERE IsObsolete = 0 AND IsHistory = 0 AND OrgGroupId=" + OrgGroupId + " ORDER BY OrderIndex DESC";
-            DataTable dt = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
+            DataTable dt = TallySyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
             LoadDropDownListValues(BatchComboBox, sQuery, "Id", "Title", "", 0, SortOrder.Descending, "", false, dt);
             if (BatchComboBox.Items.Count > 1) BatchComboBox.SelectedIndex = 1;
         }
@@ -104,9 +104,9 @@ namespace BeltaRia
                     "WHERE FR.ReceiptBookId = " + ReceiptBookId + " AND FR.OrgGroupBatchId = " + OrgGroupBatchId +
                     " AND FR.ReceiptDate >= '" + ReceiptDatePickerControl.Value.ToString("yyyy-MM-dd") + "' AND FR.ReceiptDate <= '" + ReceiptToDatePickerControl.Value.ToString("yyyy-MM-dd") + "'" +
                     " GROUP BY FR.ReceiptDate, FLM.LedgerName ORDER BY FR.ReceiptDate, FLM.LedgerName";
-                dataGridView1.DataSource = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
+                dataGridView1.DataSource = TallySyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
 
-                DataSet ds = TimeTableSyncWebServiceObject.GetFeeReceiptList("SELECT * FROM sTally.tReceiptBookCompanyMapping where ReceiptBookId  = " + ReceiptBookId + " AND OrgGroupBatchId = " + OrgGroupBatchId + "");
+                DataSet ds = TallySyncWebServiceObject.GetFeeReceiptList("SELECT * FROM sTally.tReceiptBookCompanyMapping where ReceiptBookId  = " + ReceiptBookId + " AND OrgGroupBatchId = " + OrgGroupBatchId + "");
                 CompanyNameTemp = ds.Tables[0].Rows.Count > 0 ? ds.Tables[0].Rows[0]["CompanyName"].ToString() : string.Empty;
                 NumberOfReceiptLabel.Text = "Number Of Journal : " + dataGridView1.Rows.Count.ToString();
                 dataGridView1.Visible = dataGridView1.Rows.Count > 0;
@@ -134,7 +134,7 @@ namespace BeltaRia
                     this.Enabled = true;
                     return;
                 }
-                DataSet Dsdata = TimeTableSyncWebServiceObject.GetFeeReceiptList("SELECT CASE WHEN CS.ItemValue IS NULL THEN C.ItemValue ELSE CS.ItemValue END  FROM sConfig.tConfigurationMaster C "
+                DataSet Dsdata = TallySyncWebServiceObject.GetFeeReceiptList("SELECT CASE WHEN CS.ItemValue IS NULL THEN C.ItemValue ELSE CS.ItemValue END  FROM sConfig.tConfigurationMaster C "
                                                               + "INNER JOIN sConfig.tConfigurationLevelMaster CM ON CM.Id = C.ConfigurationLevelId "
                                                               + "LEFT JOIN sConfig.tConfigurationSetup CS ON CS.ConfigurationId = C.Id AND CS.SOURCEID=" + OrgGroupId +
                                                               " WHERE  C.ItemKey = 'Tally.JournalPostingBy'");
@@ -185,7 +185,7 @@ namespace BeltaRia
                 OrgGroupBatchId = 0;
             dataGridView1.DataSource = null;
             sQuery = "SELECT RBM.Id,RBM.Title,ISnull(IsLocked,0) AS IsLocked from stally.tReceiptBookCompanyMapping RBC INNER JOIN sFee.tReceiptBookMaster RBM  ON RBM.Id = RBC.ReceiptBookId WHERE RBC.OrgGroupBatchId =" + OrgGroupBatchId;
-            DataTable dt = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
+            DataTable dt = TallySyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
             LoadDropDownListValues(ReceiptBookComboBox, sQuery, "Id", "Title", "", 0, SortOrder.Descending, "", false, dt);
             if (ReceiptBookComboBox.Items.Count > 0)
                 ReceiptBookComboBox.SelectedIndex = 0;

@@ -32,7 +32,7 @@ namespace BeltaRia
         #endregion
 
 		#region ServiceClientObjects
-        TallySyncWebService TimeTableSyncWebServiceObject
+        TallySyncWebService TallySyncWebServiceObject
         {
             get
             {
@@ -45,14 +45,6 @@ namespace BeltaRia
             get
             {
                 return new CommonFunctions();
-            }
-        }
-
-        TallySyncWebService TallySyncWebReferenceObject
-        {
-            get
-            {
-                return new TallySyncWebService();
             }
         }
         #endregion
@@ -73,7 +65,7 @@ namespace BeltaRia
         {
             OrgGroupId = Int32.Parse(ConfigurationManager.AppSettings["OrgGroupId"].ToString());
             DataSet ds = new DataSet();
-            ds = TimeTableSyncWebServiceObject.GetFeeReceiptList(@"SELECT CASE WHEN CS.ItemValue IS NULL THEN C.ItemValue ELSE CS.ItemValue END  FROM sConfig.tConfigurationMaster C INNER JOIN sConfig.tConfigurationLevelMaster CM ON CM.Id = C.ConfigurationLevelId LEFT JOIN sConfig.tConfigurationSetup CS ON CS.ConfigurationId = C.Id AND CS.SOURCEID="+OrgGroupId+"  WHERE  C.Id = 405");
+            ds = TallySyncWebServiceObject.GetFeeReceiptList(@"SELECT CASE WHEN CS.ItemValue IS NULL THEN C.ItemValue ELSE CS.ItemValue END  FROM sConfig.tConfigurationMaster C INNER JOIN sConfig.tConfigurationLevelMaster CM ON CM.Id = C.ConfigurationLevelId LEFT JOIN sConfig.tConfigurationSetup CS ON CS.ConfigurationId = C.Id AND CS.SOURCEID="+OrgGroupId+"  WHERE  C.Id = 405");
             if(ds.Tables[0].Rows.Count > 0)
             {
                 PayrollPostingBy = ds.Tables[0].Rows[0][0].ToString();
@@ -123,11 +115,11 @@ namespace BeltaRia
         {
             DataTable dt = new DataTable();
             sQuery = "SELECT Id,Title FROM sPayroll.tPayrollMaster WHERE OrgGroupId =" + OrgGroupId + "";
-            dt = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
+            dt = TallySyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
             LoadDropDownListValues(PayrollComboBox, sQuery, "Id", "Title", "", 0, SortOrder.Ascending, "", false, dt);
             if (PayrollComboBox.Items.Count > 1) PayrollComboBox.SelectedIndex = 1;
             sQuery = "select Id,Title from sSetup.tOrganizationMaster where OrgGroupId = " + OrgGroupId + " And IsObsolete = " + 0;
-            dt = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
+            dt = TallySyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
             LoadDropDownListValues(OrganizationComboBox, sQuery, "Id", "Title", "", 0, SortOrder.Ascending, "", false, dt);
             if (OrganizationComboBox.Items.Count > 1) OrganizationComboBox.SelectedIndex = 1;
             
@@ -163,15 +155,15 @@ namespace BeltaRia
                 {
                     DataTable dt = new DataTable();
                     sQuery = "SELECT Id,Title FROM sPayroll.tPayrollGroupMaster WHERE OrgGroupId =" + OrgGroupId + " AND PayrollId = " + PayrollComboBox.SelectedValue + "";
-                    dt = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
+                    dt = TallySyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
                     LoadDropDownListValues(PayrollGroupComboBox, sQuery, "Id", "Title", "", 0, SortOrder.Ascending, "", false, dt);
                     if (PayrollGroupComboBox.Items.Count > 1) PayrollGroupComboBox.SelectedIndex = 1;
                     sQuery = "SELECT Id,Title FROM sPayroll.tPayrollYearMaster WHERE OrgGroupId =" + OrgGroupId + " AND PayrollId = " + PayrollComboBox.SelectedValue + "";
-                    dt = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
+                    dt = TallySyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
                     LoadDropDownListValues(PayrollYearComboBox, sQuery, "Id", "Title", "", 0, SortOrder.Ascending, "", false, dt);
                     if (PayrollYearComboBox.Items.Count > 1) PayrollYearComboBox.SelectedIndex = 1;
                     sQuery = "SELECT YearNumber AS Id , YearNumber AS Title FROM (SELECT DISTINCT(YearNumber) FROM  sPayroll.fMonthYearForPayrollGet("+ PayrollComboBox.SelectedValue +")) AS A";
-                    dt = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
+                    dt = TallySyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
                     LoadDropDownListValues(ForYearComboBox, sQuery, "Id", "Title", "", 0, SortOrder.Ascending, "", false, dt);
                 }
                 else
@@ -203,7 +195,7 @@ namespace BeltaRia
                 {
                     DataTable dt = new DataTable();
                     sQuery = "SELECT Id,Title FROM sSetup.tDepartmentMaster WHERE IsObsolete = 0 AND OrgId=" + OrganizationComboBox.SelectedValue + " ORDER BY Title";
-                    dt = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
+                    dt = TallySyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
                     LoadDropDownListValues(DepartmentComboBox, sQuery, "Id", "Title", "", 0, SortOrder.Ascending, "", false, dt);
                     if (DepartmentComboBox.Items.Count > 1) DepartmentComboBox.SelectedIndex = 1;
                 }
@@ -229,7 +221,7 @@ namespace BeltaRia
                 {
                     DataTable dt = new DataTable();
                     sQuery = "SELECT MonthNumber AS Id ,MonthTitle AS Title FROM  sPayroll.fMonthYearForPayrollGet(" + PayrollComboBox.SelectedValue + ") WHERE YearNumber=" + ForYearComboBox.SelectedValue + "";
-                    dt = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
+                    dt = TallySyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
                     LoadDropDownListValues(ForMonthComboBox, sQuery, "Id", "Title", "", 0, SortOrder.Ascending, "", false, dt);
                 }
                 else
@@ -310,7 +302,7 @@ namespace BeltaRia
                 sPayrollTallyPosting.PayrollId = Int32.Parse(PayrollComboBox.SelectedValue.ToString());
                 sPayrollTallyPosting.PayrollGroupId = Int32.Parse(PayrollGroupComboBox.SelectedValue.ToString());
                 sPayrollTallyPosting.PayrollYearId = Int32.Parse(PayrollYearComboBox.SelectedValue.ToString());
-                PayrollDataGridView.DataSource = TallySyncWebReferenceObject.GetPayrollTallyPostingList(sPayrollTallyPosting);
+                PayrollDataGridView.DataSource = TallySyncWebServiceObject.GetPayrollTallyPostingList(sPayrollTallyPosting);
 
             }
             catch (Exception ex)

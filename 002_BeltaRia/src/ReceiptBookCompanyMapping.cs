@@ -32,10 +32,6 @@ namespace BeltaRia
         {
             get { return new TallySyncWebService(); }
         }
-        private TallySyncWebService TimeTableSyncWebServiceObject
-        {
-            get { return new TallySyncWebService(); }
-        }
         string TallyODBCDSN = string.Empty;
         public ReceiptBookCompanyMapping()
         {
@@ -97,7 +93,7 @@ namespace BeltaRia
                     dataGridView1.AutoGenerateColumns = false;
                     CompanyMapping classe = new CompanyMapping(); 
                     classe.OrgGroupBatchId = int.Parse(BatchComboBox.SelectedValue.ToString()); 
-                    var ReceiptBook = TimeTableSyncWebServiceObject.GetCompanyMappingList(classe);
+                    var ReceiptBook = TallySyncWebServiceObject.GetCompanyMappingList(classe);
                     dataGridView1.DataSource = ReceiptBook;
                     if (dataGridView1.Rows.Count > 0)
                     {
@@ -239,7 +235,7 @@ namespace BeltaRia
                
                 // The whole batch is sent in one call. If every row was skipped, an empty <Table>
                 // element is still sent.
-                long result = TimeTableSyncWebServiceObject.CreateCompanyMapping(conn, int.Parse(BatchComboBox.SelectedValue.ToString()));
+                long result = TallySyncWebServiceObject.CreateCompanyMapping(conn, int.Parse(BatchComboBox.SelectedValue.ToString()));
                          
                 // Only 101 (created) and 102 (updated) show a message. Any other result is silent.
                 if (result == 101)

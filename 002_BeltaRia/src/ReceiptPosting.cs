@@ -67,9 +67,9 @@ namespace BeltaRia {
 
                 
         #region CommonProperties
-        /// <summary>Gets time table service client object</summary>
-        /// <value>Time table service client object</value>
-        private TallySyncWebService TimeTableSyncWebServiceObject
+        /// <summary>Gets Tally sync service client object</summary>
+        /// <value>Tally sync service client object</value>
+        private TallySyncWebService TallySyncWebServiceObject
         {
             get { return new TallySyncWebService(); }
         }
@@ -206,7 +206,7 @@ namespace BeltaRia {
         {
             DataTable dt = new DataTable();
             sQuery = "SELECT Id,Title FROM sSetup.tOrgGroupBatchMaster WHERE IsObsolete = 0 AND IsHistory = 0 AND OrgGroupId=" + OrgGroupId + " ORDER BY OrderIndex DESC";
-            dt = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
+            dt = TallySyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
             LoadDropDownListValues(BatchComboBox, sQuery, "Id", "Title", "", 0, Sapphire.Ohu.BusinessEntity.Framework.BaseFrameworkBE.SortOrder.Descending, "", false, dt);
 
             if (BatchComboBox.Items.Count > 1) BatchComboBox.SelectedIndex = 1;
@@ -218,7 +218,7 @@ namespace BeltaRia {
                       " SELECT PTM.Id,PTM.Title FROM sFinanceCommon.tPayTypeMaster PTM " +
                       " INNER JOIN sFee.tApplicablePayType APT ON APT.PayTypeId = PTM.Id " +
                       " WHERE PTM.IsObsolete = 0 ORDER BY PTM.Title END";
-            dt = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
+            dt = TallySyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
             LoadDropDownListValues(PayTypeComboBox, sQuery, "Id", "Title", "", 0, Sapphire.Ohu.BusinessEntity.Framework.BaseFrameworkBE.SortOrder.Descending, "",true, dt);
             PayTypeComboBox.SelectedIndex = 0;
         }
@@ -271,7 +271,7 @@ namespace BeltaRia {
                     dataGridView1.DataSource = null;
                     return;
                 }
-                var DataSource = TimeTableSyncWebServiceObject;
+                var DataSource = TallySyncWebServiceObject;
                 var QueryArgs = new ReceiptTallyPosting();
                 QueryArgs.OrgGroupBatchId = int.Parse(BatchComboBox.SelectedValue.ToString());
                 QueryArgs.ReceiptBookId = int.Parse(ReceiptBookComboBox.SelectedValue.ToString());
@@ -288,7 +288,7 @@ namespace BeltaRia {
                 NumberOfReceiptLabel.Text = "Number Of Receipt : " + dataGridView1.Rows.Count.ToString();
                 if (dataGridView1.Rows.Count > 0)
                 {
-                    ds = TimeTableSyncWebServiceObject.GetFeeReceiptList("SELECT * FROM sTally.tReceiptBookCompanyMapping where ReceiptBookId  = " + ReceiptBookComboBox.SelectedValue + " AND OrgGroupBatchId = " + int.Parse(BatchComboBox.SelectedValue.ToString()) + "");
+                    ds = TallySyncWebServiceObject.GetFeeReceiptList("SELECT * FROM sTally.tReceiptBookCompanyMapping where ReceiptBookId  = " + ReceiptBookComboBox.SelectedValue + " AND OrgGroupBatchId = " + int.Parse(BatchComboBox.SelectedValue.ToString()) + "");
                     var Columns = new[] { "ChequeLedgerName", "DDLedgerName", "DebitCardLedgerName", "CreditCardLedgerName", "NetBankingLedgerName", "PaymentGatewayLedgerName", "UPILedgerName", "NEFTLedgerName", "ECSLedgerName", "DepositLedgerName", "CreditLedgerName", "NoChargedLedgerName" };
                     foreach (var column in Columns)
                     {
@@ -378,7 +378,7 @@ namespace BeltaRia {
 
                 }
                 sQuery = "Select isnull(Max(Convert(decimal(10),isnull(VoucherNumber,0))),0)  AS VoucherNumber From sTally.tReceiptPosting";
-                ds = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery);
+                ds = TallySyncWebServiceObject.GetFeeReceiptList(sQuery);
                 if (ds.Tables.Count > 0)
                 {
                     if (ds.Tables[0].Rows.Count > 0)
@@ -408,7 +408,7 @@ namespace BeltaRia {
                 }
                 sb.Append("</Table>");
                 xmlString = sb.ToString();
-                long COUNT = TimeTableSyncWebServiceObject.CreateReceiptTallyPosting(xmlString, int.Parse(ReceiptBookComboBox.SelectedValue.ToString()), int.Parse(BatchComboBox.SelectedValue.ToString()), VoucherNumber);
+                long COUNT = TallySyncWebServiceObject.CreateReceiptTallyPosting(xmlString, int.Parse(ReceiptBookComboBox.SelectedValue.ToString()), int.Parse(BatchComboBox.SelectedValue.ToString()), VoucherNumber);
                 if (COUNT == 101)
                 {
                     DataSet Dsdata = new DataSet();
@@ -422,7 +422,7 @@ namespace BeltaRia {
                     Sapphire.Ohu.BaseFramework.Utilities.CommonFunctions CommonFunctionsObj = new Sapphire.Ohu.BaseFramework.Utilities.CommonFunctions();
                     int OrgGroupId = int.Parse(System.Configuration.ConfigurationManager.AppSettings["OrgGroupId"].ToString());
                   
-                    Dsdata = TimeTableSyncWebServiceObject.GetFeeReceiptList("SELECT CASE WHEN CS.ItemValue IS NULL THEN C.ItemValue ELSE CS.ItemValue END  FROM sConfig.tConfigurationMaster C "
+                    Dsdata = TallySyncWebServiceObject.GetFeeReceiptList("SELECT CASE WHEN CS.ItemValue IS NULL THEN C.ItemValue ELSE CS.ItemValue END  FROM sConfig.tConfigurationMaster C "
                                                                   + "INNER JOIN sConfig.tConfigurationLevelMaster CM ON CM.Id = C.ConfigurationLevelId "
                                                                   + "LEFT JOIN sConfig.tConfigurationSetup CS ON CS.ConfigurationId = C.Id AND CS.SOURCEID=" + OrgGroupId +
                                                                   " WHERE  C.ItemKey = 'Tally.PostingType'");
@@ -431,7 +431,7 @@ namespace BeltaRia {
                         ReceiptPostingWise = Dsdata.Tables[0].Rows[0][0].ToString();                       
                     }
 
-                    Dsdata = TimeTableSyncWebServiceObject.GetFeeReceiptList("SELECT CASE WHEN CS.ItemValue IS NULL THEN C.ItemValue ELSE CS.ItemValue END  FROM sConfig.tConfigurationMaster C "
+                    Dsdata = TallySyncWebServiceObject.GetFeeReceiptList("SELECT CASE WHEN CS.ItemValue IS NULL THEN C.ItemValue ELSE CS.ItemValue END  FROM sConfig.tConfigurationMaster C "
                                                                   + "INNER JOIN sConfig.tConfigurationLevelMaster CM ON CM.Id = C.ConfigurationLevelId "
                                                                   + "LEFT JOIN sConfig.tConfigurationSetup CS ON CS.ConfigurationId = C.Id AND CS.SOURCEID=" + OrgGroupId + 
                                                                   " WHERE  C.ItemKey = 'Tally.JournalPostingBy'");
@@ -440,7 +440,7 @@ namespace BeltaRia {
                         JournalPostingWise = Dsdata.Tables[0].Rows[0][0].ToString();
                     }
 
-                    Dsdata = TimeTableSyncWebServiceObject.GetFeeReceiptList("SELECT CASE WHEN CS.ItemValue IS NULL THEN C.ItemValue ELSE CS.ItemValue END  FROM sConfig.tConfigurationMaster C "
+                    Dsdata = TallySyncWebServiceObject.GetFeeReceiptList("SELECT CASE WHEN CS.ItemValue IS NULL THEN C.ItemValue ELSE CS.ItemValue END  FROM sConfig.tConfigurationMaster C "
                                                                   + "INNER JOIN sConfig.tConfigurationLevelMaster CM ON CM.Id = C.ConfigurationLevelId "
                                                                   + "LEFT JOIN sConfig.tConfigurationSetup CS ON CS.ConfigurationId = C.Id AND CS.SOURCEID=" + OrgGroupId +
                                                                   " WHERE  C.ItemKey = 'Fee.IsFeePostingWithoutDiscount'");
@@ -449,7 +449,7 @@ namespace BeltaRia {
                         sss = Dsdata.Tables[0].Rows[0][0].ToString();
                     }
 
-                    ds = TimeTableSyncWebServiceObject.GetFeeReceiptList("SELECT * FROM sTally.tReceiptBookCompanyMapping where ReceiptBookId  = " + ReceiptBookComboBox.SelectedValue + " AND OrgGroupBatchId = " + int.Parse(BatchComboBox.SelectedValue.ToString()) + "");
+                    ds = TallySyncWebServiceObject.GetFeeReceiptList("SELECT * FROM sTally.tReceiptBookCompanyMapping where ReceiptBookId  = " + ReceiptBookComboBox.SelectedValue + " AND OrgGroupBatchId = " + int.Parse(BatchComboBox.SelectedValue.ToString()) + "");
                     if (!dataGridView1.Columns.Contains("LedgerName"))
                     {
                         dataGridView1.Columns.Add("LedgerName", "Ledger Name");
@@ -532,7 +532,7 @@ namespace BeltaRia {
                             {
                                 DateTime dt = DateTime.Parse(row.Cells["ReceiptDate"].Value.ToString());
                                 sQuery = "Select Max(VoucherNumber) AS VoucherNumber From sTally.tReceiptPosting Where ReceiptBookId  = " + ReceiptBookComboBox.SelectedValue + " AND TransactionDate = '" + DateTime.Parse(row.Cells["ReceiptDate"].Value.ToString()).ToString("yyyy-MM-dd") + "' AND OrgGroupBatchId = " + int.Parse(BatchComboBox.SelectedValue.ToString()) + " AND StudentId=" + long.Parse(row.Cells["FeeId"].Value.ToString()) + " AND Narration like '%" + row.Cells["Narration"].Value.ToString().Replace("&", "AND").Replace("'", "''").Trim() + "%' AND PayTypeId=" + int.Parse(row.Cells["PayTypeId"].Value.ToString()) + "";
-                                ds = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery);
+                                ds = TallySyncWebServiceObject.GetFeeReceiptList(sQuery);
                                 if (ds.Tables[0].Rows.Count > 0)
                                 {
                                     if (JournalPostingWise == "InvoiceWise")
@@ -577,10 +577,10 @@ namespace BeltaRia {
                             {
                                 MyProgress.Progressupdate();
                                 System.Windows.Forms.Application.DoEvents();
-                                Dsdata = TimeTableSyncWebServiceObject.GetFeeReceiptList("SELECT * FROM sTally.tFeeLedgerMapping Where FeeId = " + long.Parse(row.Cells["FeeId"].Value.ToString()));
+                                Dsdata = TallySyncWebServiceObject.GetFeeReceiptList("SELECT * FROM sTally.tFeeLedgerMapping Where FeeId = " + long.Parse(row.Cells["FeeId"].Value.ToString()));
                                 if (Dsdata.Tables[0].Rows.Count > 0)
                                 {
-                                    this.ds = TimeTableSyncWebServiceObject.GetFeeReceiptList("Select ISNULL(Max(VoucherNumber),0),ISNULL(Narration,'') From sTally.tReceiptPosting Where ReceiptBookId  = " + ReceiptBookComboBox.SelectedValue + " AND OrgGroupBatchId = " + int.Parse(BatchComboBox.SelectedValue.ToString()) + " AND StudentId=" + long.Parse(Dsdata.Tables[0].Rows[0]["FeeId"].ToString()) + " AND transactiondate ='" + Convert.ToDateTime(row.Cells["ReceiptDate"].Value.ToString()).ToString("yyyy-MM-dd") + "' AND PayTypeId=" + int.Parse(row.Cells["PayTypeId"].Value.ToString()) + " Group by Narration");
+                                    this.ds = TallySyncWebServiceObject.GetFeeReceiptList("Select ISNULL(Max(VoucherNumber),0),ISNULL(Narration,'') From sTally.tReceiptPosting Where ReceiptBookId  = " + ReceiptBookComboBox.SelectedValue + " AND OrgGroupBatchId = " + int.Parse(BatchComboBox.SelectedValue.ToString()) + " AND StudentId=" + long.Parse(Dsdata.Tables[0].Rows[0]["FeeId"].ToString()) + " AND transactiondate ='" + Convert.ToDateTime(row.Cells["ReceiptDate"].Value.ToString()).ToString("yyyy-MM-dd") + "' AND PayTypeId=" + int.Parse(row.Cells["PayTypeId"].Value.ToString()) + " Group by Narration");
                                     if (ds.Tables[0].Rows.Count > 0)
                                     {
                                         CommonFunctionWin Win = new CommonFunctionWin();
@@ -603,10 +603,10 @@ namespace BeltaRia {
                             {
                                 MyProgress.Progressupdate();
                                 System.Windows.Forms.Application.DoEvents();
-                                Dsdata = TimeTableSyncWebServiceObject.GetFeeReceiptList("SELECT * FROM sTally.tFeeLedgerMapping Where ReceiptBookId=" + ReceiptBookComboBox.SelectedValue + " And FeeId = " + long.Parse(row.Cells["FeeId"].Value.ToString()));
+                                Dsdata = TallySyncWebServiceObject.GetFeeReceiptList("SELECT * FROM sTally.tFeeLedgerMapping Where ReceiptBookId=" + ReceiptBookComboBox.SelectedValue + " And FeeId = " + long.Parse(row.Cells["FeeId"].Value.ToString()));
                                 for (int J = 0; J < Dsdata.Tables[0].Rows.Count; J++)
                                 {
-                                    this.ds = TimeTableSyncWebServiceObject.GetFeeReceiptList("Select ISNULL(Max(VoucherNumber),0),ISNULL(Narration,''),Amount From sTally.tReceiptPosting Where ReceiptBookId  = " + ReceiptBookComboBox.SelectedValue + " AND Narration ='" + row.Cells["Narration"].Value.ToString().Replace("'", "''") + "' AND OrgGroupBatchId = " + int.Parse(BatchComboBox.SelectedValue.ToString()) + " AND StudentId=" + long.Parse(Dsdata.Tables[0].Rows[J]["FeeId"].ToString()) + " AND transactiondate ='" + Convert.ToDateTime(row.Cells["ReceiptDate"].Value.ToString()).ToString("yyyy-MM-dd") + "' AND PayTypeId=" + int.Parse(row.Cells["PayTypeId"].Value.ToString()) + " Group by Narration,Amount");
+                                    this.ds = TallySyncWebServiceObject.GetFeeReceiptList("Select ISNULL(Max(VoucherNumber),0),ISNULL(Narration,''),Amount From sTally.tReceiptPosting Where ReceiptBookId  = " + ReceiptBookComboBox.SelectedValue + " AND Narration ='" + row.Cells["Narration"].Value.ToString().Replace("'", "''") + "' AND OrgGroupBatchId = " + int.Parse(BatchComboBox.SelectedValue.ToString()) + " AND StudentId=" + long.Parse(Dsdata.Tables[0].Rows[J]["FeeId"].ToString()) + " AND transactiondate ='" + Convert.ToDateTime(row.Cells["ReceiptDate"].Value.ToString()).ToString("yyyy-MM-dd") + "' AND PayTypeId=" + int.Parse(row.Cells["PayTypeId"].Value.ToString()) + " Group by Narration,Amount");
                                     for (int K = 0; K < ds.Tables[0].Rows.Count; K++)
                                     {
                                         CommonFunctionWin Win = new CommonFunctionWin();
@@ -631,7 +631,7 @@ namespace BeltaRia {
                                 System.Windows.Forms.Application.DoEvents();
                                 DateTime dt = DateTime.Parse(row.Cells["ReceiptDate"].Value.ToString());
                                 sQuery = "Select Max(VoucherNumber) AS VoucherNumber,ISNULL(Narration,'') From sTally.tReceiptPosting Where ReceiptBookId  = " + ReceiptBookComboBox.SelectedValue + " AND OrgGroupBatchId = " + int.Parse(BatchComboBox.SelectedValue.ToString()) + " AND StudentId=" + long.Parse(row.Cells["FeeHeadName"].Value.ToString()) + " AND Narration like '%" + row.Cells["Narration"].Value.ToString().Replace("&", "AND").Replace("'", "''").Trim() + "%' AND PayTypeId=" + int.Parse(row.Cells["PayTypeId"].Value.ToString()) + " Group by Narration";
-                                ds = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery);
+                                ds = TallySyncWebServiceObject.GetFeeReceiptList(sQuery);
                                 if (ds.Tables[0].Rows.Count > 0)
                                 {
 
@@ -686,7 +686,7 @@ namespace BeltaRia {
                                     }
 
 
-                                    dt1 = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
+                                    dt1 = TallySyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
                                     CommonFunctionWin Win = new CommonFunctionWin();
                                     ResponseStr = Tallyobj.SentDataToTally(Tallyobj.CreateVoucherCustom("Receipt-SF", PaymentMode, dt1.Rows[0][0].ToString(), double.Parse(row.Cells["Amount"].Value.ToString()), "Create", dt.ToString("yyyyMMdd"), dt.ToString("yyyyMMdd"), row.Cells["Narration"].Value.ToString(), ds.Tables[0].Rows[0][0].ToString(), CompanyNameTemp, dt1, BeltaRia.CommonFunction.Common.CheckNullString(row.Cells["ChequeNo"].Value)), TallyODBCServer);
                                     if (System.Configuration.ConfigurationManager.AppSettings["ShowResponse"] != null)
@@ -711,12 +711,12 @@ namespace BeltaRia {
                                 System.Windows.Forms.Application.DoEvents();
                                 DateTime dt = DateTime.Parse(row.Cells["ReceiptDate"].Value.ToString());
                                 sQuery = "Select Max(VoucherNumber) AS VoucherNumber,ISNULL(Narration,'') From sTally.tReceiptPosting Where ReceiptBookId  = " + ReceiptBookComboBox.SelectedValue + " AND OrgGroupBatchId = " + int.Parse(BatchComboBox.SelectedValue.ToString()) + " AND Narration like '%" + row.Cells["Narration"].Value.ToString().Replace("&", "AND").Replace("'", "''").Trim() + "%' AND PayTypeId=" + int.Parse(row.Cells["PayTypeId"].Value.ToString()) + " Group by Narration";
-                                ds = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery);
+                                ds = TallySyncWebServiceObject.GetFeeReceiptList(sQuery);
                                 if (ds.Tables[0].Rows.Count > 0)
                                 {
 
                                     sQuery = "select FLM.LEDGERNAME from sStudent.tACademic A INNER JOIN [sTally].[tFeeLedgerMapping] FLM ON FLM.FEEID = A.ORGID Where A.ID = " + long.Parse(row.Cells["FeeHeadName"].Value.ToString());
-                                    dt1 = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
+                                    dt1 = TallySyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
                                     ResponseStr = Tallyobj.SentDataToTally(Tallyobj.CreateVoucher("Receipt", PaymentMode, dt1.Rows[0][0].ToString(), double.Parse(row.Cells["Amount"].Value.ToString()), "Create", dt.ToString("yyyyMMdd"), dt.ToString("yyyyMMdd"), row.Cells["Narration"].Value.ToString(), ds.Tables[0].Rows[0]["VoucherNumber"].ToString(), CompanyNameTemp, false, BeltaRia.CommonFunction.Common.CheckNullString(row.Cells["ChequeNo"].Value)), TallyODBCServer);
                                     if (ResponseStr.Equals("0"))
                                     {
@@ -736,7 +736,7 @@ namespace BeltaRia {
                                 System.Windows.Forms.Application.DoEvents();
                                 DateTime dt = DateTime.Parse(row.Cells["ReceiptDate"].Value.ToString());
                                 sQuery = "Select Max(VoucherNumber) AS VoucherNumber,ISNULL(Narration,'') From sTally.tReceiptPosting Where ReceiptBookId  = " + ReceiptBookComboBox.SelectedValue + " AND OrgGroupBatchId = " + int.Parse(BatchComboBox.SelectedValue.ToString()) + " AND StudentId=" + long.Parse(row.Cells["FeeHeadName"].Value.ToString()) + " AND Narration like '%" + row.Cells["Narration"].Value.ToString().Replace("&", "AND").Replace("'", "''").Trim() + "%' AND PayTypeId=" + int.Parse(row.Cells["PayTypeId"].Value.ToString()) + " Group by Narration";
-                                ds = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery);
+                                ds = TallySyncWebServiceObject.GetFeeReceiptList(sQuery);
                                 if (ds.Tables[0].Rows.Count > 0)
                                 {
                                     if (IsCostCentre == false)
@@ -847,7 +847,7 @@ namespace BeltaRia {
                                         long.Parse(row.Cells["FeeHeadName"].Value.ToString()) + "  GRoup By FLM.LedgerName,SM.Name,SLM.LedgerName";
                                         }
                                     }
-                                    dt1 = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
+                                    dt1 = TallySyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
                                     CommonFunctionWin Win = new CommonFunctionWin();
                                     Win.LogWrite(Tallyobj.CreateVoucher("Receipt", PaymentMode, dt1.Rows[0][0].ToString(), double.Parse(row.Cells["Amount"].Value.ToString()), "Create", dt.ToString("yyyyMMdd"), dt.ToString("yyyyMMdd"), row.Cells["Narration"].Value.ToString(), ds.Tables[0].Rows[0][0].ToString(), CompanyNameTemp, DateTime.Parse(dt1.Rows[0]["ChequeDate"].ToString()).ToString("yyyyMMdd"), dt1.Rows[0]["StudentName"].ToString(), dt1, IsCostCentre,int.Parse(row.Cells["PayTypeId"].Value.ToString()), BeltaRia.CommonFunction.Common.CheckNullString(row.Cells["ChequeNo"].Value)), "FeeHeadWiseReceipt_AllDetail");
                                     ResponseStr = Tallyobj.SentDataToTally(Tallyobj.CreateVoucher("Receipt", PaymentMode, dt1.Rows[0][0].ToString(), double.Parse(row.Cells["Amount"].Value.ToString()), "Create", dt.ToString("yyyyMMdd"), dt.ToString("yyyyMMdd"), row.Cells["Narration"].Value.ToString(), ds.Tables[0].Rows[0][0].ToString(), CompanyNameTemp, DateTime.Parse(dt1.Rows[0]["ChequeDate"].ToString()).ToString("yyyyMMdd"), dt1.Rows[0]["StudentName"].ToString(), dt1, IsCostCentre,int.Parse(row.Cells["PayTypeId"].Value.ToString()), BeltaRia.CommonFunction.Common.CheckNullString(row.Cells["ChequeNo"].Value)), TallyODBCServer);
@@ -917,7 +917,7 @@ namespace BeltaRia {
 
             DataSet Dsdata = new DataSet();
 
-            Dsdata = TimeTableSyncWebServiceObject.GetFeeReceiptList("SELECT CASE WHEN CS.ItemValue IS NULL THEN C.ItemValue ELSE CS.ItemValue END  FROM sConfig.tConfigurationMaster C "
+            Dsdata = TallySyncWebServiceObject.GetFeeReceiptList("SELECT CASE WHEN CS.ItemValue IS NULL THEN C.ItemValue ELSE CS.ItemValue END  FROM sConfig.tConfigurationMaster C "
                                                                   + "INNER JOIN sConfig.tConfigurationLevelMaster CM ON CM.Id = C.ConfigurationLevelId "
                                                                   + "LEFT JOIN sConfig.tConfigurationSetup CS ON CS.ConfigurationId = C.Id AND CS.SOURCEID=" + OrgGroupId +
                                                                   " WHERE  C.ItemKey = 'Tally.PostingType'");
@@ -934,7 +934,7 @@ namespace BeltaRia {
                 sQuery = "SELECT RBM.Id,RBM.Title,ISnull(IsLocked,0) AS IsLocked from stally.tReceiptBookCompanyMapping RBC INNER JOIN sFee.tReceiptBookMaster RBM  ON RBM.Id = RBC.ReceiptBookId WHERE RBC.OrgGroupBatchId =" + OrgGroupBatchId;
             }
             DataTable dt = new DataTable();
-            dt = TimeTableSyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
+            dt = TallySyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
             ReceiptBookTable = dt;
             SaveButton.Enabled = true;
             if (dt.Rows.Count > 0)

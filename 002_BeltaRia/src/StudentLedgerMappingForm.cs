@@ -20,7 +20,7 @@ namespace BeltaRia
         /// <summary>
         /// Each access creates a new service proxy; nothing is cached between calls.
         /// </summary>
-        private TallySyncWebService TimeTableSyncWebServiceObject
+        private TallySyncWebService TallySyncWebServiceObject
         {
             get
             {
@@ -65,7 +65,7 @@ namespace BeltaRia
         {
             DataTable dt = new DataTable();
             SQL_String = "SELECT Id,Title FROM sSetup.tOrgGroupBatchMaster WHERE IsObsolete = 0 AND IsHistory = 0 AND OrgGroupId=" + OrgGroupId + " ORDER BY OrderIndex DESC";
-            dt = TimeTableSyncWebServiceObject.GetFeeReceiptList(SQL_String).Tables[0];
+            dt = TallySyncWebServiceObject.GetFeeReceiptList(SQL_String).Tables[0];
             LoadDropDownListValues(BatchComboBox, SQL_String, "Id", "Title", "", 0, SortOrder.Ascending, "", false, dt);
             if (BatchComboBox.Items.Count >= 1)
                 BatchComboBox.SelectedIndex = 0;
@@ -108,7 +108,7 @@ namespace BeltaRia
                 StudentLedgerMapping Obj = new StudentLedgerMapping();
                 Obj.ReceiptBookId = int.Parse(ReceiptBookComboBox.SelectedValue.ToString());
 
-                dataGridView1.DataSource = TimeTableSyncWebServiceObject.GetStudentLedgerMappingList(Obj);
+                dataGridView1.DataSource = TallySyncWebServiceObject.GetStudentLedgerMappingList(Obj);
 
                 if (dataGridView1.Rows.Count > 0)
                 {
@@ -175,7 +175,7 @@ namespace BeltaRia
                         Tallyobj.CreateLedger(LedgerNameValue, StudentLedgerGroup, "Create", Convert.ToString(row.Cells["CompanyName"].Value), IsCostCentre), TallyODBCServer);
                 }
                 sbSaveXML.Append("</Table>");
-                long i = TimeTableSyncWebServiceObject.CreateStudentLedgerMapping(sbSaveXML.ToString());
+                long i = TallySyncWebServiceObject.CreateStudentLedgerMapping(sbSaveXML.ToString());
 
                 if (i == 101)
                     MessageBox.Show("StudentLedger Mapping successfully Done!!!");
@@ -201,7 +201,7 @@ namespace BeltaRia
             else
                 OrgGroupBatchId = 0;
             SQL_String = "SELECT RBM.Id,RBM.Title,Isnull(IsLocked,0) AS IsLocked from stally.tReceiptBookCompanyMapping RBC INNER JOIN sFee.tReceiptBookMaster RBM  ON RBM.Id = RBC.ReceiptBookId WHERE RBC.OrgGroupBatchId =" + OrgGroupBatchId;
-            DataTable dt = TimeTableSyncWebServiceObject.GetFeeReceiptList(SQL_String).Tables[0];
+            DataTable dt = TallySyncWebServiceObject.GetFeeReceiptList(SQL_String).Tables[0];
             SaveButton.Enabled = true;
             if (dt.Rows.Count > 0)
             {

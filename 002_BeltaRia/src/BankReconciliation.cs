@@ -29,7 +29,7 @@ namespace BeltaRia
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.DataGridView dataGridView1;
         private System.Windows.Forms.Button SaveButton;
-        private System.Windows.Forms.Label BatchLable;
+        private System.Windows.Forms.Label ReceiptBookLabel;
         private System.Windows.Forms.ComboBox ReceiptBookComboBox;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.DateTimePicker ReceiptDatePickerControl;
@@ -326,7 +326,7 @@ namespace BeltaRia
             this.label1 = new System.Windows.Forms.Label();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
             this.SaveButton = new System.Windows.Forms.Button();
-            this.BatchLable = new System.Windows.Forms.Label();
+            this.ReceiptBookLabel = new System.Windows.Forms.Label();
             this.ReceiptBookComboBox = new System.Windows.Forms.ComboBox();
             this.label2 = new System.Windows.Forms.Label();
             this.ReceiptDatePickerControl = new System.Windows.Forms.DateTimePicker();
@@ -381,15 +381,15 @@ namespace BeltaRia
             this.SaveButton.UseVisualStyleBackColor = true;
             this.SaveButton.Click += new System.EventHandler(this.SaveButton_Click);
             // 
-            // BatchLable
+            // ReceiptBookLabel
             // 
-            this.BatchLable.AutoSize = true;
-            this.BatchLable.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.BatchLable.Location = new System.Drawing.Point(12, 60);
-            this.BatchLable.Name = "BatchLable";
-            this.BatchLable.Size = new System.Drawing.Size(88, 13);
-            this.BatchLable.TabIndex = 7;
-            this.BatchLable.Text = "ReceiptBook :";
+            this.ReceiptBookLabel.AutoSize = true;
+            this.ReceiptBookLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.ReceiptBookLabel.Location = new System.Drawing.Point(12, 60);
+            this.ReceiptBookLabel.Name = "ReceiptBookLabel";
+            this.ReceiptBookLabel.Size = new System.Drawing.Size(88, 13);
+            this.ReceiptBookLabel.TabIndex = 7;
+            this.ReceiptBookLabel.Text = "ReceiptBook :";
             // 
             // ReceiptBookComboBox
             // 
@@ -498,7 +498,7 @@ namespace BeltaRia
             this.Controls.Add(this.label3);
             this.Controls.Add(this.ReceiptDatePickerControl);
             this.Controls.Add(this.label2);
-            this.Controls.Add(this.BatchLable);
+            this.Controls.Add(this.ReceiptBookLabel);
             this.Controls.Add(this.ReceiptBookComboBox);
             this.Controls.Add(this.SaveButton);
             this.Controls.Add(this.dataGridView1);

@@ -30,11 +30,11 @@ public class GetCompanyMappingListCompletedEventArgs : AsyncCompletedEventArgs
 [DesignerCategory("code")]
 [GeneratedCode("wsdl", "4.0.30319.33440")]
 [DebuggerStepThrough]
-public class GetAccountMappingListCompletedEventArgs : AsyncCompletedEventArgs
+public class AccountCompanyMappingListCompletedEventArgs : AsyncCompletedEventArgs
 {
     private object[] results;
 
-    internal GetAccountMappingListCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
+    internal AccountCompanyMappingListCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
         : base(exception, cancelled, userState)
     {
         this.results = results;
@@ -76,11 +76,11 @@ public class CreateCompanyMappingCompletedEventArgs : AsyncCompletedEventArgs
 [DebuggerStepThrough]
 [DesignerCategory("code")]
 [GeneratedCode("wsdl", "4.0.30319.33440")]
-public class CreateAccountMappingCompletedEventArgs : AsyncCompletedEventArgs
+public class CreateAccountCompanyMappingCompletedEventArgs : AsyncCompletedEventArgs
 {
     private object[] results;
 
-    internal CreateAccountMappingCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
+    internal CreateAccountCompanyMappingCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
         : base(exception, cancelled, userState)
     {
         this.results = results;
@@ -132,12 +132,12 @@ public class AccountLedgerMappingListCompletedEventArgs : AsyncCompletedEventArg
         this.results = results;
     }
 
-    public FeeLedgerMapping[] Result
+    public AccountLedgerMappingEntity[] Result
     {
         get
         {
             RaiseExceptionIfNecessary();
-            return (FeeLedgerMapping[])results[0];
+            return (AccountLedgerMappingEntity[])results[0];
         }
     }
 }
@@ -155,12 +155,12 @@ public class AccountTallyPostingListGetCompletedEventArgs : AsyncCompletedEventA
         this.results = results;
     }
 
-    public FeeLedgerMapping[] Result
+    public AccountTallyPostingGet[] Result
     {
         get
         {
             RaiseExceptionIfNecessary();
-            return (FeeLedgerMapping[])results[0];
+            return (AccountTallyPostingGet[])results[0];
         }
     }
 }
@@ -247,12 +247,12 @@ public class GetAccountTallyPostingListCompletedEventArgs : AsyncCompletedEventA
         this.results = results;
     }
 
-    public BeltaRia.AccountTallyPosting[] Result
+    public DataSet Result
     {
         get
         {
             RaiseExceptionIfNecessary();
-            return (BeltaRia.AccountTallyPosting[])results[0];
+            return (DataSet)results[0];
         }
     }
 }

@@ -6,13 +6,13 @@ using System.CodeDom.Compiler;
 public delegate void GetCompanyMappingListCompletedEventHandler(object sender, GetCompanyMappingListCompletedEventArgs e);
 
 [GeneratedCode("wsdl", "4.0.30319.33440")]
-public delegate void GetAccountMappingListCompletedEventHandler(object sender, GetAccountMappingListCompletedEventArgs e);
+public delegate void AccountCompanyMappingListCompletedEventHandler(object sender, AccountCompanyMappingListCompletedEventArgs e);
 
 [GeneratedCode("wsdl", "4.0.30319.33440")]
 public delegate void CreateCompanyMappingCompletedEventHandler(object sender, CreateCompanyMappingCompletedEventArgs e);
 
 [GeneratedCode("wsdl", "4.0.30319.33440")]
-public delegate void CreateAccountMappingCompletedEventHandler(object sender, CreateAccountMappingCompletedEventArgs e);
+public delegate void CreateAccountCompanyMappingCompletedEventHandler(object sender, CreateAccountCompanyMappingCompletedEventArgs e);
 
 [GeneratedCode("wsdl", "4.0.30319.33440")]
 public delegate void GetFeeLedgerMappingListCompletedEventHandler(object sender, GetFeeLedgerMappingListCompletedEventArgs e);

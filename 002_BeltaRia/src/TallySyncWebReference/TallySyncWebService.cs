@@ -21,11 +21,11 @@ namespace BeltaRia.TallySyncWebReference {
         /// </summary>
         private System.Threading.SendOrPostCallback GetCompanyMappingListOperationCompleted;
         
-        private System.Threading.SendOrPostCallback GetAccountMappingListOperationCompleted;
+        private System.Threading.SendOrPostCallback AccountCompanyMappingListOperationCompleted;
         
         private System.Threading.SendOrPostCallback CreateCompanyMappingOperationCompleted;
         
-        private System.Threading.SendOrPostCallback CreateAccountMappingOperationCompleted;
+        private System.Threading.SendOrPostCallback CreateAccountCompanyMappingOperationCompleted;
         
         private System.Threading.SendOrPostCallback GetFeeLedgerMappingListOperationCompleted;
         
@@ -70,13 +70,13 @@ namespace BeltaRia.TallySyncWebReference {
         public event GetCompanyMappingListCompletedEventHandler GetCompanyMappingListCompleted;
         
         /// <remarks/>
-        public event GetAccountMappingListCompletedEventHandler GetAccountMappingListCompleted;
+        public event AccountCompanyMappingListCompletedEventHandler AccountCompanyMappingListCompleted;
         
         /// <remarks/>
         public event CreateCompanyMappingCompletedEventHandler CreateCompanyMappingCompleted;
         
         /// <remarks/>
-        public event CreateAccountMappingCompletedEventHandler CreateAccountMappingCompleted;
+        public event CreateAccountCompanyMappingCompletedEventHandler CreateAccountCompanyMappingCompleted;
         
         /// <remarks/>
         public event GetFeeLedgerMappingListCompletedEventHandler GetFeeLedgerMappingListCompleted;
@@ -149,10 +149,7 @@ namespace BeltaRia.TallySyncWebReference {
         }
         
         /// <remarks/>
-        public System.IAsyncResult BeginGetAccountMappingList(CompanyMapping CompanyMappingData, System.AsyncCallback callback, object asyncState) {
-            // This Begin method is named GetAccountMappingList, yet it calls the
-            // "AccountCompanyMappingList" operation. Its matching End method is
-            // EndGetAccountMappingList.
+        public System.IAsyncResult BeginAccountCompanyMappingList(CompanyMapping CompanyMappingData, System.AsyncCallback callback, object asyncState) {
             return this.BeginInvoke("AccountCompanyMappingList", new object[] {
                         CompanyMappingData}, callback, asyncState);
         }
@@ -166,7 +163,7 @@ namespace BeltaRia.TallySyncWebReference {
         }
         
         /// <remarks/>
-        public CompanyMapping[] EndGetAccountMappingList(System.IAsyncResult asyncResult) {
+        public CompanyMapping[] EndAccountCompanyMappingList(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
             return ((CompanyMapping[])(results[0]));
         }
@@ -202,26 +199,23 @@ namespace BeltaRia.TallySyncWebReference {
         }
         
         /// <remarks/>
-        public void GetAccountMappingListAsync(CompanyMapping CompanyMappingData) {
-            this.GetAccountMappingListAsync(CompanyMappingData, null);
+        public void AccountCompanyMappingListAsync(CompanyMapping CompanyMappingData) {
+            this.AccountCompanyMappingListAsync(CompanyMappingData, null);
         }
         
         /// <remarks/>
-        public void GetAccountMappingListAsync(CompanyMapping CompanyMappingData, object userState) {
-            // This async variant uses its own delegate and event, but it calls the
-            // "AccountCompanyMappingList" operation, the same one as the synchronous
-            // AccountCompanyMappingList.
-            if ((this.GetAccountMappingListOperationCompleted == null)) {
-                this.GetAccountMappingListOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetAccountMappingListOperationCompleted);
+        public void AccountCompanyMappingListAsync(CompanyMapping CompanyMappingData, object userState) {
+            if ((this.AccountCompanyMappingListOperationCompleted == null)) {
+                this.AccountCompanyMappingListOperationCompleted = new System.Threading.SendOrPostCallback(this.OnAccountCompanyMappingListOperationCompleted);
             }
             this.InvokeAsync("AccountCompanyMappingList", new object[] {
-                        CompanyMappingData}, this.GetAccountMappingListOperationCompleted, userState);
+                        CompanyMappingData}, this.AccountCompanyMappingListOperationCompleted, userState);
         }
         
-        private void OnGetAccountMappingListOperationCompleted(object arg) {
-            if ((this.GetAccountMappingListCompleted != null)) {
+        private void OnAccountCompanyMappingListOperationCompleted(object arg) {
+            if ((this.AccountCompanyMappingListCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetAccountMappingListCompleted(this, new GetAccountMappingListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AccountCompanyMappingListCompleted(this, new AccountCompanyMappingListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -255,9 +249,7 @@ namespace BeltaRia.TallySyncWebReference {
         }
         
         /// <remarks/>
-        public System.IAsyncResult BeginCreateAccountMapping(string XMLstr, int OrgGroupBatchId, System.AsyncCallback callback, object asyncState) {
-            // This Begin method and EndCreateAccountCompanyMapping both target the
-            // "CreateAccountCompanyMapping" action, even though their names differ.
+        public System.IAsyncResult BeginCreateAccountCompanyMapping(string XMLstr, int OrgGroupBatchId, System.AsyncCallback callback, object asyncState) {
             return this.BeginInvoke("CreateAccountCompanyMapping", new object[] {
                         XMLstr,
                         OrgGroupBatchId}, callback, asyncState);
@@ -297,14 +289,12 @@ namespace BeltaRia.TallySyncWebReference {
         
         /// <remarks/>
         public void CreateAccountCompanyMappingAsync(string XMLstr, int OrgGroupBatchId, object userState) {
-            // This overload reports through CreateAccountMappingCompleted, not through an event
-            // named after CreateAccountCompanyMapping.
-            if ((this.CreateAccountMappingOperationCompleted == null)) {
-                this.CreateAccountMappingOperationCompleted = new System.Threading.SendOrPostCallback(this.OnCreateAccountMappingOperationCompleted);
+            if ((this.CreateAccountCompanyMappingOperationCompleted == null)) {
+                this.CreateAccountCompanyMappingOperationCompleted = new System.Threading.SendOrPostCallback(this.OnCreateAccountCompanyMappingOperationCompleted);
             }
             this.InvokeAsync("CreateAccountCompanyMapping", new object[] {
                         XMLstr,
-                        OrgGroupBatchId}, this.CreateAccountMappingOperationCompleted, userState);
+                        OrgGroupBatchId}, this.CreateAccountCompanyMappingOperationCompleted, userState);
         }
         
         private void OnCreateCompanyMappingOperationCompleted(object arg) {
@@ -314,14 +304,10 @@ namespace BeltaRia.TallySyncWebReference {
             }
         }
         
-        /// <summary>
-        /// This raises CreateAccountMappingCompleted for calls started by
-        /// CreateAccountCompanyMappingAsync.
-        /// </summary>
-        private void OnCreateAccountMappingOperationCompleted(object arg) {
-            if ((this.CreateAccountMappingCompleted != null)) {
+        private void OnCreateAccountCompanyMappingOperationCompleted(object arg) {
+            if ((this.CreateAccountCompanyMappingCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.CreateAccountMappingCompleted(this, new CreateAccountMappingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.CreateAccountCompanyMappingCompleted(this, new CreateAccountCompanyMappingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -13,7 +13,6 @@ namespace BeltaRia
         {
             try
             {
-                DataSet dsResult = new DataSet();
                 DataTable dtSubjectWorkLoad = new DataTable();
                 DataTable dtSelectedRows = new DataTable();
                 DataSet dsResult2 = new DataSet();
@@ -124,7 +123,6 @@ namespace BeltaRia
                             for (int j = 0; j < dtSelectedRows.Rows.Count; j++)
                             {
                                 a = dtTimeTable.Select("SubjectId =" + SubjectComboBox.SelectedValue + " AND EmployeeId =" + dtSelectedRows.Rows[j]["EmployeeID"] + " AND DivisionId=" + int.Parse(dtTimeTableTemp.Rows[i]["DivisionId"].ToString())).Length;
-                                dtNoOfLecture = new DataTable();
                                 // Lectures already saved in tTimeTableDetail for this subject,
                                 // teacher and division are added to the in-memory count. The quota
                                 // check therefore covers both the working table and what is
@@ -190,7 +188,6 @@ namespace BeltaRia
         {
             try
             {
-                DataSet dsResult = new DataSet();
                 DataTable dtTeacherWorkLoad = new DataTable();
                 DataSet dsResult3 = new DataSet();
                 DataTable dtTeacherWorkLoad2 = new DataTable();
@@ -198,7 +195,7 @@ namespace BeltaRia
                 DataRow[] dr;
                 DataSet ds1 = new DataSet();
                 DataTable dt1 = new DataTable();
-                DataTable dtSelectedRows = new DataTable();
+                DataTable dtNoOfLecture = new DataTable();
                 int z = 0;
                 int a = 0;
                 long ClassTeacherId = 0;
@@ -277,14 +274,12 @@ namespace BeltaRia
                                 continue;
                             if (int.Parse(dt1.Rows[i]["NoOfLecture"].ToString()) - dtTimeTable.Select(Squery).Length > 0)
                             {
-                                dtSelectedRows = new DataTable();
                                 z = dtTimeTable.Select("SubjectId =" + dt1.Rows[i]["SubjectId"].ToString() + " AND EmployeeId =" + ClassTeacherId + " AND DivisionId=" + int.Parse(dtTimeTable1.Rows[j]["DivisionId"].ToString())).Length;
-                                dtSelectedRows = new DataTable();
                                 // As in the subject-wise fill, stored detail rows are added to the
                                 // in-memory count before the quota is compared.
-                                dtSelectedRows = CF.GetDataSetOLEDB("Select 1 from tTimeTableDetail Where SubjectId = " + long.Parse(dt1.Rows[i]["SubjectId"].ToString()) + " AND EmployeeId = " + ClassTeacherId + " AND TimeTableId IN (Select ID from tTimeTable Where DivisionId=" + int.Parse(dtTimeTable1.Rows[j]["DivisionId"].ToString()) + ")").Tables[0];
-                                if (dtSelectedRows.Rows.Count > 0)
-                                    z = z + dtSelectedRows.Rows.Count;
+                                dtNoOfLecture = CF.GetDataSetOLEDB("Select 1 from tTimeTableDetail Where SubjectId = " + long.Parse(dt1.Rows[i]["SubjectId"].ToString()) + " AND EmployeeId = " + ClassTeacherId + " AND TimeTableId IN (Select ID from tTimeTable Where DivisionId=" + int.Parse(dtTimeTable1.Rows[j]["DivisionId"].ToString()) + ")").Tables[0];
+                                if (dtNoOfLecture.Rows.Count > 0)
+                                    z = z + dtNoOfLecture.Rows.Count;
 
                                 if (int.Parse(dt1.Rows[i]["NoOfLecture"].ToString()) - z > 0)
                                 {

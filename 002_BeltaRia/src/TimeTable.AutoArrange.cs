@@ -22,15 +22,14 @@ namespace BeltaRia
                 DataSet dsTemp = new DataSet();
                 DataSet dsTeacherWorkLoad = new DataSet();
                 DataTable DtDivisionWorkLoad = new DataTable();
-                DataSet dsTeacherCount = new DataSet();
-                DataTable dtTeacherCount = new DataTable();
+                DataSet dsTimeSetup = new DataSet();
+                DataTable dtTeacherWorkLoad = new DataTable();
                 DataTable dtDivision = new DataTable();
                 DataTable dt = new DataTable();
                 DataTable dtDivisionCount = new DataTable();
                 DataTable dtTimeTableTemp = new DataTable();
                 DataTable dtTeacherFilled = new DataTable();
                 DataTable dtDivisionFilled = new DataTable();
-                DataColumn column = new DataColumn();
                 DataRow dr = dtTimeTable.NewRow();
 
                 if (PeriodFromTextBox.Text != "")
@@ -43,7 +42,7 @@ namespace BeltaRia
 
                     // Both bounds are parsed as integers. Non-numeric text throws here and lands
                     // in the catch below, which shows the error.
-                    if (int.Parse(PeriodToTextBox.Text.ToString()) < int.Parse(PeriodFromTextBox.Text.ToString()))
+                    if (int.Parse(PeriodToTextBox.Text) < int.Parse(PeriodFromTextBox.Text))
                     {
                         MessageBox.Show("Period From Is Less then To, Please Change Value!!!");
                         return;
@@ -61,20 +60,13 @@ namespace BeltaRia
                 // dtTeacherFilled counts assignments per teacher and day. dtDivisionFilled counts
                 // how often each subject falls on a day for each division. Both are rebuilt empty
                 // at the start of every pass.
-                column = new DataColumn();
-                column = dtTeacherFilled.Columns.Add("DayId", System.Type.GetType("System.Int32"));
-                column = new DataColumn();
-                column = dtTeacherFilled.Columns.Add("EmployeeId", System.Type.GetType("System.Int64"));
-                column = new DataColumn();
-                column = dtTeacherFilled.Columns.Add("Cnt", System.Type.GetType("System.Int32"));
-                column = new DataColumn();
-                column = dtDivisionFilled.Columns.Add("DayId", System.Type.GetType("System.Int32"));
-                column = new DataColumn();
-                column = dtDivisionFilled.Columns.Add("SubjectId", System.Type.GetType("System.Int32"));
-                column = new DataColumn();
-                column = dtDivisionFilled.Columns.Add("DivisionId", System.Type.GetType("System.Int32"));
-                column = new DataColumn();
-                column = dtDivisionFilled.Columns.Add("Cnt", System.Type.GetType("System.Int32"));
+                dtTeacherFilled.Columns.Add("DayId", System.Type.GetType("System.Int32"));
+                dtTeacherFilled.Columns.Add("EmployeeId", System.Type.GetType("System.Int64"));
+                dtTeacherFilled.Columns.Add("Cnt", System.Type.GetType("System.Int32"));
+                dtDivisionFilled.Columns.Add("DayId", System.Type.GetType("System.Int32"));
+                dtDivisionFilled.Columns.Add("SubjectId", System.Type.GetType("System.Int32"));
+                dtDivisionFilled.Columns.Add("DivisionId", System.Type.GetType("System.Int32"));
+                dtDivisionFilled.Columns.Add("Cnt", System.Type.GetType("System.Int32"));
 
                 #region GetDataFromCatch and Filter
                 ds = AppGlobel.Cache["TimeTableDivision"] as DataSet;
@@ -87,7 +79,7 @@ namespace BeltaRia
                 if (TeacherComboBox.SelectedIndex > 0)
                     Squery = Squery + " AND ClassTeacherId = " + TeacherComboBox.SelectedValue;
                 // If the filter matches nothing, the whole cached table is kept unfiltered, not an
-                // empty one. The same fallback applies to the workload and teacher-count filters
+                // empty one. The same fallback applies to the workload and teacher workload filters
                 // below.
                 DataRow[] dr1 = ds.Tables[0].Select(Squery);
                 if (dr1.Length > 0)
@@ -110,7 +102,7 @@ namespace BeltaRia
                 DtDivisionWorkLoad = DtDivisionWorkLoad.DefaultView.ToTable(true, "SubjectId");
 
                 dsTeacherWorkLoad = AppGlobel.Cache["TimeTableTeacherWorkLoad"] as DataSet;
-                dtTeacherCount = dsTeacherWorkLoad.Tables[0];
+                dtTeacherWorkLoad = dsTeacherWorkLoad.Tables[0];
                 Squery = "1 = 1 ";
                 if (OrganizationcomboBox.SelectedIndex > 0)
                     Squery = Squery + " AND OrgID = " + OrganizationcomboBox.SelectedValue;
@@ -123,7 +115,7 @@ namespace BeltaRia
 
                 dr1 = dsTeacherWorkLoad.Tables[0].Select(Squery);
                 if (dr1.Length > 0)
-                    dtTeacherCount = dr1.CopyToDataTable();
+                    dtTeacherWorkLoad = dr1.CopyToDataTable();
                 #endregion
 
                 int le = 0, Co = 0, k = 0, z = 0, Cntx = 0;
@@ -271,7 +263,7 @@ namespace BeltaRia
                                 dt = new DataTable();
                                 // These are the teachers whose workload covers this division and
                                 // subject. Each one is tried in turn.
-                                DataRow[] dr2 = dtTeacherCount.Select("DivisionId = " + dtTimeTableTemp.Rows[i]["DivisionId"].ToString()
+                                DataRow[] dr2 = dtTeacherWorkLoad.Select("DivisionId = " + dtTimeTableTemp.Rows[i]["DivisionId"].ToString()
                                     + " AND SubjectId=" + DtDivisionWorkLoad.Rows[k]["SubjectId"]);
                                 if (dr2.Length > 0)
                                     dt = dr2.CopyToDataTable();
@@ -341,10 +333,9 @@ namespace BeltaRia
                                                 if (dr2.Length > 0)
                                                     dtDivisionCount = dr2.CopyToDataTable();
 
-                                                dsTeacherCount = new DataSet();
                                                 DataTable dtTimeSetup = new DataTable();
-                                                dsTeacherCount = AppGlobel.Cache["TimeTableTimeSetup"] as DataSet;
-                                                dr2 = dsTeacherCount.Tables[0].Select("DayId=" + byte.Parse(dtTimeTableTemp.Rows[i]["DayId"].ToString()));
+                                                dsTimeSetup = AppGlobel.Cache["TimeTableTimeSetup"] as DataSet;
+                                                dr2 = dsTimeSetup.Tables[0].Select("DayId=" + byte.Parse(dtTimeTableTemp.Rows[i]["DayId"].ToString()));
                                                 if (dr2.Length > 0)
                                                     dtTimeSetup = dr2.CopyToDataTable();
                                                 if (dtDivisionCount.Rows.Count > int.Parse(dtTimeSetup.Rows[0][0].ToString()) - 1)

@@ -30,7 +30,6 @@ namespace BeltaRia
         {
             RemainTeacherdataGridView.DataSource = null;
             RemainTeacherdataGridView.Columns.Clear();
-            DataColumn DividionColumn = new DataColumn();
 
             DataTable dtDynamic = new DataTable();
             DataTable dtDivision = new DataTable();
@@ -47,13 +46,11 @@ namespace BeltaRia
                 // walking these rows by index.
                 dtDivision = dt.DefaultView.ToTable(true, "DivisionId");
 
-                DividionColumn = new DataColumn();
-                DividionColumn = dtDynamic.Columns.Add("DayDivision", typeof(string));
+                dtDynamic.Columns.Add("DayDivision", typeof(string));
 
 
                 for (int i = 0; i < dtDivision.Rows.Count; i++)
                 {
-                    DividionColumn = new DataColumn();
                     ds = AppGlobel.Cache["TimeTableDivision"] as DataSet;
                     // A division id missing from the cached division table adds no column, yet it
                     // still takes a slot in dtDivision. Column tags assigned later by index would
@@ -65,7 +62,7 @@ namespace BeltaRia
                         // The column header is the second field of the cached division row, so two
                         // divisions sharing that value would make Columns.Add throw and abort the
                         // whole method.
-                        DividionColumn = dtDynamic.Columns.Add(dtDiv.Rows[0][1].ToString(), typeof(string));
+                        dtDynamic.Columns.Add(dtDiv.Rows[0][1].ToString(), typeof(string));
                     }
                 }
 
@@ -290,9 +287,6 @@ namespace BeltaRia
             for (int i = 1; i <= 7; i++)
             {
                 DayComboBox.Items.Add(DateTimeFormatInfo.CurrentInfo.DayNames[i - 1]);
-                // Items are strings, so searching for the int i always returns -1, and DayIndex is
-                // never read.
-                int DayIndex = DayComboBox.Items.IndexOf(i);
             }
         }
 
@@ -301,7 +295,7 @@ namespace BeltaRia
         /// earlier binding is dropped before the new table is applied.
         /// </summary>
         private void LoadDropDownListValues(ComboBox ComboboxControl, string KeyFieldName,
-            string FieldName, int IncludeId, DataTable ds)
+            string FieldName, int IncludeId, DataTable dt)
         {
             CommonFunctionWin CF = new CommonFunctionWin();
             BaseFrameworkBE.LoadDropDown dropdownload = new BaseFrameworkBE.LoadDropDown();
@@ -310,7 +304,7 @@ namespace BeltaRia
             dropdownload.KeyFieldName = KeyFieldName;
             dropdownload.FieldName = FieldName;
             dropdownload.IncludeId = IncludeId;
-            CF.LoadComboBoxWithDataSet(dropdownload, ds);
+            CF.LoadComboBoxWithDataSet(dropdownload, dt);
 
         }
 
@@ -557,7 +551,7 @@ namespace BeltaRia
                     MessageBox.Show("Please Enter Value In Period To :");
                     return;
                 }
-                else if (int.Parse(PeriodToTextBox.Text.ToString()) < int.Parse(PeriodFromTextBox.Text.ToString()))
+                else if (int.Parse(PeriodToTextBox.Text) < int.Parse(PeriodFromTextBox.Text))
                 {
 
                     MessageBox.Show("Period From Is Less then Perio To, Please Change Value!!!");
@@ -712,23 +706,23 @@ namespace BeltaRia
                 else if (Utils.PlatForm.Equals("Window"))
                 {
                     List<BaseFrameworkBE.DataParameter> lst = new List<BaseFrameworkBE.DataParameter>();
-                    BaseFrameworkBE.DataParameter CStatus1 = new BaseFrameworkBE.DataParameter()
+                    BaseFrameworkBE.DataParameter parameter = new BaseFrameworkBE.DataParameter()
                     {
                         Name = "@rOrgGroupId",
                         Value = orgId,
                         DataType = DbType.Int32
                     };
 
-                    lst.Add(CStatus1);
+                    lst.Add(parameter);
 
-                    CStatus1 = new BaseFrameworkBE.DataParameter()
+                    parameter = new BaseFrameworkBE.DataParameter()
                     {
                         Name = "@rXMLDoc",
                         Value = strRequest,
                         DataType = DbType.String
                     };
 
-                    lst.Add(CStatus1);
+                    lst.Add(parameter);
 
                     DataSet ds = new DataSet();
                     ds = cf1.GetDatasetFromSpWithConnection("WelnedorWin", "pTimeTableAdd", lst);

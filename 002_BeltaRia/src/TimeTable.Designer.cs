@@ -18,19 +18,19 @@ namespace BeltaRia
         {
             this.components = new System.ComponentModel.Container();
             this.menuStrip = new System.Windows.Forms.MenuStrip();
-            this.questionListToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.timeTableToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.GenerateTimeTableMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ShowTimeTableMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.DeleteTimeTableMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.kToolStripMenuItem = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.AutoArrangeTimeTableMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.SetByTeacherMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.SetBySubjectMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.SetByClassTeacherMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.kToolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.ChangeTimeTableMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.synchTimeTableToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.kToolStripMenuItem2 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.colorManagementToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.highLightTeacherToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -144,7 +144,7 @@ namespace BeltaRia
             // menuStrip
             // 
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.questionListToolStripMenuItem,
+            this.timeTableToolStripMenuItem,
             this.colorManagementToolStripMenuItem,
             this.utilityToolStripMenuItem,
             this.reportToolStripMenuItem1});
@@ -153,24 +153,24 @@ namespace BeltaRia
             this.menuStrip.Size = new System.Drawing.Size(1280, 24);
             this.menuStrip.TabIndex = 0;
             // 
-            // questionListToolStripMenuItem
+            // timeTableToolStripMenuItem
             // 
-            this.questionListToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.timeTableToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.GenerateTimeTableMenuItem,
             this.ShowTimeTableMenuItem,
             this.DeleteTimeTableMenuItem,
-            this.kToolStripMenuItem,
+            this.toolStripSeparator1,
             this.AutoArrangeTimeTableMenuItem,
             this.SetByTeacherMenuItem,
             this.SetBySubjectMenuItem,
             this.SetByClassTeacherMenuItem,
-            this.kToolStripMenuItem1,
+            this.toolStripSeparator2,
             this.ChangeTimeTableMenuItem,
             this.synchTimeTableToolStripMenuItem,
-            this.kToolStripMenuItem2,
+            this.toolStripSeparator3,
             this.exitToolStripMenuItem});
-            this.questionListToolStripMenuItem.Name = "questionListToolStripMenuItem";
-            this.questionListToolStripMenuItem.Text = "Time Table";
+            this.timeTableToolStripMenuItem.Name = "timeTableToolStripMenuItem";
+            this.timeTableToolStripMenuItem.Text = "Time Table";
             // 
             // GenerateTimeTableMenuItem
             // 

@@ -24,12 +24,10 @@ namespace BeltaRia
             {
 
 
-                DataColumn dc = new DataColumn();
                 dtTimeTable = new DataTable();
-                DataSet DsData = new DataSet();
                 DataSet DsTime = new DataSet();
 
-                DataTable dttimeTime = new DataTable();
+                DataTable dtMaxLecture = new DataTable();
 
                 DataRow drt = dtTimeTable.NewRow();
 
@@ -49,7 +47,7 @@ namespace BeltaRia
                     // One row per day: column 0 holds the highest lecture number already stored
                     // and column 1 holds the DayId. The loops below rely on these column
                     // positions.
-                    dttimeTime = CF.GetDataSetOLEDB("Select Max(LectureNumber),T.DayId From tTimeTable t, tDivision D Where t.DivisionId= D.Id And T.TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId + " Group By T.DayId").Tables[0];
+                    dtMaxLecture = CF.GetDataSetOLEDB("Select Max(LectureNumber),T.DayId From tTimeTable t, tDivision D Where t.DivisionId= D.Id And T.TimeTableSchemaId=" + CommonFunctionWin.TimeTableSchemaId + " Group By T.DayId").Tables[0];
                     //For each day get Time Table 
                     //For Every Division And Then For Every  day we get TimeTable Setup And genrate TimeTable For Blank value Only
                     //Get total No Of  Division
@@ -63,20 +61,20 @@ namespace BeltaRia
                         dtDivision = result.CopyToDataTable<DataRow>();
                     }
                     // In the time setup, column 0 holds the number of lectures for the day and
-                    // column 1 holds the DayId, matching the column layout of dttimeTime.
+                    // column 1 holds the DayId, matching the column layout of dtMaxLecture.
                     ds = AppGlobel.Cache["TimeTableTimeSetup"] as DataSet;
-                    //we use dttimeTime rows as limit
-                    for (int dttm = 0; dttm < dttimeTime.Rows.Count; dttm++)
+                    //we use dtMaxLecture rows as limit
+                    for (int dttm = 0; dttm < dtMaxLecture.Rows.Count; dttm++)
                     {
                         for (int j = 0; j < ds.Tables[0].Rows.Count; j++)
                         {
                             // Extends a day only when the setup has more lectures than are already
                             // stored. For example, 6 stored and 8 in the setup gives k = 0..1,
                             // which adds lectures 7 and 8 for every division.
-                            if (dttimeTime.Rows[dttm][1].ToString().Equals(ds.Tables[0].Rows[j][1].ToString()) &&
-                                int.Parse(dttimeTime.Rows[dttm][0].ToString()) < int.Parse(ds.Tables[0].Rows[j][0].ToString()))
+                            if (dtMaxLecture.Rows[dttm][1].ToString().Equals(ds.Tables[0].Rows[j][1].ToString()) &&
+                                int.Parse(dtMaxLecture.Rows[dttm][0].ToString()) < int.Parse(ds.Tables[0].Rows[j][0].ToString()))
                             {
-                                for (int k = 0; k < int.Parse(ds.Tables[0].Rows[j][0].ToString()) - int.Parse(dttimeTime.Rows[dttm][0].ToString()); k++)
+                                for (int k = 0; k < int.Parse(ds.Tables[0].Rows[j][0].ToString()) - int.Parse(dtMaxLecture.Rows[dttm][0].ToString()); k++)
                                 {
                                     for (int rTT = 0; rTT < dtDivision.Rows.Count; rTT++)
                                     {
@@ -86,10 +84,10 @@ namespace BeltaRia
                                         drt["EmployeeId"] = 0;
                                         drt["DivisionId"] = int.Parse(dtDivision.Rows[rTT]["Id"].ToString());
                                         drt["SubjectId"] = 0;
-                                        drt["DayId"] = dttimeTime.Rows[dttm][1].ToString();
+                                        drt["DayId"] = dtMaxLecture.Rows[dttm][1].ToString();
                                         // New lectures continue after the stored maximum, so
                                         // existing lecture numbers are never reused.
-                                        drt["LectureNumber"] = int.Parse(dttimeTime.Rows[dttm][0].ToString()) + k + 1;
+                                        drt["LectureNumber"] = int.Parse(dtMaxLecture.Rows[dttm][0].ToString()) + k + 1;
                                         drt["LockNo"] = 0;
                                         drt["LockColour"] = 0;
                                         drt["SchoolRoomId"] = 0;
@@ -174,28 +172,17 @@ namespace BeltaRia
 
                 // Column types must match tTimeTable, because other code reads these values by
                 // name and parses them.
-                dc = new DataColumn();
-                dc = dtTimeTable.Columns.Add("Id", typeof(int));
-                dc = new DataColumn();
-                dc = dtTimeTable.Columns.Add("TimeTableSchemaId", typeof(long));
-                dc = new DataColumn();
-                dc = dtTimeTable.Columns.Add("EmployeeId", typeof(long));
-                dc = new DataColumn();
-                dc = dtTimeTable.Columns.Add("DivisionId", typeof(int));
-                dc = new DataColumn();
-                dc = dtTimeTable.Columns.Add("SubjectId", typeof(int));
-                dc = new DataColumn();
-                dc = dtTimeTable.Columns.Add("DayId", typeof(byte));
-                dc = new DataColumn();
-                dc = dtTimeTable.Columns.Add("LectureNumber", typeof(byte));
-                dc = new DataColumn();
-                dc = dtTimeTable.Columns.Add("LockNo", typeof(byte));
-                dc = new DataColumn();
-                dc = dtTimeTable.Columns.Add("LockColour", typeof(string));
-                dc = new DataColumn();
-                dc = dtTimeTable.Columns.Add("SchoolRoomId", typeof(int));
-                dc = new DataColumn();
-                dc = dtTimeTable.Columns.Add("IsBreak", typeof(bool));
+                dtTimeTable.Columns.Add("Id", typeof(int));
+                dtTimeTable.Columns.Add("TimeTableSchemaId", typeof(long));
+                dtTimeTable.Columns.Add("EmployeeId", typeof(long));
+                dtTimeTable.Columns.Add("DivisionId", typeof(int));
+                dtTimeTable.Columns.Add("SubjectId", typeof(int));
+                dtTimeTable.Columns.Add("DayId", typeof(byte));
+                dtTimeTable.Columns.Add("LectureNumber", typeof(byte));
+                dtTimeTable.Columns.Add("LockNo", typeof(byte));
+                dtTimeTable.Columns.Add("LockColour", typeof(string));
+                dtTimeTable.Columns.Add("SchoolRoomId", typeof(int));
+                dtTimeTable.Columns.Add("IsBreak", typeof(bool));
                 // Ids run from 1 across every division, day and lecture. For example, 2 divisions
                 // with 5 days of 8 lectures give Ids 1..80.
                 ID = 1;
@@ -285,7 +272,6 @@ namespace BeltaRia
             try
             {
 
-                DataSet DsData = new DataSet();
                 DataTable dt = new DataTable();
                 DataSet dsDivsubj = new DataSet();
                 DataTable dtDivsubj = new DataTable();
@@ -429,15 +415,15 @@ namespace BeltaRia
                                 // division in memory.
                                 DataRow[] resultt = dtTimeTable.Select("SubjectId =" + dtdivsubnew.Rows[div]["SubjectId"].ToString() + " AND EmployeeId =" + TeacherComboBox.SelectedValue + " AND DivisionId=" + int.Parse(dtDS.Rows[di]["DivisionId"].ToString()));
                                 count = resultt.Length;
-                                DataTable dtlock = new DataTable();
+                                DataTable dtFound = new DataTable();
                                 // Assignments in tTimeTableDetail for this division count towards
                                 // the required total as well.
-                                DataSet Dslock = CF.GetDataSetOLEDB("Select 1 from tTimeTableDetail Where SubjectId = " + long.Parse(dtdivsubnew.Rows[div]["SubjectId"].ToString()) +
+                                DataSet DsDetail = CF.GetDataSetOLEDB("Select 1 from tTimeTableDetail Where SubjectId = " + long.Parse(dtdivsubnew.Rows[div]["SubjectId"].ToString()) +
                                                                  " AND EmployeeId = " + long.Parse(dtdivsubnew.Rows[div]["EmployeeID"].ToString()) + " AND TimeTableId IN (Select ID from tTimeTable Where DivisionId=" + int.Parse(dtdivsubnew.Rows[div]["DivisionId"].ToString()) + ")");
-                                dtlock = Dslock.Tables[0];
+                                dtFound = DsDetail.Tables[0];
 
-                                if (dtlock.Rows.Count > 0)
-                                    count = count + dtlock.Rows.Count;
+                                if (dtFound.Rows.Count > 0)
+                                    count = count + dtFound.Rows.Count;
 
                                 // Fills only while lectures are still owed. For example,
                                 // NoOfLecture 5 with 3 in memory and 1 in detail leaves 1, so this
@@ -447,12 +433,12 @@ namespace BeltaRia
 
                                     result1 = dtTimeTable.Select("DivisionId = " + dtDS.Rows[di]["DivisionId"].ToString() + " AND SubjectId= " + dtdivsubnew.Rows[div]["SubjectId"].ToString()
                                     + " AND DayId=" + byte.Parse(dtDS.Rows[di]["DayId"].ToString()) + " AND LectureNumber=" + int.Parse(dtDS.Rows[di]["LectureNumber"].ToString()));
-                                    dtlock = new DataTable();
+                                    dtFound = new DataTable();
                                     if (result1.Length > 0)
-                                        dtlock = result1.CopyToDataTable<DataRow>();
+                                        dtFound = result1.CopyToDataTable<DataRow>();
 
                                     // Assigns only when the clash lookup above found no row.
-                                    if (dtlock.Rows.Count == 0)
+                                    if (dtFound.Rows.Count == 0)
                                     {
                                         List<DataRow> rows = dtTimeTable.AsEnumerable()
                                         .Where(myRow => myRow["DivisionId"].ToString().Equals(dtDS.Rows[di]["DivisionId"].ToString()))

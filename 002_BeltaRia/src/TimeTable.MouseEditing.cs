@@ -114,7 +114,6 @@ namespace BeltaRia
                     // loaded already. Its first table maps each division, subject and employee to
                     // the short Code shown in the cell.
                     ds = AppGlobel.Cache["TimeTableTeacherWorkLoad"] as DataSet;
-                    dtcode = new DataTable();
 
                     DataRow[] dr1 = ds.Tables[0].Select("DivisionId = " + MainDataGridView.Columns[e.ColumnIndex].Tag + " AND SubjectId=" + SearchdataGridView.Rows[DragRow].Cells["SubjectId"].Value.ToString() + " AND EmployeeId=" + SearchdataGridView.Rows[DragRow].Cells["EmployeeId"].Value.ToString());
                     if (dr1.Length > 0)
@@ -173,8 +172,6 @@ namespace BeltaRia
                     }
                     /////////////////////
 
-                    dt = new DataTable(); DataSet DS = new DataSet();
-
                     //for this class time table!!
                     dt = CF.GetDataSetOLEDB("Select Id From tTimeTable where divisionId =" + int.Parse(MainDataGridView.Columns[e.ColumnIndex].Tag.ToString()) + " AND DayId=" + Byte.Parse(MainDataGridView.Rows[e.RowIndex].Tag.ToString()) + " AND LectureNumber=" + Byte.Parse(MainDataGridView.Rows[e.RowIndex].Cells[0].Tag.ToString()) + " AND TimeTableSchemaId=@p0", CommonFunctionWin.TimeTableSchemaId).Tables[0];
 
@@ -185,13 +182,11 @@ namespace BeltaRia
                     {
                         int ttId = 0;
                         ttId = int.Parse(dt.Rows[0][0].ToString());
-                        dt = new DataTable();
 
 
-                        // The result of this query is not used before dt is overwritten by the
-                        // next step.
+                        // The result of this query is not used.
                         dt = CF.GetDataSetOLEDB("Select 1 from tTimeTableDetail Where TimeTableId=" + ttId + "").Tables[0];
-                        DS = CF.GetDataSetOLEDB("Insert Into tTimeTableDetail Values (" + ttId + "," + long.Parse(SearchdataGridView.Rows[DragRow].Cells["EmployeeId"].Value.ToString()) + "," + int.Parse(SearchdataGridView.Rows[DragRow].Cells["SubjectId"].Value.ToString()) + ",0)");
+                        CF.GetDataSetOLEDB("Insert Into tTimeTableDetail Values (" + ttId + "," + long.Parse(SearchdataGridView.Rows[DragRow].Cells["EmployeeId"].Value.ToString()) + "," + int.Parse(SearchdataGridView.Rows[DragRow].Cells["SubjectId"].Value.ToString()) + ",0)");
                     }
 
 
@@ -215,7 +210,6 @@ namespace BeltaRia
                     DataTable dtcode = new DataTable();
 
                     ds = AppGlobel.Cache["TimeTableTeacherWorkLoad"] as DataSet;
-                    dtcode = new DataTable();
 
                     DataRow[] dr1 = ds.Tables[0].Select("DivisionId = " + MainDataGridView.Columns[e.ColumnIndex].Tag + " AND SubjectId=" + SearchdataGridView.Rows[DragRow].Cells["SubjectId"].Value.ToString() + " AND EmployeeId=" + SearchdataGridView.Rows[DragRow].Cells["EmployeeId"].Value.ToString());
                     if (dr1.Length > 0)
@@ -341,7 +335,7 @@ namespace BeltaRia
                                 emp = long.Parse(lst[0]["EmployeeId"].ToString());
                                 subject = int.Parse(lst[0]["SubjectId"].ToString());
                                 //if Time Off for existing lecture
-                                cnt = TimeOffLecture(int.Parse(DragDivision.ToString()), Byte.Parse(DragDay.ToString()), int.Parse(DragLectureNumber.ToString()), subject, emp, 0);
+                                cnt = TimeOffLecture(int.Parse(DragDivision), Byte.Parse(DragDay), int.Parse(DragLectureNumber), subject, emp, 0);
 
                                 if (cnt >= 1)
                                 {
@@ -373,7 +367,6 @@ namespace BeltaRia
                         DataTable dtcode = new DataTable();
 
                         ds = AppGlobel.Cache["TimeTableTeacherWorkLoad"] as DataSet;
-                        dtcode = new DataTable();
 
                         // This uses dt from the source period. If dt is empty, Rows[0] throws and
                         // the catch shows it.
@@ -466,15 +459,15 @@ namespace BeltaRia
                 else if (RemainPanel.Visible)
                 {
 
-                    // The fixed indices are expected to be 8 for remaining lectures, 6 for the
-                    // display text, 2 for EmployeeId and 1 for SubjectId. Only a teacher with
-                    // lectures still left can be picked as the replacement source.
-                    if (int.Parse(SearchdataGridView.Rows[e.RowIndex].Cells[8].Value.ToString()) > 0)
+                    // Remain is the count of lectures still to place and Code is the display
+                    // text. Only a teacher with lectures still left can be picked as the
+                    // replacement source.
+                    if (int.Parse(SearchdataGridView.Rows[e.RowIndex].Cells["Remain"].Value.ToString()) > 0)
                     {
-                        ReplaceThisLabel.Text = SearchdataGridView.Rows[e.RowIndex].Cells[6].Value.ToString();
+                        ReplaceThisLabel.Text = SearchdataGridView.Rows[e.RowIndex].Cells["Code"].Value.ToString();
                         replaceDayId = 0; replaceLectureNumber = 0;
-                        replaceEmpId = long.Parse(SearchdataGridView.Rows[e.RowIndex].Cells[2].Value.ToString());
-                        replaceSubjectId = int.Parse(SearchdataGridView.Rows[e.RowIndex].Cells[1].Value.ToString());
+                        replaceEmpId = long.Parse(SearchdataGridView.Rows[e.RowIndex].Cells["EmployeeId"].Value.ToString());
+                        replaceSubjectId = int.Parse(SearchdataGridView.Rows[e.RowIndex].Cells["SubjectId"].Value.ToString());
                         RemainReplace = true;
 
                     }
@@ -566,7 +559,6 @@ namespace BeltaRia
             try
             {
                 DataTable dt = new DataTable();
-                DataTable dt2 = new DataTable();
                 dt = new DataTable();
                 // This collects the rows that would clash if the two teachers were swapped: the
                 // replace teacher at the with slot and the with teacher at the replace slot.

@@ -38,9 +38,7 @@ namespace BeltaRia
             MainDataGridView.Columns.Clear();
             DataTable dtMaindataGrid = new DataTable();
             DataTable dt;
-            DataColumn dc = new DataColumn();
             DataTable dtDivision = new DataTable();
-            DataTable dtTimeTableMasterLocked = new DataTable();
 
             MainDataGridView.Visible = true;
             DataSet dsTimeTableDetailPlacement = new DataSet();
@@ -78,17 +76,15 @@ namespace BeltaRia
                     dtDivision = drDivision.CopyToDataTable();
                 }
 
-                dc = new DataColumn();
-                dc = dtMaindataGrid.Columns.Add("DayDivision", typeof(String));
+                dtMaindataGrid.Columns.Add("DayDivision", typeof(String));
 
 
                 for (int i = 0; i < dtDivision.Rows.Count; i++)
                 {
-                    dc = new DataColumn();
                     // Column captions come from the second field of each division row. Two
                     // divisions with the same caption would make Columns.Add throw a
                     // duplicate-name error.
-                    dc = dtMaindataGrid.Columns.Add(dtDivision.Rows[i][1].ToString(), typeof(String));
+                    dtMaindataGrid.Columns.Add(dtDivision.Rows[i][1].ToString(), typeof(String));
                 }
 
                 ds = AppGlobel.Cache["TimeTableTimeSetup"] as DataSet;

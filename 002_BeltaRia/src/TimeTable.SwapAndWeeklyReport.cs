@@ -23,7 +23,7 @@ namespace BeltaRia
             chkcell = (DataGridViewCheckBoxCell)RemainDivisiondataGridView.Rows[this.RemainDivisiondataGridView.CurrentRow.Index].Cells[0];
             if (chkcell.Value != null && e.ColumnIndex == 0 && (chkcell.IsInEditMode ? Convert.ToBoolean(chkcell.EditedFormattedValue) : !Convert.ToBoolean(chkcell.Value)))
             {
-                if (string.IsNullOrEmpty(ReplaceThisLabel.Text.ToString()))
+                if (string.IsNullOrEmpty(ReplaceThisLabel.Text))
                 {
                     ReplaceThisLabel.Text = RemainDivisiondataGridView.Rows[e.RowIndex].Cells[1].Value.ToString() + "-" + RemainDivisiondataGridView.Rows[e.RowIndex].Cells[2].Value.ToString();
                     replaceDayId = int.Parse(RemainDivisiondataGridView.Rows[e.RowIndex].Tag.ToString());
@@ -36,13 +36,12 @@ namespace BeltaRia
                                                   select x).ToList();
                     if (timeTableTeacherRecord.Count > 0)
                     {
-                        // Columns 2 and 4 of a timetable row are read as the employee id and the
-                        // subject id. When no row matches, the previous ids stay in place.
-                        replaceEmpId = long.Parse(timeTableTeacherRecord[0][2].ToString());
-                        replaceSubjectId = int.Parse(timeTableTeacherRecord[0][4].ToString());
+                        // When no row matches, the previous ids stay in place.
+                        replaceEmpId = long.Parse(timeTableTeacherRecord[0]["EmployeeId"].ToString());
+                        replaceSubjectId = int.Parse(timeTableTeacherRecord[0]["SubjectId"].ToString());
                     }
                 }
-                else if (string.IsNullOrEmpty(WithLabel.Text.ToString()) && (string.IsNullOrEmpty(ReplaceThisLabel.Text.ToString()) != string.IsNullOrEmpty(WithLabel.Text.ToString())))
+                else if (string.IsNullOrEmpty(WithLabel.Text) && (string.IsNullOrEmpty(ReplaceThisLabel.Text) != string.IsNullOrEmpty(WithLabel.Text)))
                 {
                     WithLabel.Text = RemainDivisiondataGridView.Rows[e.RowIndex].Cells[1].Value.ToString() + "-" + RemainDivisiondataGridView.Rows[e.RowIndex].Cells[2].Value.ToString();
                     WithDayId = int.Parse(RemainDivisiondataGridView.Rows[e.RowIndex].Tag.ToString());
@@ -54,8 +53,8 @@ namespace BeltaRia
                                                   select x).ToList();
                     if (timeTableTeacherRecord.Count > 0)
                     {
-                        withEmpId = long.Parse(timeTableTeacherRecord[0][2].ToString());
-                        WithSubjectId = int.Parse(timeTableTeacherRecord[0][4].ToString());
+                        withEmpId = long.Parse(timeTableTeacherRecord[0]["EmployeeId"].ToString());
+                        WithSubjectId = int.Parse(timeTableTeacherRecord[0]["SubjectId"].ToString());
                     }
                 }
             }
@@ -149,7 +148,7 @@ namespace BeltaRia
                 dr = dtTimeTable.AsEnumerable().Where(x => x.Field<int>("DivisionId") == int.Parse(DivisionComboBox.SelectedValue.ToString())
                                               && x.Field<byte>("DAyId") == replaceDayId
                                               && x.Field<byte>("LectureNumber") == replaceLectureNumber
-                                              && x.Field<byte>("LockNo") != 1).ToList().ToArray();
+                                              && x.Field<byte>("LockNo") != 1).ToArray();
                 if (dr.Length > 0)
                 {
                     if (!RemainReplace)
@@ -208,7 +207,7 @@ namespace BeltaRia
                 dr = dtTimeTable.AsEnumerable().Where(x => x.Field<int>("DivisionId") == int.Parse(DivisionComboBox.SelectedValue.ToString())
                                 && x.Field<byte>("DayId") == byte.Parse(WithDayId.ToString())
                                 && x.Field<byte>("LectureNumber") == byte.Parse(WithLectureNumber.ToString())
-                                && x.Field<byte>("LockNo") != 1).ToList().ToArray();
+                                && x.Field<byte>("LockNo") != 1).ToArray();
                 // A locked with period matches nothing here, so it keeps its lecture even when the
                 // replace period was already changed.
                 if (dr.Length > 0)
@@ -241,21 +240,16 @@ namespace BeltaRia
             DataTable dtTemp = new DataTable();
             DataTable dtEmployee = new DataTable();
             DataTable dt = new DataTable();
-            DataColumn dc = new DataColumn();
             DataTable dtSearch = new DataTable();
             Int32 rowCount = 0, checkStatus = 0;
             DataRow[] dr;
             DataRow drSearch = dtTemp.NewRow();
             try
             {
-                dc = new DataColumn();
-                dc = dtTemp.Columns.Add("DayId", typeof(byte));
-                dc = new DataColumn();
-                dc = dtTemp.Columns.Add("LectureNumber", typeof(byte));
-                dc = new DataColumn();
-                dc = dtTemp.Columns.Add("LockNo", typeof(byte));
-                dc = new DataColumn();
-                dc = dt.Columns.Add("DayName", typeof(string));
+                dtTemp.Columns.Add("DayId", typeof(byte));
+                dtTemp.Columns.Add("LectureNumber", typeof(byte));
+                dtTemp.Columns.Add("LockNo", typeof(byte));
+                dt.Columns.Add("DayName", typeof(string));
 
                 for (Int32 i = 0; i < RemainDivisiondataGridView.Rows.Count; i++)
                 {
@@ -333,7 +327,7 @@ namespace BeltaRia
                     drSearch = dt.NewRow();
                     // DayId is taken as 1 = Sunday, because DayNames starts at Sunday. For
                     // example, DayId 2 and lecture 3 show as "Mon-3" in an English culture.
-                    drSearch["DayName"] = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DayNames[int.Parse(dtTemp.Rows[i][0].ToString()) - 1].Substring(0, 3) + "-" + dtTemp.Rows[i][1].ToString().ToString();
+                    drSearch["DayName"] = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DayNames[int.Parse(dtTemp.Rows[i][0].ToString()) - 1].Substring(0, 3) + "-" + dtTemp.Rows[i][1].ToString();
                     dt.Rows.Add(drSearch);
                 }
                 RemainTeacherdataGridView.DataSource = dt;
@@ -356,33 +350,29 @@ namespace BeltaRia
             try
             {
                 DataTable dtEmployee = new DataTable();
-                DataColumn dtColumn = new DataColumn();
 
                 DataTable dtSrc = new DataTable();
-                DataTable dtDest = new DataTable();
+                DataTable dtClassDivision = new DataTable();
                 DataRow drDest;
 
-                dtColumn = new DataColumn();
-                dtColumn = dtSrc.Columns.Add("EmployeeId", typeof(long));
-                dtColumn = new DataColumn();
-                dtColumn = dtSrc.Columns.Add("DayId", typeof(int));
-                dtColumn = new DataColumn();
-                dtColumn = dtSrc.Columns.Add("Count", typeof(int));
+                dtSrc.Columns.Add("EmployeeId", typeof(long));
+                dtSrc.Columns.Add("DayId", typeof(int));
+                dtSrc.Columns.Add("Count", typeof(int));
 
 
                 Squery = "1=1 ";
                 divId = string.Empty;
                 if (ClassComboBox.SelectedIndex > 0)
                 {
-                    dtDest = CF.GetDataSetOLEDB("SELECT Id FRom tDivision Where ClassID=" + Convert.ToInt64(ClassComboBox.SelectedValue)).Tables[0];
-                    if (dtDest.Rows.Count > 0)
+                    dtClassDivision = CF.GetDataSetOLEDB("SELECT Id FRom tDivision Where ClassID=" + Convert.ToInt64(ClassComboBox.SelectedValue)).Tables[0];
+                    if (dtClassDivision.Rows.Count > 0)
                     {
 
-                        for (Int32 i = 0; i < dtDest.Rows.Count; i++)
+                        for (Int32 i = 0; i < dtClassDivision.Rows.Count; i++)
                         {
                             // The ids are joined with commas and the trailing comma is cut. For
                             // example, 4 and 7 become "4,7,", then "4,7".
-                            divId += dtDest.Rows[i][0].ToString() + ",";
+                            divId += dtClassDivision.Rows[i][0].ToString() + ",";
                         }
                         if(divId!="")
                             divId = divId.Substring(0, divId.Length - 1);
@@ -428,20 +418,13 @@ namespace BeltaRia
 
                 DataTable dtResult = new DataTable();
 
-                dtColumn = new DataColumn();
-                dtColumn = dtResult.Columns.Add("EmployeeId", typeof(string));
-                dtColumn = new DataColumn();
-                dtColumn = dtResult.Columns.Add("Mon", typeof(int));
-                dtColumn = new DataColumn();
-                dtColumn = dtResult.Columns.Add("Tue", typeof(int));
-                dtColumn = new DataColumn();
-                dtColumn = dtResult.Columns.Add("Wed", typeof(int));
-                dtColumn = new DataColumn();
-                dtColumn = dtResult.Columns.Add("Thu", typeof(int));
-                dtColumn = new DataColumn();
-                dtColumn = dtResult.Columns.Add("Fri", typeof(int));
-                dtColumn = new DataColumn();
-                dtColumn = dtResult.Columns.Add("Sat", typeof(int));
+                dtResult.Columns.Add("EmployeeId", typeof(string));
+                dtResult.Columns.Add("Mon", typeof(int));
+                dtResult.Columns.Add("Tue", typeof(int));
+                dtResult.Columns.Add("Wed", typeof(int));
+                dtResult.Columns.Add("Thu", typeof(int));
+                dtResult.Columns.Add("Fri", typeof(int));
+                dtResult.Columns.Add("Sat", typeof(int));
 
 
                 DataTable dtView = dtSrc.DefaultView.ToTable(true, "EmployeeId");
@@ -493,13 +476,13 @@ namespace BeltaRia
                 ds = AppGlobel.Cache["TimeTableTeacher"] as DataSet;
                 string EmployeeId = string.Empty;
                 dtEmployee = ds.Tables[0];
-                foreach (DataRow rRESOut in dtResult.Rows)
+                foreach (DataRow drResult in dtResult.Rows)
                 {
-                    EmployeeId = rRESOut["EmployeeId"].ToString();
+                    EmployeeId = drResult["EmployeeId"].ToString();
                     // A teacher id with no match in the cached "TimeTableTeacher" table gets a
                     // null name.
-                    rRESOut["EmployeeId"] = (from p in dtEmployee.AsEnumerable().Where(x => x["EmployeeId"].ToString() == EmployeeId)
-                                             select p["TeacherName"].ToString()).FirstOrDefault();
+                    drResult["EmployeeId"] = (from p in dtEmployee.AsEnumerable().Where(x => x["EmployeeId"].ToString() == EmployeeId)
+                                              select p["TeacherName"].ToString()).FirstOrDefault();
                     dtResult.AcceptChanges();
                 }
 

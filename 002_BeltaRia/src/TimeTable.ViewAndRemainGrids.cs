@@ -28,7 +28,6 @@ namespace BeltaRia
         {
             ViewDataGridView.DataSource = null;
             ViewDataGridView.Columns.Clear();
-            DataColumn dcl = new DataColumn();
             DataTable dtDays = new DataTable();
             DataTable dtDivision = new DataTable();
             DataTable CDtbl = new DataTable();
@@ -38,11 +37,9 @@ namespace BeltaRia
                 // Gives the distinct division ids in the order they first appear in dt, and this
                 // sets the column order.
                 dtDivision = dt.DefaultView.ToTable(true, "DivisionId");
-                dcl = new DataColumn();
-                dcl = dtDays.Columns.Add("DayDivision", System.Type.GetType("System.String"));
+                dtDays.Columns.Add("DayDivision", System.Type.GetType("System.String"));
                 for (int i = 0; i < dtDivision.Rows.Count; i++)
                 {
-                    dcl = new DataColumn();
                     ds = AppGlobel.Cache["TimeTableDivision"] as DataSet;
 
                     DataRow[] FindRow;
@@ -50,7 +47,7 @@ namespace BeltaRia
                     if (FindRow.Length > 0)
                     {
                         CDtbl = FindRow.CopyToDataTable();
-                        dcl = dtDays.Columns.Add(CDtbl.Rows[0][1].ToString(), System.Type.GetType("System.String"));
+                        dtDays.Columns.Add(CDtbl.Rows[0][1].ToString(), System.Type.GetType("System.String"));
                     }
                 }
 
@@ -192,8 +189,8 @@ namespace BeltaRia
                                         // BlockPeriod it does not skip locked rows.
                                         var dr = dtTimeTable.AsEnumerable()
                                         .Where(x => x.Field<int>("DivisionId") == int.Parse(ViewDataGridView.Columns[j].Tag.ToString()))
-                                          .Where(r => (Int16)r.Field<Int16>("DayId") == int.Parse(ViewDataGridView.Rows[i].Tag.ToString()))
-                                       .Where(b => (byte)b.Field<byte>("LectureNumber") == int.Parse(ViewDataGridView.Rows[i].Cells[0].Tag.ToString())).ToList();
+                                          .Where(r => r.Field<Int16>("DayId") == int.Parse(ViewDataGridView.Rows[i].Tag.ToString()))
+                                       .Where(b => b.Field<byte>("LectureNumber") == int.Parse(ViewDataGridView.Rows[i].Cells[0].Tag.ToString())).ToList();
 
 
                                         if (dr.Count > 0)
@@ -231,8 +228,8 @@ namespace BeltaRia
                 var dr = dtTimeTable.AsEnumerable()
                         .Where(x => x.Field<int>("DivisionId") == int.Parse(MainDataGridView.Columns[ColId].Tag.ToString()))
                         .Where(y => y.Field<byte>("DayId") == int.Parse(MainDataGridView.Rows[RowId].Tag.ToString()))
-                        .Where(z => (byte)z.Field<byte>("LectureNumber") == int.Parse(MainDataGridView.Rows[RowId].Cells[0].Tag.ToString()))
-                        .Where(z => (byte)z.Field<byte>("LockNo") != 1).ToList();
+                        .Where(z => z.Field<byte>("LectureNumber") == int.Parse(MainDataGridView.Rows[RowId].Cells[0].Tag.ToString()))
+                        .Where(z => z.Field<byte>("LockNo") != 1).ToList();
 
                 if (dr.Count > 0)
                 {
@@ -271,27 +268,23 @@ namespace BeltaRia
         /// </summary>
         private short TimeOffLecture(int DivisionId, byte DayId, int LeactureNumber, int SubjectId, long EmployeeId, int SchoolRoomId = 0)
         {
-            DataSet ds = new DataSet();
-            DataTable dt = new DataTable(), dtD = new DataTable();
+            DataTable dt = new DataTable();
             DataSet dsTimeOff = new DataSet();
-            DataTable dtTimOff = new DataTable();
             DataRow[] FindRow;
 
-            dt = new DataTable();
             FindRow = dtTimeTable.Select("DayId=" + DayId + " AND LectureNumber=" + LeactureNumber);
             if (FindRow.Length > 0) dt = FindRow.CopyToDataTable();
 
 
             dsTimeOff = AppGlobel.Cache["DivisionTimeOff"] as DataSet;
-            dtD = new DataTable();
             FindRow = dsTimeOff.Tables[0].Select("DivisionId = " + DivisionId + " AND DayId=" + DayId + " AND LectureNumber=" + LeactureNumber);
             if (FindRow.Length > 0)
             {
                 var dr = dtTimeTable.AsEnumerable()
                 .Where(x => x.Field<int>("DivisionId") == DivisionId)
-                .Where(y => (Int16)y.Field<byte>("DayId") == DayId)
-                .Where(z => (byte)z.Field<byte>("LectureNumber") == LeactureNumber)
-                .Where(z => (byte)z.Field<byte>("LockNo") != 1).ToList();
+                .Where(y => y.Field<byte>("DayId") == DayId)
+                .Where(z => z.Field<byte>("LectureNumber") == LeactureNumber)
+                .Where(z => z.Field<byte>("LockNo") != 1).ToList();
 
                 if (dr.Count > 0)
                 {
@@ -305,16 +298,15 @@ namespace BeltaRia
             }
 
             dsTimeOff = AppGlobel.Cache["SubjectTimeOff"] as DataSet;
-            dtTimOff = dsTimeOff.Tables[0];
-            FindRow = dtTimOff.Select("SubjectId = " + SubjectId + " AND DayId=" + DayId + " AND LectureNumber=" + LeactureNumber);
+            FindRow = dsTimeOff.Tables[0].Select("SubjectId = " + SubjectId + " AND DayId=" + DayId + " AND LectureNumber=" + LeactureNumber);
             if (FindRow.Length > 0)
             {
                 var dr = dtTimeTable.AsEnumerable()
                 .Where(w => w.Field<int>("DivisionId") == DivisionId)
                 .Where(x => x.Field<int>("SubjectId") == SubjectId)
-                .Where(y => (Int16)y.Field<byte>("DayId") == DayId)
-                .Where(z => (byte)z.Field<byte>("LectureNumber") == LeactureNumber)
-                .Where(z => (byte)z.Field<byte>("LockNo") != 1).ToList();
+                .Where(y => y.Field<byte>("DayId") == DayId)
+                .Where(z => z.Field<byte>("LectureNumber") == LeactureNumber)
+                .Where(z => z.Field<byte>("LockNo") != 1).ToList();
 
                 if (dr.Count > 0)
                 {
@@ -328,7 +320,6 @@ namespace BeltaRia
             }
 
             dsTimeOff = AppGlobel.Cache["TeacherTimeOff"] as DataSet;
-            dtD = new DataTable();
             FindRow = dsTimeOff.Tables[0].Select("EmployeeId = " + EmployeeId + " AND DayId=" + DayId + " AND LectureNumber=" + LeactureNumber);
             if (FindRow.Length > 0)
             {
@@ -336,7 +327,6 @@ namespace BeltaRia
             }
 
             dsTimeOff = AppGlobel.Cache["TimeTableClassRoomTimeOff"] as DataSet;
-            dtD = new DataTable();
             FindRow = dsTimeOff.Tables[0].Select("ClassRoomId = " + SchoolRoomId + " AND DayId=" + DayId + " AND LectureNumber=" + LeactureNumber);
             if (FindRow.Length > 0)
             {
@@ -367,7 +357,6 @@ namespace BeltaRia
             RemainTeacherdataGridView.DataSource = null;
             RemainDivisiondataGridView.Columns.Clear();
             RemainTeacherdataGridView.Columns.Clear();
-            DataColumn dcl = new DataColumn();
             DataTable dtDays = new DataTable();
             DataTable dtDivision = new DataTable();
             DataTable CDtbl = new DataTable();
@@ -375,11 +364,9 @@ namespace BeltaRia
             try
             {
                 dtDivision = dt.DefaultView.ToTable(true, "DivisionId");
-                dcl = new DataColumn();
-                dcl = dtDays.Columns.Add("DayDivision", System.Type.GetType("System.String"));
+                dtDays.Columns.Add("DayDivision", System.Type.GetType("System.String"));
                 for (int i = 0; i < dtDivision.Rows.Count; i++)
                 {
-                    dcl = new DataColumn();
                     ds = AppGlobel.Cache["TimeTableDivision"] as DataSet;
 
                     DataRow[] FindRow;
@@ -387,7 +374,7 @@ namespace BeltaRia
                     if (FindRow.Length > 0)
                     {
                         CDtbl = FindRow.CopyToDataTable();
-                        dcl = dtDays.Columns.Add(CDtbl.Rows[0][1].ToString(), System.Type.GetType("System.String"));
+                        dtDays.Columns.Add(CDtbl.Rows[0][1].ToString(), System.Type.GetType("System.String"));
                     }
                 }
 
@@ -500,8 +487,8 @@ namespace BeltaRia
                                     {
                                         var dr = dtTimeTable.AsEnumerable()
                                         .Where(x => x.Field<int>("DivisionId") == int.Parse(RemainDivisiondataGridView.Columns[j].Tag.ToString()))
-                                        .Where(r => (Int16)r.Field<Int16>("DayId") == int.Parse(RemainDivisiondataGridView.Rows[i].Tag.ToString()))
-                                        .Where(b => (byte)b.Field<byte>("LectureNumber") == int.Parse(RemainDivisiondataGridView.Rows[i].Cells[0].Tag.ToString())).ToList();
+                                        .Where(r => r.Field<Int16>("DayId") == int.Parse(RemainDivisiondataGridView.Rows[i].Tag.ToString()))
+                                        .Where(b => b.Field<byte>("LectureNumber") == int.Parse(RemainDivisiondataGridView.Rows[i].Cells[0].Tag.ToString())).ToList();
 
 
                                         if (dr.Count > 0)

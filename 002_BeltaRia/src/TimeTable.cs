@@ -38,8 +38,8 @@ namespace BeltaRia
         private ComboBox OrganizationcomboBox;
         private Label OrganizationLabel;
         private MenuStrip menuStrip;
-        private ToolStripMenuItem questionListToolStripMenuItem;
-        private ToolStripSeparator kToolStripMenuItem;
+        private ToolStripMenuItem timeTableToolStripMenuItem;
+        private ToolStripSeparator toolStripSeparator1;
         private ToolStripMenuItem GenerateTimeTableMenuItem;
         private ToolStripMenuItem ShowTimeTableMenuItem;
         private ToolStripMenuItem DeleteTimeTableMenuItem;
@@ -47,9 +47,9 @@ namespace BeltaRia
         private ToolStripMenuItem SetByTeacherMenuItem;
         private ToolStripMenuItem SetBySubjectMenuItem;
         private ToolStripMenuItem SetByClassTeacherMenuItem;
-        private ToolStripSeparator kToolStripMenuItem1;
+        private ToolStripSeparator toolStripSeparator2;
         private ToolStripMenuItem ChangeTimeTableMenuItem;
-        private ToolStripSeparator kToolStripMenuItem2;
+        private ToolStripSeparator toolStripSeparator3;
         private ToolStripMenuItem exitToolStripMenuItem;
         private ToolStripMenuItem colorManagementToolStripMenuItem;
         private ToolStripMenuItem highLightTeacherToolStripMenuItem;
@@ -197,7 +197,7 @@ namespace BeltaRia
                 // one slot.
                 MainDataGridView.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
 
-                FreeLectureInADay = int.Parse(ConfigurationManager.AppSettings["FreeLectureInADay"].ToString());
+                FreeLectureInADay = int.Parse(ConfigurationManager.AppSettings["FreeLectureInADay"]);
             }
             catch
             {
@@ -271,17 +271,17 @@ namespace BeltaRia
 
             // Finds the source slot's timetable row. Rows with LockNo 1 are skipped, so a locked
             // slot cannot be used as a source. byte.Parse throws if a Tag is above 255.
-            List<DataRow> ManageDivision = dtTimeTable.AsEnumerable().Where(x => x.Field<int>("DivisionId") == int.Parse(MainDataGridView.Columns[SameLectureCol].Tag.ToString()))
+            List<DataRow> sourceSlotRows = dtTimeTable.AsEnumerable().Where(x => x.Field<int>("DivisionId") == int.Parse(MainDataGridView.Columns[SameLectureCol].Tag.ToString()))
                                                                      .Where(x => x.Field<byte>("DAyId") == byte.Parse(MainDataGridView.Rows[SameLectureRow].Tag.ToString()))
                                                                      .Where(x => x.Field<byte>("LectureNumber") == byte.Parse(MainDataGridView.Rows[SameLectureRow].Cells[0].Tag.ToString())).Where(x => x.Field<byte>("LockNo") != 1)
                                                                      .ToList<DataRow>();
 
             // If the slot is locked or not found, replaceEmpId and replaceSubjectId are cleared,
             // so the second step finds no workload and copies nothing.
-            if (ManageDivision.Count > 0)
+            if (sourceSlotRows.Count > 0)
             {
-                replaceEmpId = long.Parse(ManageDivision[0]["EmployeeId"].ToString());
-                replaceSubjectId = int.Parse(ManageDivision[0]["SubjectId"].ToString());
+                replaceEmpId = long.Parse(sourceSlotRows[0]["EmployeeId"].ToString());
+                replaceSubjectId = int.Parse(sourceSlotRows[0]["SubjectId"].ToString());
             }
             else
             {
@@ -302,10 +302,8 @@ namespace BeltaRia
             DataRow[] dr1;
             DataSet dsWorkLoad = new DataSet();
             DataTable dtWorkLoad = new DataTable();
-            int RemainLecture = 0;
+            int placedLectures = 0;
             int intTotLecture = 0;
-
-            dttemp = new DataTable();
 
             // The workload DataSet must already be in AppGlobel.Cache. If it is missing, the next
             // line throws a NullReferenceException.
@@ -349,15 +347,9 @@ namespace BeltaRia
             }
 
             //No. Of lecture check
-            dttemp = new DataTable();
-
-            DataTable dtTempTimeTable = dtTimeTable;
-
             // Counts slots already given to this teacher and subject in this division, in memory.
-            RemainLecture = dtTempTimeTable.Select("SubjectId =" + replaceSubjectId + " AND EmployeeId =" + replaceEmpId
+            placedLectures = dtTimeTable.Select("SubjectId =" + replaceSubjectId + " AND EmployeeId =" + replaceEmpId
                       + " AND DivisionId=" + int.Parse(MainDataGridView.Columns[currentMouseOverCol].Tag.ToString())).Length;
-
-            dttemp = new DataTable();
 
             // Adds rows already saved in tTimeTableDetail for the same teacher and subject in any
             // timetable of this division. Example: NoOfLecture 5, 3 in memory and 1 saved gives 5
@@ -366,23 +358,23 @@ namespace BeltaRia
             dttemp = CF.GetDataSetOLEDB(Squery).Tables[0];
 
             if (dttemp.Rows.Count > 0)
-                RemainLecture += dttemp.Rows.Count;
+                placedLectures += dttemp.Rows.Count;
 
-            if ((intTotLecture - RemainLecture) <= 0)
+            if ((intTotLecture - placedLectures) <= 0)
             {
                 MessageBox.Show("No more Lecture Allocation...");
                 return;
             }
 
-            List<DataRow> ManageDivision;
+            List<DataRow> targetSlotRows;
 
-            ManageDivision = dtTimeTable.AsEnumerable().Where(x => x.Field<int>("DivisionId") == int.Parse(MainDataGridView.Columns[currentMouseOverCol].Tag.ToString()))
+            targetSlotRows = dtTimeTable.AsEnumerable().Where(x => x.Field<int>("DivisionId") == int.Parse(MainDataGridView.Columns[currentMouseOverCol].Tag.ToString()))
                                                                      .Where(x => x.Field<byte>("DAyId") == byte.Parse(MainDataGridView.Rows[currentMouseOverRow].Tag.ToString()))
                                                                      .Where(x => x.Field<byte>("LectureNumber") == byte.Parse(MainDataGridView.Rows[currentMouseOverRow].Cells[0].Tag.ToString())).Where(x => x.Field<byte>("LockNo") != 1)
                                                                      .ToList<DataRow>();
             // The target must be empty, meaning EmployeeId 0, and not locked (a locked target is
             // not in the list).
-            if (ManageDivision.Count == 0 || int.Parse(ManageDivision[0]["EmployeeId"].ToString()) != 0)
+            if (targetSlotRows.Count == 0 || int.Parse(targetSlotRows[0]["EmployeeId"].ToString()) != 0)
             {
                 MessageBox.Show("This lecture already Set...");
                 return;
@@ -438,12 +430,6 @@ namespace BeltaRia
             if (drr == DialogResult.OK)
             {
                 ColorTextBox.BackColor = colorDialog1.Color;
-                // ToArgb in hex gives 8 digits with alpha first. Substring(2, 6) drops the alpha,
-                // so ff1a2b3c becomes #1a2b3c. A colour with alpha below 0x10 gives fewer digits,
-                // and the cut would then be shifted.
-                string colorValueBeforeClean = colorDialog1.Color.ToArgb().ToString("x");
-                string colorCode = colorValueBeforeClean.Substring(2, 6);
-                colorCode = "#" + colorCode;
             }
         }
 
@@ -535,17 +521,17 @@ namespace BeltaRia
 
                 }
 
-                int RemainLecture = 0;
+                int placedLectures = 0;
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    RemainLecture = 0;
+                    placedLectures = 0;
                     // With nothing placed yet, every row keeps its full NoOfLecture as Remain.
                     if (dtTimeTable.Rows.Count > 0)
                     {
-                        RemainLecture = dtTimeTable.Select("TimeTableSchemaId = " + CommonFunctionWin.TimeTableSchemaId + " And SubjectId = " + long.Parse(dt.Rows[i]["SubjectId"].ToString()) + " AND EmployeeId = " + long.Parse(dt.Rows[i]["EmployeeId"].ToString())
+                        placedLectures = dtTimeTable.Select("TimeTableSchemaId = " + CommonFunctionWin.TimeTableSchemaId + " And SubjectId = " + long.Parse(dt.Rows[i]["SubjectId"].ToString()) + " AND EmployeeId = " + long.Parse(dt.Rows[i]["EmployeeId"].ToString())
                                       + " AND DivisionId=" + int.Parse(dt.Rows[i]["DivisionId"].ToString())).Length;
                     }
-                    dt.Rows[i]["RemainLecture"] = int.Parse(dt.Rows[i]["NoOfLecture"].ToString()) - RemainLecture;
+                    dt.Rows[i]["RemainLecture"] = int.Parse(dt.Rows[i]["NoOfLecture"].ToString()) - placedLectures;
 
                     dt.AcceptChanges();
                 }
@@ -555,9 +541,9 @@ namespace BeltaRia
                 TotalLabel.Text = "Total :" + dt.AsEnumerable().Sum(x => x.Field<byte>("NoOfLecture")).ToString();
                 RemainLabel.Text = "Remain :" + dt.AsEnumerable().Sum(x => x.Field<int>("RemainLecture")).ToString();
 
-                // Column index 8 is the sort column. The sort is descending, so rows with the most
+                // The Remain column is the sort column. The sort is descending, so rows with the most
                 // lectures left come first.
-                DataGridViewColumn column = SearchdataGridView.Columns[8];
+                DataGridViewColumn column = SearchdataGridView.Columns["Remain"];
 
                 SearchdataGridView.DataSource = dt;
 

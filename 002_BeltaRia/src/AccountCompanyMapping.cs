@@ -157,12 +157,12 @@ namespace BeltaRia
                     dataGridView1.Visible = true;                    
                     for (int i = 0; i < dataGridView1.Rows.Count; i++)
                     {
-                        // Cell 5 is the IsLocked column by designer order; a null value here
-                        // throws and the message box ends the loop for all later rows.
-                        if (Boolean.Parse(dataGridView1.Rows[i].Cells[5].Value.ToString()))
+                        // A null IsLocked value here throws and the message box ends the loop
+                        // for all later rows.
+                        if (Boolean.Parse(dataGridView1.Rows[i].Cells[IsLocked.Index].Value.ToString()))
                         {
                             // Once locked, the row's lock box cannot be cleared from this screen.
-                            dataGridView1.Rows[i].Cells[5].ReadOnly = true;
+                            dataGridView1.Rows[i].Cells[IsLocked.Index].ReadOnly = true;
                         }
                     }
                 }
@@ -203,9 +203,9 @@ namespace BeltaRia
                         // Single quotes are doubled so a company name like O'Brien stays one
                         // literal in the Tally query.
                         requestString="SELECT $Name FROM  Company WHERE $Name = '" + dr.Cells["CompanyName"].Value.ToString().Replace("'", "''") + "'";
-                        DataSet dsUnits = Tallyobj.TallyRequest(TallyODBCDSN+TallyODBCPort, requestString); 
+                        DataSet dsCompany = Tallyobj.TallyRequest(TallyODBCDSN+TallyODBCPort, requestString); 
                       
-                        if (dsUnits != null && dsUnits.Tables.Count > 0 &&  dsUnits.Tables[0].Rows.Count > 0)
+                        if (dsCompany != null && dsCompany.Tables.Count > 0 &&  dsCompany.Tables[0].Rows.Count > 0)
                         {
                             
                         }

@@ -113,10 +113,10 @@ namespace BeltaRia
         {
             try
             {
-                DataTable DropdownLangauge = new DataTable();
+                DataTable BatchTable = new DataTable();
                 SQL_String = "SELECT Id,Title FROM sSetup.tOrgGroupBatchMaster WHERE IsObsolete = 0 AND IsHistory = 0 AND OrgGroupId=" + OrgGroupId + " ORDER BY OrderIndex DESC";
-                DropdownLangauge = TallySyncWebServiceObject.GetAccountLedgerMappingList(SQL_String).Tables[0];
-                LoadDropDownListValues(BatchComboBox, SQL_String, "Id", "Title", "", 0, BaseFrameworkBE.SortOrder.Descending, "", false, DropdownLangauge);
+                BatchTable = TallySyncWebServiceObject.GetAccountLedgerMappingList(SQL_String).Tables[0];
+                LoadDropDownListValues(BatchComboBox, SQL_String, "Id", "Title", "", 0, BaseFrameworkBE.SortOrder.Descending, "", false, BatchTable);
                 if (BatchComboBox.Items.Count >= 1) BatchComboBox.SelectedIndex = 0;
             }
             catch (Exception ex)
@@ -168,10 +168,9 @@ namespace BeltaRia
 
                             for (int j = 0; j <= Ds.Tables[0].Rows.Count - 1; j++)
                             {
-                                if (dataGridView1.Rows[i].Cells[2].Value.ToString() == Ds.Tables[0].Rows[j][0].ToString())
+                                if (dataGridView1.Rows[i].Cells[AccountLedgerId.Index].Value.ToString() == Ds.Tables[0].Rows[j][0].ToString())
                                 {
-                                    DataGridViewTextBoxCell dgviewTbCell = (DataGridViewTextBoxCell)dataGridView1.Rows[i].Cells[6];
-                                    dgviewTbCell.Value = Ds.Tables[0].Rows[j][1].ToString();
+                                    dataGridView1.Rows[i].Cells[LedgerGroup.Index].Value = Ds.Tables[0].Rows[j][1].ToString();
                                 }
                             }
                         }
@@ -206,17 +205,17 @@ namespace BeltaRia
                     AccountNameId = 0;
                 }
                 SQL_String = "SELECT Id,Title,Isnull(IsLocked,0) AS IsLocked from sAccounting.tAccountingYearMaster WHERE AccountId =" + AccountNameId;
-                DataTable FinanceYearId = AccountingYearList = TallySyncWebServiceObject.GetAccountLedgerMappingList(SQL_String).Tables[0];
+                DataTable AccountingYearTable = AccountingYearList = TallySyncWebServiceObject.GetAccountLedgerMappingList(SQL_String).Tables[0];
                 SaveButton.Enabled = true;
-                if (FinanceYearId.Rows.Count > 0)
+                if (AccountingYearTable.Rows.Count > 0)
                 {
-                    if (bool.Parse(FinanceYearId.Rows[0]["IsLocked"].ToString()) == true)
+                    if (bool.Parse(AccountingYearTable.Rows[0]["IsLocked"].ToString()) == true)
                     {
                         SaveButton.Enabled = false;
                     }
                 }
                 
-                LoadDropDownListValues(AccountingYearComboBox, SQL_String, "Id", "Title", "", 0, BaseFrameworkBE.SortOrder.Descending, "", false, FinanceYearId);
+                LoadDropDownListValues(AccountingYearComboBox, SQL_String, "Id", "Title", "", 0, BaseFrameworkBE.SortOrder.Descending, "", false, AccountingYearTable);
                 if (AccountingYearComboBox.Items.Count > 0) AccountingYearComboBox.SelectedIndex = 0;
             }
             catch (Exception ex)
@@ -230,18 +229,18 @@ namespace BeltaRia
             try
             {
                 StringBuilder sb;
-                string ProcedureName = String.Empty;
-                string ProcedureNameNew = String.Empty;
+                string tableName = String.Empty;
+                string xmlDoc = String.Empty;
                 string GroupName = String.Empty;
                 sb = new StringBuilder();
-                ProcedureName = "AccountLedgerMapping";
+                tableName = "AccountLedgerMapping";
                 sb.Append("<Table>\r\n");
                 foreach (DataGridViewRow Row in dataGridView1.Rows)
                 {
                     if (IsCheckAccountLedgerNameWithTally.Checked == true)
                     {
-                        var LedgerNameExists = "SELECT $Name FROM  Ledger WHERE $Name = '"+ Convert.ToString(Row.Cells["LedgerName"].Value).Replace("'", "''") + "'";
-                       DataSet LedgerNameExistItems= Tallyobj.TallyRequest(TallyODBCDSN + TallyODBCPort, LedgerNameExists);
+                        var TallyLedgerQuery = "SELECT $Name FROM  Ledger WHERE $Name = '"+ Convert.ToString(Row.Cells["LedgerName"].Value).Replace("'", "''") + "'";
+                       DataSet LedgerNameExistItems= Tallyobj.TallyRequest(TallyODBCDSN + TallyODBCPort, TallyLedgerQuery);
                         if (LedgerNameExistItems != null && LedgerNameExistItems.Tables.Count >0 && LedgerNameExistItems.Tables[0].Rows.Count > 0 )
                         {
                           
@@ -252,7 +251,7 @@ namespace BeltaRia
                             continue;
                         }
                     }
-                    sb.Append("<" + ProcedureName + " ");
+                    sb.Append("<" + tableName + " ");
                     sb.Append("AccountId = '" + int.Parse((Row).Cells["AccountId"].Value.ToString()) + "' ");
                     sb.Append("AccountingYearId = '" +int.Parse((Row).Cells["AccountingYearId"].Value.ToString()) + "' ");
                     sb.Append("AccountLedgerId = '" + int.Parse((Row).Cells["AccountLedgerId"].Value.ToString()) + "' ");
@@ -262,7 +261,7 @@ namespace BeltaRia
                     else
                         sb.Append("LedgerName = '' ");
 
-                    DataGridViewTextBoxCell dgviewTbCell = (DataGridViewTextBoxCell)Row.Cells[6];
+                    DataGridViewTextBoxCell dgviewTbCell = (DataGridViewTextBoxCell)Row.Cells[LedgerGroup.Index];
                     
                     if (CommonFunction.Common.CheckNullString(Row.Cells["LedgerGroup"].Value) != "")
                     {
@@ -281,14 +280,14 @@ namespace BeltaRia
 
                     
 
-                    if (string.IsNullOrEmpty(Row.Cells[0].Value.ToString()) == false && Row.Cells["LedgerName"].Value != null)
-                        ResponseStr = Tallyobj.SentDataToTally(Tallyobj.CreateLedger(Row.Cells[5].Value.ToString(), GroupName, "Create", Row.Cells[4].Value.ToString(), IsCostCentre), TallyODBCServer);
+                    if (string.IsNullOrEmpty(Row.Cells[AccountId.Index].Value.ToString()) == false && Row.Cells["LedgerName"].Value != null)
+                        ResponseStr = Tallyobj.SentDataToTally(Tallyobj.CreateLedger(Row.Cells[LedgerName.Index].Value.ToString(), GroupName, "Create", Row.Cells[CompanyName.Index].Value.ToString(), IsCostCentre), TallyODBCServer);
 
                 }
 
                 sb.Append("</Table>");
-                ProcedureNameNew = sb.ToString();
-                long SaveFlag = TallySyncWebServiceObject.CreateAccountLedgerMapping(ProcedureNameNew);
+                xmlDoc = sb.ToString();
+                long SaveFlag = TallySyncWebServiceObject.CreateAccountLedgerMapping(xmlDoc);
                 if (SaveFlag == 101)
                     MessageBox.Show("AccountLedger Mapping successfully Done!!!");
                 else if (SaveFlag == 102)
@@ -320,16 +319,16 @@ namespace BeltaRia
 
                 SQL_String = "SELECT AM.Id,AM.Title,Isnull(IsLocked,0) AS IsLocked from sTally.tAccountCompanyMapping ACM INNER JOIN sAccounting.tAccountMaster AM " +
                              " ON AM.Id = ACM.AccountId WHERE ACM.OrgGroupBatchId =" + OrgGroupBatchId;
-                DataTable FinanceYearId = TallySyncWebServiceObject.GetAccountLedgerMappingList(SQL_String).Tables[0];
+                DataTable AccountTable = TallySyncWebServiceObject.GetAccountLedgerMappingList(SQL_String).Tables[0];
                 SaveButton.Enabled = true;
-                if (FinanceYearId.Rows.Count > 0)
+                if (AccountTable.Rows.Count > 0)
                 {
-                    if (bool.Parse(FinanceYearId.Rows[0]["IsLocked"].ToString()) == true)
+                    if (bool.Parse(AccountTable.Rows[0]["IsLocked"].ToString()) == true)
                     {
                         SaveButton.Enabled = false;
                     }
                 }
-                LoadDropDownListValues(AccountNameComboBox, SQL_String, "Id", "Title", "", 0, BaseFrameworkBE.SortOrder.Descending, "", false, FinanceYearId);
+                LoadDropDownListValues(AccountNameComboBox, SQL_String, "Id", "Title", "", 0, BaseFrameworkBE.SortOrder.Descending, "", false, AccountTable);
                 if (AccountNameComboBox.Items.Count > 0) AccountNameComboBox.SelectedIndex = 0;
             }
             catch (Exception ex)
@@ -361,7 +360,7 @@ namespace BeltaRia
         {
             try
             {
-                if (e.RowIndex >= 0 && e.ColumnIndex == 5)
+                if (e.RowIndex >= 0 && e.ColumnIndex == LedgerName.Index)
                 {
                     int rowIndex = e.RowIndex;
                     string LedgerGroup = Convert.ToString(dataGridView1.Rows[rowIndex].Cells["LedgerGroup"].Value);

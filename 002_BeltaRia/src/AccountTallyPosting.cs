@@ -125,8 +125,6 @@ namespace BeltaRia
                 string iscost = ConfigurationManager.AppSettings["IsCostCentre"];
                 IsCostCentre = iscost == null ? false : iscost == "0" ? false : true;
                 LoadDropDown();
-
-                CommonFunctions CommonFunctionsObj = new CommonFunctions();
             }
             catch (Exception exp)
             {
@@ -198,9 +196,6 @@ namespace BeltaRia
                     return;
                 }
 
-                DateTime frdate = FromDateReceiptDatePickerControl.Value;
-                DateTime todate = ToDateReceiptDatePickerControl.Value;
-
                 AccountTallyPostingGet AccountTallyPostingGetObj;
                 AccountTallyPostingGetObj = new AccountTallyPostingGet();
                 AccountTallyPostingGetObj.OrgGroupBatchId = int.Parse(BatchComboBox.SelectedValue.ToString());
@@ -263,7 +258,7 @@ namespace BeltaRia
             try
             {
                 progressbar.TopMost = true;
-                progressbar.Owner = (Form)this;
+                progressbar.Owner = this;
                 progressbar.Show();
                 // The form stays disabled while posting, and every exit path below must turn it
                 // back on. The DoEvents calls keep the progress form repainting in the meantime.
@@ -333,20 +328,8 @@ namespace BeltaRia
                 if (RetVal == 101)
                 {
                     DataSet dsledgerlist = new DataSet();
-                    string ToLedger = string.Empty;
-                    string ByLedger = string.Empty;
-                    string CostCentre = string.Empty;
-                    string CostCategory = string.Empty;
-                    DataTable dtCostCentreList = new DataTable();
-                    DataColumn myDataColumn = new DataColumn();
-                    string VoucherType = string.Empty;
-                    DataTable dtledgerlist = new DataTable();
-
-                    DataRow DrNewrow = dtCostCentreList.NewRow();
-
-                    double ConvertTax = 0; 
-
-                    CommonFunctions CommonFunctionsObj = new CommonFunctions();
+                    string ByLedgerName = string.Empty;
+                    string ToLedgerName = string.Empty;
 
                     ds = TallySyncWebServiceObject.GetAccountTallyList("SELECT * FROM sTally.tAccountCompanyMapping where AccountId  = " + int.Parse(AccountComboBox.SelectedValue.ToString()) + " AND OrgGroupBatchId = " + int.Parse(BatchComboBox.SelectedValue.ToString()));
 
@@ -362,7 +345,7 @@ namespace BeltaRia
                             progressbar.Progressupdate();
                             Application.DoEvents();
                             DataGridViewRow dr = dataGridView1.Rows[i];
-                            ToLedger = ByLedger = string.Empty;
+                            ByLedgerName = ToLedgerName = string.Empty;
 
                             // This fetches the Tally ledger mappings for both ledger ids of the
                             // row in the selected accounting year. A row with no mapping at all is
@@ -392,19 +375,19 @@ namespace BeltaRia
 
                                                 progressbar.Progressupdate();
                                                 Application.DoEvents();
-                                                // The name found for ByLedgerId is stored in
-                                                // ToLedger and passed as the second argument of
-                                                // CreateVoucher. The name found for ToLedgerId goes
-                                                // in ByLedger and is passed as the third argument.
-                                                var ledgerName1 = dsledgerlist.Tables[0].AsEnumerable().Where(row => row.Field<int>("AccountLedgerId") == int.Parse(dr.Cells["ByLedgerId"].Value.ToString()));
-                                                if ((ledgerName1.Any()))
+                                                // ByLedgerName gets the Tally ledger found for
+                                                // ByLedgerId and ToLedgerName the one found for
+                                                // ToLedgerId. They are passed to CreateVoucher as
+                                                // its byLedger and toLedger arguments.
+                                                var byLedgerRows = dsledgerlist.Tables[0].AsEnumerable().Where(row => row.Field<int>("AccountLedgerId") == int.Parse(dr.Cells["ByLedgerId"].Value.ToString()));
+                                                if ((byLedgerRows.Any()))
                                                 {
-                                                    ToLedger = ledgerName1.FirstOrDefault().Field<string>("LedgerName").ToString();
+                                                    ByLedgerName = byLedgerRows.FirstOrDefault().Field<string>("LedgerName").ToString();
                                                 }
-                                                var ledgerName = dsledgerlist.Tables[0].AsEnumerable().Where(row => row.Field<int>("AccountLedgerId") == int.Parse(dr.Cells["ToLedgerId"].Value.ToString()));
-                                                if ((ledgerName.Any()))
+                                                var toLedgerRows = dsledgerlist.Tables[0].AsEnumerable().Where(row => row.Field<int>("AccountLedgerId") == int.Parse(dr.Cells["ToLedgerId"].Value.ToString()));
+                                                if ((toLedgerRows.Any()))
                                                 {
-                                                    ByLedger = ledgerName.FirstOrDefault().Field<string>("LedgerName").ToString();
+                                                    ToLedgerName = toLedgerRows.FirstOrDefault().Field<string>("LedgerName").ToString();
                                                 }
 
                                                 string Voucher = dr.Cells["VoucherType"].Value.ToString();
@@ -437,10 +420,10 @@ namespace BeltaRia
                                                 // date, formatted as yyyyMMdd, is passed twice. The
                                                 // generated voucher XML is written to the log under
                                                 // "Account Voucher" before it is sent.
-                                                CommonFunctionWinObj.LogWrite(Tallyobj.CreateVoucher(VocherName, ToLedger, ByLedger, (double.Parse(dr.Cells["Credit"].Value.ToString()) != 0 || double.Parse(dr.Cells["Debit"].Value.ToString()) != 0) ? (double.Parse(dr.Cells["Credit"].Value.ToString()) > 0) ? double.Parse(dr.Cells["Credit"].Value.ToString()) : (double.Parse(dr.Cells["Debit"].Value.ToString()) > 0) ? double.Parse(dr.Cells["Debit"].Value.ToString()) : 0 : 0, "Create", DateTime.Parse(dr.Cells["VoucherDate"].Value.ToString()).ToString("yyyyMMdd"), DateTime.Parse(dr.Cells["VoucherDate"].Value.ToString()).ToString("yyyyMMdd"), dr.Cells["Narration"].Value.ToString(), dr.Cells["VoucherNo"].Value.ToString(), CompanyNameTemp, false, "Account No cheque"), "Account Voucher");
+                                                CommonFunctionWinObj.LogWrite(Tallyobj.CreateVoucher(VocherName, ByLedgerName, ToLedgerName, (double.Parse(dr.Cells["Credit"].Value.ToString()) != 0 || double.Parse(dr.Cells["Debit"].Value.ToString()) != 0) ? (double.Parse(dr.Cells["Credit"].Value.ToString()) > 0) ? double.Parse(dr.Cells["Credit"].Value.ToString()) : (double.Parse(dr.Cells["Debit"].Value.ToString()) > 0) ? double.Parse(dr.Cells["Debit"].Value.ToString()) : 0 : 0, "Create", DateTime.Parse(dr.Cells["VoucherDate"].Value.ToString()).ToString("yyyyMMdd"), DateTime.Parse(dr.Cells["VoucherDate"].Value.ToString()).ToString("yyyyMMdd"), dr.Cells["Narration"].Value.ToString(), dr.Cells["VoucherNo"].Value.ToString(), CompanyNameTemp, false, "Account No cheque"), "Account Voucher");
                                                 
                                                 // call a method to send XML to Tally
-                                                ResponseStr = Tallyobj.SentDataToTally(Tallyobj.CreateVoucher(VocherName, ToLedger, ByLedger, (double.Parse(dr.Cells["Credit"].Value.ToString()) != 0 || double.Parse(dr.Cells["Debit"].Value.ToString()) != 0) ? (double.Parse(dr.Cells["Credit"].Value.ToString()) > 0) ? double.Parse(dr.Cells["Credit"].Value.ToString()) : (double.Parse(dr.Cells["Debit"].Value.ToString()) > 0) ? double.Parse(dr.Cells["Debit"].Value.ToString()) : 0 : 0, "Create", DateTime.Parse(dr.Cells["VoucherDate"].Value.ToString()).ToString("yyyyMMdd"), DateTime.Parse(dr.Cells["VoucherDate"].Value.ToString()).ToString("yyyyMMdd"), dr.Cells["Narration"].Value.ToString(), dr.Cells["VoucherNo"].Value.ToString(), CompanyNameTemp, false, "Account No cheque"), TallyODBCServer);
+                                                ResponseStr = Tallyobj.SentDataToTally(Tallyobj.CreateVoucher(VocherName, ByLedgerName, ToLedgerName, (double.Parse(dr.Cells["Credit"].Value.ToString()) != 0 || double.Parse(dr.Cells["Debit"].Value.ToString()) != 0) ? (double.Parse(dr.Cells["Credit"].Value.ToString()) > 0) ? double.Parse(dr.Cells["Credit"].Value.ToString()) : (double.Parse(dr.Cells["Debit"].Value.ToString()) > 0) ? double.Parse(dr.Cells["Debit"].Value.ToString()) : 0 : 0, "Create", DateTime.Parse(dr.Cells["VoucherDate"].Value.ToString()).ToString("yyyyMMdd"), DateTime.Parse(dr.Cells["VoucherDate"].Value.ToString()).ToString("yyyyMMdd"), dr.Cells["Narration"].Value.ToString(), dr.Cells["VoucherNo"].Value.ToString(), CompanyNameTemp, false, "Account No cheque"), TallyODBCServer);
 
 
                                                 progressbar.Progressupdate();

@@ -38,7 +38,7 @@ namespace BeltaRia
         private System.Windows.Forms.Label BatchLabel;
         private System.Windows.Forms.ComboBox BatchComboBox;
         private System.Windows.Forms.DataGridViewTextBoxColumn ReceiptDate;
-        private System.Windows.Forms.DataGridViewTextBoxColumn FeeHeadName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn LedgerName;
         private System.Windows.Forms.DataGridViewTextBoxColumn Amount;
         private System.Windows.Forms.DataGridViewTextBoxColumn ChequeClearDate;
 
@@ -204,9 +204,6 @@ namespace BeltaRia
             {
 
 
-                StringBuilder sb = new StringBuilder();
-                string sQuery = string.Empty;
-                string sCompanyName = string.Empty;
                 #region Validation part....
 
                 if (BatchComboBox.SelectedIndex <= 0)
@@ -214,18 +211,8 @@ namespace BeltaRia
                     MessageBox.Show("Please select Batch");
                     return;
                 }
-                DataSet dsQuery = new DataSet();
-                string tquery = string.Empty;
-                string sStudentName = string.Empty;
-                string sFeeHeadName = string.Empty;
-                DataTable dtReceipts = new DataTable();
-                DataColumn column = new DataColumn();
-                string accountsQRCode = string.Empty;
-                DataTable QdataTable = new DataTable();
-                DataRow row = dtReceipts.NewRow();
-                CommonFunctions dfd = new CommonFunctions();
-                string re = string.Empty;
-                re = " SELECT RP.TransactionDate,SL.LedgerName,ISNULL(RP.Amount,0)AS ReceiptAmount,ISNULL(R.ChequeClearDate,'') AS ChequeClearDate "
+                string ClearedChequeQuery = string.Empty;
+                ClearedChequeQuery = " SELECT RP.TransactionDate,SL.LedgerName,ISNULL(RP.Amount,0)AS ReceiptAmount,ISNULL(R.ChequeClearDate,'') AS ChequeClearDate "
                    + " FROM sFee.tReceipt R "
                    + " INNER JOIN sStudent.vStudentAcademic A ON A.AcademicId=R.SourceId "
                    + " INNER JOIN sCommon.tSourceTypeMaster STM ON STM.Id=R.SourceTypeId "
@@ -236,7 +223,7 @@ namespace BeltaRia
                + " WHERE ISNULL(R.PayTypeId,0)=2 AND (R.ReceiptDate>='" + Convert.ToDateTime(ReceiptDatePickerControl.Text).ToString("yyyy-MM-dd") + "') " +
                " AND (R.ReceiptDate<='" + Convert.ToDateTime(ReceiptToDatePickerControl.Text).ToString("yyyy-MM-dd") + "') " +
                " AND IsChequeCleared= 1";
-                ds = TallySyncWebServiceObject.GetFeeReceiptList(re);
+                ds = TallySyncWebServiceObject.GetFeeReceiptList(ClearedChequeQuery);
                 if (ds.Tables[0].Rows.Count>0)
                 {
                     if (ResponseStr.Equals("0"))
@@ -335,7 +322,7 @@ namespace BeltaRia
             this.BatchLabel = new System.Windows.Forms.Label();
             this.BatchComboBox = new System.Windows.Forms.ComboBox();
             this.ReceiptDate = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.FeeHeadName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.LedgerName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Amount = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ChequeClearDate = new System.Windows.Forms.DataGridViewTextBoxColumn();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
@@ -362,7 +349,7 @@ namespace BeltaRia
             this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView1.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.ReceiptDate,
-            this.FeeHeadName,
+            this.LedgerName,
             this.Amount,
             this.ChequeClearDate});
             this.dataGridView1.Location = new System.Drawing.Point(12, 103);
@@ -465,13 +452,13 @@ namespace BeltaRia
             this.ReceiptDate.HeaderText = "ReceiptDate";
             this.ReceiptDate.Name = "ReceiptDate";
             // 
-            // FeeHeadName
+            // LedgerName
             // 
-            this.FeeHeadName.DataPropertyName = "LedgerName";
-            this.FeeHeadName.HeaderText = "LedgerName";
-            this.FeeHeadName.Name = "FeeHeadName";
-            this.FeeHeadName.ReadOnly = true;
-            this.FeeHeadName.Width = 200;
+            this.LedgerName.DataPropertyName = "LedgerName";
+            this.LedgerName.HeaderText = "LedgerName";
+            this.LedgerName.Name = "LedgerName";
+            this.LedgerName.ReadOnly = true;
+            this.LedgerName.Width = 200;
             // 
             // Amount
             // 

@@ -96,7 +96,7 @@ namespace BeltaRia
         private void LoadDropDownListValues(ComboBox ComboboxControl, string TableName, string KeyFieldName, string FieldName, string Condition,
          int IncludeId, SortOrder SortOrderObj, string customSortField, Boolean ShowAll,DataTable dt)
         {
-            CommonFunctionWin SortOrderObjWin = new CommonFunctionWin();
+            CommonFunctionWin commonFunctionWin = new CommonFunctionWin();
             LoadDropDown LoadDropDown = new LoadDropDown();
             ComboboxControl.DataSource = null;
             LoadDropDown.ComboBoxControlName = ComboboxControl;
@@ -108,7 +108,7 @@ namespace BeltaRia
             LoadDropDown.SortOrderObject = SortOrderObj;
             LoadDropDown.DisplayDefaultTextAsAll = ShowAll;
             LoadDropDown.CustomSortField = customSortField;
-            SortOrderObjWin.LoadComboBoxWithDataSet(LoadDropDown, dt);
+            commonFunctionWin.LoadComboBoxWithDataSet(LoadDropDown, dt);
         }
         #endregion
         #region FillGrid
@@ -143,15 +143,13 @@ namespace BeltaRia
                     {
                         for (int j = 0; j <= ds.Tables[0].Rows.Count - 1; j++)
                         {
-                            // Matches grid rows to stored mappings by FeeId in column 0 and copies
-                            // LedgerGroup into column 4. This overwrites whatever group the bound
-                            // list returned; a fee head with no stored mapping keeps its original
-                            // value.
-                            if (dataGridView1.Rows[i].Cells[0].Value.ToString() == ds.Tables[0].Rows[j][0].ToString())
+                            // Matches grid rows to stored mappings by FeeId in the FeeHeadId
+                            // column and copies LedgerGroup into the LedgerGroup column. This
+                            // overwrites whatever group the bound list returned; a fee head with no
+                            // stored mapping keeps its original value.
+                            if (dataGridView1.Rows[i].Cells[FeeHeadId.Index].Value.ToString() == ds.Tables[0].Rows[j][0].ToString())
                             {
-                                DataGridViewTextBoxCell txtcell;
-                                txtcell = (DataGridViewTextBoxCell)dataGridView1.Rows[i].Cells[4];
-                                txtcell.Value = ds.Tables[0].Rows[j][1].ToString();
+                                dataGridView1.Rows[i].Cells[LedgerGroup.Index].Value = ds.Tables[0].Rows[j][1].ToString();
                             }
                         }
                     }
@@ -191,7 +189,6 @@ namespace BeltaRia
                 string SaveXML = string.Empty;
                 string TableName = string.Empty;
                 string ledgerGroup = string.Empty;
-                sbSaveXML = new StringBuilder();
                 TableName = "FeeLedgerMapping";
                 sbSaveXML.Append("<Table>\r\n");
 
@@ -226,9 +223,7 @@ namespace BeltaRia
                     else
                         sbSaveXML.Append("LedgerName = '' ");
                     DataGridViewTextBoxCell txtcell1;
-                    txtcell1 = (DataGridViewTextBoxCell)row.Cells[4];
-                    // Checks the LedgerGroup cell by name but reads the value from column 4. These
-                    // are the same cell only while LedgerGroup stays at column index 4.
+                    txtcell1 = (DataGridViewTextBoxCell)row.Cells[LedgerGroup.Index];
                     if (Common.CheckNullString(row.Cells["LedgerGroup"].Value) != "")
                         sbSaveXML.Append("LedgerGroup = '" + ReplaceSpecialChar(txtcell1.Value.ToString()) + "' ");
                     else
@@ -253,9 +248,9 @@ namespace BeltaRia
                 // Runs once per row, before the mapping XML is saved, so ledgers can already be
                 // created in Tally when the later save call throws. A row whose LedgerName is null
                 // is still written to the XML with an empty name, but no ledger is created for it.
-                if ((!string.IsNullOrEmpty(row.Cells[0].Value.ToString())) && row.Cells["LedgerName"].Value != null)
+                if ((!string.IsNullOrEmpty(row.Cells[FeeHeadId.Index].Value.ToString())) && row.Cells["LedgerName"].Value != null)
                     ResponseStr = Tallyobj.SentDataToTally(
-                        Tallyobj.CreateLedger(row.Cells[3].Value.ToString(), ledgerGroup, "Create", row.Cells[2].Value.ToString(), IsCostCentre), TallyODBCServer);
+                        Tallyobj.CreateLedger(row.Cells[LedgerName.Index].Value.ToString(), ledgerGroup, "Create", row.Cells[CompanyName.Index].Value.ToString(), IsCostCentre), TallyODBCServer);
             }
             sbSaveXML.Append("</Table>");
             SaveXML = sbSaveXML.ToString();
@@ -342,9 +337,9 @@ namespace BeltaRia
             {
                 if (e.RowIndex >= 0)
                 {
-                    // Column 3 is LedgerName. Entering a ledger name when the group is blank fills
-                    // in "Direct Incomes", so saved rows carry a group.
-                    if (e.ColumnIndex == 3)//for lederName column
+                    // Entering a ledger name when the group is blank fills in "Direct Incomes", so
+                    // saved rows carry a group.
+                    if (e.ColumnIndex == LedgerName.Index)
                     {
                         int rowIndex = e.RowIndex;
                         string LedgerGrp = Convert.ToString(dataGridView1.Rows[rowIndex].Cells["LedgerGroup"].Value);

@@ -169,11 +169,11 @@ namespace BeltaRia
                 this.Enabled = true;
                 MessageBox.Show("Journal Posting successfully Done!!!");
             }
-            catch (Exception collectException)
+            catch (Exception ex)
             {
                 MyProgress.Close();
                 this.Enabled = true;
-                MessageBox.Show(collectException.ToString());
+                MessageBox.Show(ex.ToString());
             }
         }
 

@@ -72,41 +72,41 @@ namespace BeltaRia
             }
             if (PayrollPostingBy == "Employee Wise Earning and Deduction")
             {
-                PayrollDataGridView.Columns[0].Visible = false;
-                PayrollDataGridView.Columns[5].Visible = false;
+                ElementNameC.Visible = false;
+                TotalAmountC.Visible = false;
             }
             else if (PayrollPostingBy == "Employee Wise Element")
             {
-                PayrollDataGridView.Columns[3].Visible = false;
-                PayrollDataGridView.Columns[4].Visible = false;
+                TotalDeductionAmountC.Visible = false;
+                TotalEarningAmountC.Visible = false;
             }
             else if (PayrollPostingBy == "Employee Wise Only Net Amount")
             {
-                PayrollDataGridView.Columns[0].Visible = false;
-                PayrollDataGridView.Columns[3].Visible = false;
-                PayrollDataGridView.Columns[4].Visible = false;
+                ElementNameC.Visible = false;
+                TotalDeductionAmountC.Visible = false;
+                TotalEarningAmountC.Visible = false;
             }
             else if (PayrollPostingBy == "All Employee Wise Earning and Deduction")
             {
-                PayrollDataGridView.Columns[0].Visible = false;
-                PayrollDataGridView.Columns[1].Visible = false;
-                PayrollDataGridView.Columns[2].Visible = false;
-                PayrollDataGridView.Columns[5].Visible = false;
+                ElementNameC.Visible = false;
+                EmployeeCodeC.Visible = false;
+                EmployeeNameC.Visible = false;
+                TotalAmountC.Visible = false;
             }
             else if (PayrollPostingBy == "All Employee Wise Element")
             {
-                PayrollDataGridView.Columns[1].Visible = false;
-                PayrollDataGridView.Columns[2].Visible = false;
-                PayrollDataGridView.Columns[3].Visible = false;
-                PayrollDataGridView.Columns[4].Visible = false;
+                EmployeeCodeC.Visible = false;
+                EmployeeNameC.Visible = false;
+                TotalDeductionAmountC.Visible = false;
+                TotalEarningAmountC.Visible = false;
             }
             else if (PayrollPostingBy == "All Employee Wise Only Net Amount")
             {
-                PayrollDataGridView.Columns[0].Visible = false;
-                PayrollDataGridView.Columns[1].Visible = false;
-                PayrollDataGridView.Columns[2].Visible = false;
-                PayrollDataGridView.Columns[3].Visible = false;
-                PayrollDataGridView.Columns[4].Visible = false;
+                ElementNameC.Visible = false;
+                EmployeeCodeC.Visible = false;
+                EmployeeNameC.Visible = false;
+                TotalDeductionAmountC.Visible = false;
+                TotalEarningAmountC.Visible = false;
             }  
             LoadDropDown();
         }

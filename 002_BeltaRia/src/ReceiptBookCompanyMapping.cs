@@ -69,7 +69,7 @@ namespace BeltaRia
                    Sapphire.Ohu.BusinessEntity.Framework.BaseFrameworkBE.SortOrder SortOrderObj, string customSortField, bool ShowAll, DataTable dt)
         {
 
-            CommonFunctionWin dropDownList = new CommonFunctionWin();
+            CommonFunctionWin commonFunctionWin = new CommonFunctionWin();
             LoadDropDown objLoadDropDown = new LoadDropDown();
             ComboboxControl.Items.Clear();
             objLoadDropDown.ComboBoxControlName = ComboboxControl;
@@ -81,7 +81,7 @@ namespace BeltaRia
             objLoadDropDown.SortOrderObject = SortOrderObj;
             objLoadDropDown.DisplayDefaultTextAsAll = ShowAll;
             objLoadDropDown.CustomSortField = customSortField;
-            dropDownList.LoadComboBoxWithDataSet(objLoadDropDown, dt);
+            commonFunctionWin.LoadComboBoxWithDataSet(objLoadDropDown, dt);
         }
         private void FillGrid()
         {
@@ -93,21 +93,16 @@ namespace BeltaRia
                     dataGridView1.AutoGenerateColumns = false;
                     CompanyMapping classe = new CompanyMapping(); 
                     classe.OrgGroupBatchId = int.Parse(BatchComboBox.SelectedValue.ToString()); 
-                    var ReceiptBook = TallySyncWebServiceObject.GetCompanyMappingList(classe);
-                    dataGridView1.DataSource = ReceiptBook;
+                    dataGridView1.DataSource = TallySyncWebServiceObject.GetCompanyMappingList(classe);
                     if (dataGridView1.Rows.Count > 0)
                     {
                         dataGridView1.Visible = true;
                         for (int i = 0; i < dataGridView1.Rows.Count; i++)
                         {
-                            // Cells[17] is positional and follows the designer's AddRange
-                            // order, where 17 is IsLocked: a locked row makes its lock read-only.
-                            // Inserting or moving a column in the designer shifts them. A user
-                            // reordering columns on screen does not, since Cells indexes by column
-                            // Index.
-                            if (bool.Parse(dataGridView1.Rows[i].Cells[17].Value.ToString()))
+                            // A locked row makes its IsLocked cell read-only.
+                            if (bool.Parse(dataGridView1.Rows[i].Cells[IsLocked.Index].Value.ToString()))
                             {
-                                dataGridView1.Rows[i].Cells[17].ReadOnly = true;                                
+                                dataGridView1.Rows[i].Cells[IsLocked.Index].ReadOnly = true;                                
                             }
                         }
                     }
@@ -139,9 +134,8 @@ namespace BeltaRia
                     return;
                 }
                 StringBuilder mySB = new StringBuilder();
-                string conn = string.Empty;
+                string saveXml = string.Empty;
                 string tableName = string.Empty;
-                mySB = new StringBuilder();
                 tableName = "CompanyMapping";
                 mySB.Append("<Table>\r\n");
                 foreach (DataGridViewRow row in dataGridView1.Rows)
@@ -231,11 +225,11 @@ namespace BeltaRia
                     }
                 }
                 mySB.Append("</Table>");
-                conn = mySB.ToString();
+                saveXml = mySB.ToString();
                
                 // The whole batch is sent in one call. If every row was skipped, an empty <Table>
                 // element is still sent.
-                long result = TallySyncWebServiceObject.CreateCompanyMapping(conn, int.Parse(BatchComboBox.SelectedValue.ToString()));
+                long result = TallySyncWebServiceObject.CreateCompanyMapping(saveXml, int.Parse(BatchComboBox.SelectedValue.ToString()));
                          
                 // Only 101 (created) and 102 (updated) show a message. Any other result is silent.
                 if (result == 101)

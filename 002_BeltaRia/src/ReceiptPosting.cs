@@ -179,9 +179,6 @@ namespace BeltaRia {
 
             LoadDropDown();
 
-            Sapphire.Ohu.BaseFramework.Utilities.CommonFunctions objcf = new Sapphire.Ohu.BaseFramework.Utilities.CommonFunctions();
-
-
             if (System.Convert.ToInt64(System.Configuration.ConfigurationManager.AppSettings["TallyCustomization"]) == 1)
                 sQuery = "SELECT $Name FROM  Ledger WHERE $Parent Like 'BALANCES WITH BANKS'";
             else
@@ -271,7 +268,6 @@ namespace BeltaRia {
                     dataGridView1.DataSource = null;
                     return;
                 }
-                var DataSource = TallySyncWebServiceObject;
                 var QueryArgs = new ReceiptTallyPosting();
                 QueryArgs.OrgGroupBatchId = int.Parse(BatchComboBox.SelectedValue.ToString());
                 QueryArgs.ReceiptBookId = int.Parse(ReceiptBookComboBox.SelectedValue.ToString());
@@ -283,7 +279,7 @@ namespace BeltaRia {
                     QueryArgs.PayTypeId = 0;
                 QueryArgs.IsCustomNarration = IsCustomNaraation;
                 QueryArgs.CustomNarration = CustomNarration;
-                dataGridView1.DataSource = DataSource.GetReceiptTallyPostingList(QueryArgs);
+                dataGridView1.DataSource = TallySyncWebServiceObject.GetReceiptTallyPostingList(QueryArgs);
 
                 NumberOfReceiptLabel.Text = "Number Of Receipt : " + dataGridView1.Rows.Count.ToString();
                 if (dataGridView1.Rows.Count > 0)
@@ -402,24 +398,19 @@ namespace BeltaRia {
                         sb.Append("FeeId = '" + long.Parse(row.Cells["FeeId"].Value.ToString()) + "' ");
                     sb.Append("Amount = '" + System.Security.SecurityElement.Escape(row.Cells["Amount"].Value.ToString()) + "' ");
                     sb.Append("Narration = '" + System.Security.SecurityElement.Escape(row.Cells["Narration"].Value.ToString()) + "' ");
-                    sb.Append("ChequeNo = '" + System.Security.SecurityElement.Escape(System.Convert.ToString(BeltaRia.CommonFunction.Common.CheckNullString(row.Cells["ChequeNo"].Value))) + "' ");
+                    sb.Append("ChequeNo = '" + System.Security.SecurityElement.Escape(BeltaRia.CommonFunction.Common.CheckNullString(row.Cells["ChequeNo"].Value)) + "' ");
 
                     sb.Append("/>\r\n");
                 }
                 sb.Append("</Table>");
                 xmlString = sb.ToString();
-                long COUNT = TallySyncWebServiceObject.CreateReceiptTallyPosting(xmlString, int.Parse(ReceiptBookComboBox.SelectedValue.ToString()), int.Parse(BatchComboBox.SelectedValue.ToString()), VoucherNumber);
-                if (COUNT == 101)
+                long result = TallySyncWebServiceObject.CreateReceiptTallyPosting(xmlString, int.Parse(ReceiptBookComboBox.SelectedValue.ToString()), int.Parse(BatchComboBox.SelectedValue.ToString()), VoucherNumber);
+                if (result == 101)
                 {
                     DataSet Dsdata = new DataSet();
-                    string BankLedger = string.Empty, PaymentLedger = string.Empty, Narratio = string.Empty, FeeHeadNameTemp = string.Empty, PaymentMode = string.Empty;
-                    DataTable dtable = new DataTable();                    
-                    DataColumn dColumn = new DataColumn();                    
-                    string sss = string.Empty;
+                    string PaymentMode = string.Empty;
+                    string FeePostingWithoutDiscount = string.Empty;
                     DataTable dt1 = new DataTable(); 
-                    DataRow dr1 = dtable.NewRow();
-                    double TotalAmount = 0;                    
-                    Sapphire.Ohu.BaseFramework.Utilities.CommonFunctions CommonFunctionsObj = new Sapphire.Ohu.BaseFramework.Utilities.CommonFunctions();
                     int OrgGroupId = int.Parse(System.Configuration.ConfigurationManager.AppSettings["OrgGroupId"].ToString());
                   
                     Dsdata = TallySyncWebServiceObject.GetFeeReceiptList("SELECT CASE WHEN CS.ItemValue IS NULL THEN C.ItemValue ELSE CS.ItemValue END  FROM sConfig.tConfigurationMaster C "
@@ -446,7 +437,7 @@ namespace BeltaRia {
                                                                   " WHERE  C.ItemKey = 'Fee.IsFeePostingWithoutDiscount'");
                     if (Dsdata.Tables[0].Rows.Count > 0)
                     {
-                        sss = Dsdata.Tables[0].Rows[0][0].ToString();
+                        FeePostingWithoutDiscount = Dsdata.Tables[0].Rows[0][0].ToString();
                     }
 
                     ds = TallySyncWebServiceObject.GetFeeReceiptList("SELECT * FROM sTally.tReceiptBookCompanyMapping where ReceiptBookId  = " + ReceiptBookComboBox.SelectedValue + " AND OrgGroupBatchId = " + int.Parse(BatchComboBox.SelectedValue.ToString()) + "");
@@ -556,7 +547,7 @@ namespace BeltaRia {
                                         System.Windows.Forms.Application.DoEvents();
                                         if (System.Configuration.ConfigurationManager.AppSettings["ShowResponse"] != null)
                                         {
-                                            if (Convert.ToBoolean(int.Parse(System.Configuration.ConfigurationManager.AppSettings["ShowResponse"].ToString())))
+                                            if (Convert.ToBoolean(int.Parse(System.Configuration.ConfigurationManager.AppSettings["ShowResponse"])))
                                                 MessageBox.Show(ResponseStr);
                                         }
                                     }
@@ -635,7 +626,7 @@ namespace BeltaRia {
                                 if (ds.Tables[0].Rows.Count > 0)
                                 {
 
-                                    if (sss.Equals("true", StringComparison.OrdinalIgnoreCase))
+                                    if (FeePostingWithoutDiscount.Equals("true", StringComparison.OrdinalIgnoreCase))
                                     {
                                         sQuery = @" IF OBJECT_ID(N'tempdb..#TempVoucherData') IS NOT NULL 
                                         BEGIN DROP TABLE #TempVoucherData END
@@ -687,11 +678,10 @@ namespace BeltaRia {
 
 
                                     dt1 = TallySyncWebServiceObject.GetFeeReceiptList(sQuery).Tables[0];
-                                    CommonFunctionWin Win = new CommonFunctionWin();
                                     ResponseStr = Tallyobj.SentDataToTally(Tallyobj.CreateVoucherCustom("Receipt-SF", PaymentMode, dt1.Rows[0][0].ToString(), double.Parse(row.Cells["Amount"].Value.ToString()), "Create", dt.ToString("yyyyMMdd"), dt.ToString("yyyyMMdd"), row.Cells["Narration"].Value.ToString(), ds.Tables[0].Rows[0][0].ToString(), CompanyNameTemp, dt1, BeltaRia.CommonFunction.Common.CheckNullString(row.Cells["ChequeNo"].Value)), TallyODBCServer);
                                     if (System.Configuration.ConfigurationManager.AppSettings["ShowResponse"] != null)
                                     {
-                                        if (Convert.ToBoolean(int.Parse(System.Configuration.ConfigurationManager.AppSettings["ShowResponse"].ToString())))
+                                        if (Convert.ToBoolean(int.Parse(System.Configuration.ConfigurationManager.AppSettings["ShowResponse"])))
                                             MessageBox.Show(ResponseStr);
                                     }
                                     if (ResponseStr.Equals("0"))
@@ -741,7 +731,7 @@ namespace BeltaRia {
                                 {
                                     if (IsCostCentre == false)
                                     {
-                                        if (sss.Equals("true", StringComparison.OrdinalIgnoreCase))
+                                        if (FeePostingWithoutDiscount.Equals("true", StringComparison.OrdinalIgnoreCase))
                                         {
                                             sQuery = @" IF OBJECT_ID(N'tempdb..#TempVoucherData') IS NOT NULL 
                                         BEGIN DROP TABLE #TempVoucherData END
@@ -794,7 +784,7 @@ namespace BeltaRia {
                                     }
                                     else if(IsCostCentre == true)
                                     {
-                                        if (sss.Equals("true", StringComparison.OrdinalIgnoreCase))
+                                        if (FeePostingWithoutDiscount.Equals("true", StringComparison.OrdinalIgnoreCase))
                                         {
                                             sQuery = @" IF OBJECT_ID(N'tempdb..#TempVoucherData') IS NOT NULL 
                                         BEGIN DROP TABLE #TempVoucherData END
@@ -853,7 +843,7 @@ namespace BeltaRia {
                                     ResponseStr = Tallyobj.SentDataToTally(Tallyobj.CreateVoucher("Receipt", PaymentMode, dt1.Rows[0][0].ToString(), double.Parse(row.Cells["Amount"].Value.ToString()), "Create", dt.ToString("yyyyMMdd"), dt.ToString("yyyyMMdd"), row.Cells["Narration"].Value.ToString(), ds.Tables[0].Rows[0][0].ToString(), CompanyNameTemp, DateTime.Parse(dt1.Rows[0]["ChequeDate"].ToString()).ToString("yyyyMMdd"), dt1.Rows[0]["StudentName"].ToString(), dt1, IsCostCentre,int.Parse(row.Cells["PayTypeId"].Value.ToString()), BeltaRia.CommonFunction.Common.CheckNullString(row.Cells["ChequeNo"].Value)), TallyODBCServer);
                                     if (System.Configuration.ConfigurationManager.AppSettings["ShowResponse"] != null)
                                     {
-                                        if (Convert.ToBoolean(int.Parse(System.Configuration.ConfigurationManager.AppSettings["ShowResponse"].ToString())))
+                                        if (Convert.ToBoolean(int.Parse(System.Configuration.ConfigurationManager.AppSettings["ShowResponse"])))
                                             MessageBox.Show(ResponseStr);
                                     }
                                     if (ResponseStr.Equals("0"))
@@ -877,12 +867,12 @@ namespace BeltaRia {
                 else { MyProgress.Close(); this.Enabled = true; }
                 FillGrid();
             }
-            catch (Exception collectException)
+            catch (Exception ex)
             {
                 MyProgress.Close();
                 System.Windows.Forms.Application.DoEvents();
                 this.Enabled = true;
-                MessageBox.Show(collectException.ToString());
+                MessageBox.Show(ex.ToString());
             }
         }
 

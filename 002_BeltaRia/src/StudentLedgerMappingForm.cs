@@ -76,7 +76,7 @@ namespace BeltaRia
         private void LoadDropDownListValues(ComboBox ComboboxControl, string TableName, string KeyFieldName, string FieldName, string Condition,
          int IncludeId, SortOrder SortOrderObj, string customSortField, Boolean ShowAll, DataTable dt)
         {
-            CommonFunctionWin SortOrderObjWin = new CommonFunctionWin();
+            CommonFunctionWin commonFunctionWin = new CommonFunctionWin();
             LoadDropDown LoadDropDown = new LoadDropDown();
             ComboboxControl.DataSource = null;
             LoadDropDown.ComboBoxControlName = ComboboxControl;
@@ -88,7 +88,7 @@ namespace BeltaRia
             LoadDropDown.SortOrderObject = SortOrderObj;
             LoadDropDown.DisplayDefaultTextAsAll = ShowAll;
             LoadDropDown.CustomSortField = customSortField;
-            SortOrderObjWin.LoadComboBoxWithDataSet(LoadDropDown, dt);
+            commonFunctionWin.LoadComboBoxWithDataSet(LoadDropDown, dt);
         }
         #endregion
         #region FillGrid

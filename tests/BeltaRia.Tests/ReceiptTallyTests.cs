@@ -117,7 +117,7 @@ namespace BeltaRia.Tests
                 s.Get<DateTimePicker>("ReceiptDatePickerControl").Value = new DateTime(2024, 4, 1);
                 s.Pick("ReceiptBookComboBox", "Transport Fee Book");
 
-                Assert.Equal(new[] { "Meera Iyer S004" }, s.Column("FeeHeadName"));
+                Assert.Equal(new[] { "Meera Iyer S004" }, s.Column("LedgerName"));
             }
         }
     }

@@ -154,7 +154,7 @@ namespace BeltaRia.Tests
                 s.Get<DateTimePicker>("ReceiptToDatePickerControl").Value = new DateTime(2024, 4, 30);
                 s.Get<DateTimePicker>("ReceiptDatePickerControl").Value = new DateTime(2024, 4, 1);
                 s.Pick("ReceiptBookComboBox", "Main Fee Book");
-                Assert.Contains("Kabir Singh S003", s.Column("FeeHeadName"));
+                Assert.Contains("Kabir Singh S003", s.Column("LedgerName"));
 
                 s.Click("SaveButton");
                 Assert.Equal("Receipt Posting successfully Done!!!", s.Boxes.All);

@@ -33,16 +33,16 @@ namespace BeltaRia
 
         #region "User Defined Identifier"
 
-        static Sapphire.Ohu.BusinessEntity.Framework.BaseFrameworkBE.LoggedInUser bp = null;
+        static Sapphire.Ohu.BusinessEntity.Framework.BaseFrameworkBE.LoggedInUser loggedInUser = null;
         public static Sapphire.Ohu.BusinessEntity.Framework.BaseFrameworkBE.LoggedInUser LoggInUserData
         {
             get
             {
-                return bp;
+                return loggedInUser;
             }
             set
             {
-                bp = value;
+                loggedInUser = value;
             }
         }
 
@@ -211,7 +211,7 @@ namespace BeltaRia
 
                 strQuery = strBuilder.ToString();
 
-                var rdrResult = (IDataReader)null;
+                IDataReader rdrResult = null;
                 var mdlDataAccessLayer = new Sapphire.Ohu.DataAccess.Framework.BaseDA.DataBase();
                 rdrResult = mdlDataAccessLayer.ExecuteReader(CommandType.Text, strQuery);
 
@@ -253,8 +253,8 @@ namespace BeltaRia
                         while (rdrResult.Read())
                         {
                             dpm = new DropDownManagerProperties();
-                            dpm.Key = Convert.ToString(rdrResult.GetString(0));
-                            dpm.Value = Convert.ToString(rdrResult.GetString(1));
+                            dpm.Key = rdrResult.GetString(0);
+                            dpm.Value = rdrResult.GetString(1);
                             lst.Add(dpm);
                         }
                     }
@@ -335,40 +335,20 @@ namespace BeltaRia
 
             string strQuery = string.Empty;
             List<DropDownManagerProperties> lst = new List<DropDownManagerProperties>();
-            StringBuilder strBuilder = new StringBuilder();
             string eTableName = string.Empty;
-            string Key = string.Empty;
-            string FieldName = string.Empty;
-            string DescriptionFieldName = string.Empty;
-            string strDelemter = string.Empty;
-            string Condition = string.Empty;
             bool DisplayDefaultTextAsAll = false;
             bool IsBothSelectAndAllRequired = false;
             bool IsBothRequired = false;
-            string CustomSortField = string.Empty;
-            SortOrder SorterOrder = SortOrder.Ascending_OnName;
 
             try
             {
                 eTableName = LoadDropDownData.TableName;
-                Key = LoadDropDownData.KeyFieldName;
-                FieldName = LoadDropDownData.FieldName;
-                DescriptionFieldName = LoadDropDownData.DescriptionFieldName;
-                strDelemter = LoadDropDownData.DelimiterCharacter;
-                Condition = LoadDropDownData.Condition;
-                SorterOrder = LoadDropDownData.SortOrderObject;
                 DisplayDefaultTextAsAll = LoadDropDownData.DisplayDefaultTextAsAll;
                 IsBothSelectAndAllRequired = LoadDropDownData.IsBothSelectAndAllRequired;
-                CustomSortField = LoadDropDownData.CustomSortField;
-
-                if (string.IsNullOrEmpty(strDelemter))
-                {
-                    strDelemter = "-";
-                }
 
                 strQuery = eTableName.ToString();
 
-                var rdrResult = (IDataReader)null;
+                IDataReader rdrResult = null;
                 Sapphire.Ohu.DataAccess.Framework.BaseDA.DataBase mdlDataAccessLayer;
                 if (Platform.Equals("Web"))
                 {
@@ -423,8 +403,8 @@ namespace BeltaRia
                         while (rdrResult.Read())
                         {
                             dpm = new DropDownManagerProperties();
-                            dpm.Key = Convert.ToString(rdrResult.GetString(0));
-                            dpm.Value = Convert.ToString(rdrResult.GetString(1));
+                            dpm.Key = rdrResult.GetString(0);
+                            dpm.Value = rdrResult.GetString(1);
                             lst.Add(dpm);
                         }
                     }
@@ -442,39 +422,17 @@ namespace BeltaRia
         }
         public bool LoadComboBoxWithDataSet(LoadDropDown LoadDropDownData, DataTable ds)
         {
-            string strQuery = string.Empty;
             List<DropDownManagerProperties> lst = new List<DropDownManagerProperties>();
-            StringBuilder strBuilder = new StringBuilder();
             bool Status = false;
-            string eTableName = string.Empty;
-            string Key = string.Empty;
-            string FieldName = string.Empty;
-            string DescriptionFieldName = string.Empty;
-            string strDelemter = string.Empty;
-            string Condition = string.Empty;
             bool DisplayDefaultTextAsAll = false;
             bool IsBothSelectAndAllRequired = false;
             bool IsBothRequired = false;
-            string CustomSortField = string.Empty;
-            SortOrder SorterOrder = SortOrder.Ascending_OnName;
 
             try
             {
-                eTableName = LoadDropDownData.TableName;
-                Key = LoadDropDownData.KeyFieldName;
-                FieldName = LoadDropDownData.FieldName;
-                DescriptionFieldName = LoadDropDownData.DescriptionFieldName;
-                strDelemter = LoadDropDownData.DelimiterCharacter;
-                Condition = LoadDropDownData.Condition;
-                SorterOrder = LoadDropDownData.SortOrderObject;
                 DisplayDefaultTextAsAll = LoadDropDownData.DisplayDefaultTextAsAll;
                 IsBothSelectAndAllRequired = LoadDropDownData.IsBothSelectAndAllRequired;
-                CustomSortField = LoadDropDownData.CustomSortField;
 
-                if (string.IsNullOrEmpty(strDelemter))
-                {
-                    strDelemter = "-";
-                }
                 if (ds != null)
                 {
                     lst.Clear();
@@ -546,8 +504,6 @@ namespace BeltaRia
                 {
                     return;
                 }
-                CommonFunctions cFun = new CommonFunctions();
-                DataSet dsLogFileName = new DataSet();
                 string strLogFileName = string.Empty;
                 StreamWriter sw;
 
@@ -598,12 +554,9 @@ namespace BeltaRia
             {
                 Cursor.Current = Cursors.WaitCursor;
                 Excel._Application app = new Excel.Application();
-                string strfilename = "";
-                strfilename = Title + ".xls";
                 Cursor.Current = Cursors.WaitCursor;
 
-                Excel._Application app1 = app;
-                Excel._Workbook workbook = app1.Workbooks.Add(Type.Missing);
+                Excel._Workbook workbook = app.Workbooks.Add(Type.Missing);
                 Excel._Worksheet worksheet = null;
                 worksheet = workbook.Sheets["Sheet1"];
                 worksheet = workbook.ActiveSheet;
@@ -612,19 +565,19 @@ namespace BeltaRia
                 else
                 { worksheet.Name = Title.Trim(); }
 
-                int TablesCount = 3;
+                int RowOffset = 3;
                 int k = 1;
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     k = 1;
                     for (int j = 0; j < dt.Columns.Count; j++)
                     {
-                        worksheet.Cells[TablesCount + 2 + i, k] = "'" + dt.Rows[i][j].ToString();
+                        worksheet.Cells[RowOffset + 2 + i, k] = "'" + dt.Rows[i][j].ToString();
                         k = k + 1;
                     }
                 }
                 worksheet.Columns.AutoFit();
-                app1.Visible = true;
+                app.Visible = true;
                 Cursor.Current = Cursors.Default;
             }
             catch (Exception)
@@ -649,7 +602,7 @@ namespace BeltaRia
                 string head = "";
                 for (int i = 0; i < dt.Columns.Count; i++)
                 {
-                    head = head.ToString() + Convert.ToString(dt.Columns[i].ToString()) + "\t";
+                    head = head + dt.Columns[i].ToString() + "\t";
                 }
 
                 tab = tab + head + "\r\n";
@@ -658,7 +611,7 @@ namespace BeltaRia
                 {
                     string row = "";
                     for (int k = 0; k < dt.Columns.Count; k++)
-                        row = row.ToString() + Convert.ToString(dt.Rows[j][k].ToString()).Replace("\r\n", "") + "\t";
+                        row = row + dt.Rows[j][k].ToString().Replace("\r\n", "") + "\t";
 
                     tab = tab + row + "\r\n";
                 }

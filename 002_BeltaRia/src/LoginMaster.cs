@@ -121,7 +121,7 @@ namespace BeltaRia
                     {
                         BatchId = int.Parse(BatchComboBox.SelectedValue.ToString());
                     }
-                    string HashedPassword = SecurityCryptography.EncryptString(PasswordTextBox.Text.ToString());
+                    string HashedPassword = SecurityCryptography.EncryptString(PasswordTextBox.Text);
                     bool isProceed = LoginProcess(orgId, HashedPassword, BatchId);
                     if (isProceed)
                     {
@@ -244,55 +244,46 @@ namespace BeltaRia
 
                         //Batch
 
-                        ds = new DataSet();
                         ds = TimeTableSyncWebServiceObject.TimeTableBatchMasterGet(orgGroupId);
                         CF.ExecuteQueryCommand("delete from tBatchMaster Where OrgGroupId=" + orgGroupId);
                         CF.BulkCopyAccess(ds.Tables[0], "tBatchMaster");
 
                         //Class
-                        ds = new DataSet();
                         ds = TimeTableSyncWebServiceObject.TimeTableClassMasterGet(orgGroupId);
                         CF.ExecuteQueryCommand("delete from tClassMaster Where OrgGroupId=" + orgGroupId);
                         CF.BulkCopyAccess(ds.Tables[0], "tClassMaster");
 
                         //Division                                         
-                        ds = new DataSet();
                         ds = TimeTableSyncWebServiceObject.TimeTableDivisionGet(orgGroupId);
                         CF.ExecuteQueryCommand("delete from tDivision Where OrgGroupId=" + orgGroupId);
                         CF.BulkCopyAccess(ds.Tables[0], "tDivision");
 
                         //Subject
-                        ds = new DataSet();
                         ds = TimeTableSyncWebServiceObject.TimeTableSubjectGet(orgGroupId);
                         CF.ExecuteQueryCommand("delete from tSubject Where OrgGroupId=" + orgGroupId);
                         CF.BulkCopyAccess(ds.Tables[0], "tSubject");
 
                         //Class-Subject
-                        ds = new DataSet();
                         ds = TimeTableSyncWebServiceObject.TimeTableClassSubjectGet(orgGroupId);
                         CF.ExecuteQueryCommand("delete from tClassSubject Where OrgGroupId=" + orgGroupId);
                         CF.BulkCopyAccess(ds.Tables[0], "tClassSubject");
 
 
                         //Teacher
-                        ds = new DataSet();
                         ds = TimeTableSyncWebServiceObject.TimeTableTeacherGet(orgGroupId);
                         CF.ExecuteQueryCommand("delete from tTeacher Where OrgGroupId=" + orgGroupId);
                         CF.BulkCopyAccess(ds.Tables[0], "tTeacher");
 
 
-                        ds = new DataSet();
                         ds = TimeTableSyncWebServiceObject.TimeTableSchemaGet();
                         CF.ExecuteQueryCommand("delete from tTimeTableSchema");
                         CF.BulkCopyAccess(ds.Tables[0], "tTimeTableSchema");
 
-                        ds = new DataSet();
                         ds = TimeTableSyncWebServiceObject.TimeTableSchoolBuildingGet();
                         CF.ExecuteQueryCommand("delete from tSchoolBuilding Where OrgGroupId=" + orgGroupId);
                         CF.BulkCopyAccess(ds.Tables[0], "tSchoolBuilding");
 
 
-                        ds = new DataSet();
                         ds = TimeTableSyncWebServiceObject.TimeTableClassRoomGet();
                         CF.ExecuteQueryCommand("delete from tClassRoom");
                         CF.BulkCopyAccess(ds.Tables[0], "tClassRoom");
@@ -300,43 +291,36 @@ namespace BeltaRia
 
                     else if (Utils.PlatForm.Equals("Window"))
                     {
-                        ds = new DataSet();
                         //Organization
                         ds = cf1.GetDatasetWithConnection("WelnedorWin","select deptId AS Id,deptId AS Code ,OrgnameEng + '-' + deptNameEng AS Title, O.orgId AS OrgGroupId from Organization O inner join Department D on O.orgId = D.orgId");
                         CF.ExecuteQueryCommand("delete from tOrganizationMaster");
                         CF.BulkCopyAccess(ds.Tables[0], "tOrganizationMaster");
 
                         //Class
-                        ds = new DataSet();
                         ds = cf1.GetDatasetWithConnection("WelnedorWin", "select stdId As Id,stdCode AS code,stdCode AS Title,stdOrder AS OrderIndex,0 As IsObsolete ,deptId As OrgId,orgId AS OrgGroupId from Standard");
                         CF.ExecuteQueryCommand("delete from tClassMaster");
                         CF.BulkCopyAccess(ds.Tables[0], "tClassMaster");
 
                         //Division
-                        ds = new DataSet();
                         ds = cf1.GetDatasetWithConnection("WelnedorWin", "select divId As Id,divCode AS code,divCode AS Title,divCode AS displayTitle,EmpId As classTeacherId,deptId As OrgId,Divorder As  OrderIndex, AddUser AS CreatedUserId,0 AS CreatedDateTime,stdId As ClassId,orgId As OrgGroupId from Division");
                         CF.ExecuteQueryCommand("delete from tDivision");
                         CF.BulkCopyAccess(ds.Tables[0], "tDivision");
 
                         //Subject;
-                        ds = new DataSet();
                         ds = cf1.GetDatasetWithConnection("WelnedorWin", "select Id,Code,codeNo AS Number1,Code AS Title,0 AS OrgId,ORDERINDEX,AddUser AS CreatedUserId,0 AS CreatedDateTime,0 AS OrgGroupId from mstSubject");
                         CF.ExecuteQueryCommand("delete from tSubject");
                         CF.BulkCopyAccess(ds.Tables[0], "tSubject");
 
                         //Class-Subject
-                        ds = new DataSet();
                         ds = cf1.GetDatasetWithConnection("WelnedorWin", "select subSettingId AS Id,deptId AS OrgId,stdId AS ClassId,subId AS SubjectId,orgId AS OrggroupId from SubSetting");
                         CF.ExecuteQueryCommand("delete from tClassSubject");
                         CF.BulkCopyAccess(ds.Tables[0], "tClassSubject");
 
                         //teacher
-                        ds = new DataSet();
                         ds = cf1.GetDatasetWithConnection("WelnedorWin", "select Id,sortName as Code,cSurnameEng + ' ' + cNameEng +' ' + cFatherEng  AS Title,deptId AS OrgId,addUser as CreatedUserId,0 As CreatedDateTime,orgId AS OrgGroupId from Emp");
                         CF.ExecuteQueryCommand("delete from tTeacher");
                         CF.BulkCopyAccess(ds.Tables[0], "tTeacher");
 
-                        ds = new DataSet();
                         //TimeTable Schema
                         ds = cf1.GetDatasetWithConnection("WelnedorWin", "select Id,0 AS OrgGroupBatchId,codeNo aS Number1,Code,Code AS title,ORDERINDEX,0 AS IsObsolete,0 AS UpdatedUserId,0 AS UpdatedDateTime,0 AS MaxNoOfPeriod,0 As WeekOffs from mstTimeTableCode");
                         CF.ExecuteQueryCommand("delete from tTimeTableSchema");
@@ -382,7 +366,7 @@ namespace BeltaRia
                 CommonFunctions cf = new CommonFunctions();
                 string connStr = ConfigurationManager.ConnectionStrings["TimeTableConnectionString"].ConnectionString;
                 CommonFunctionWin.TimeTableSchemaId = int.Parse(TimeTableSchemaNameComboBox.SelectedValue.ToString());
-                CommonFunctionWin.SchemaName = TimeTableSchemaNameComboBox.Text.ToString();
+                CommonFunctionWin.SchemaName = TimeTableSchemaNameComboBox.Text;
                 SqlBulkCopy objbulk = new SqlBulkCopy(connStr);
                 try
                 {
@@ -551,7 +535,7 @@ namespace BeltaRia
             if (TimeTableSchemaNameComboBox.SelectedIndex > 0)
             {
                 TimeTableSchemaNameForm tt = new TimeTableSchemaNameForm();
-                tt.GetDataset (int.Parse (  TimeTableSchemaNameComboBox.SelectedValue.ToString()),TimeTableSchemaNameComboBox.Text.ToString ());
+                tt.GetDataset (int.Parse (  TimeTableSchemaNameComboBox.SelectedValue.ToString()),TimeTableSchemaNameComboBox.Text);
                 this.Hide();
                 TimeTable MasterFrm = new TimeTable();
                 MasterFrm.MdiParent = MdiParent;

@@ -221,11 +221,11 @@ namespace BeltaRia
 
                 int numVersi = remote1.CompareTo(local1);
 
-                if (CommonFunction.Common.CheckNullInt(numVersi) > 0)
+                if (numVersi > 0)
                 {
                     if (CommonFunction.Common.CheckForInternetConnection())
                     {
-                        DialogResult dialogResult = MessageBox.Show("Application version upgradation process started.\r\nIt will auto start after process completed.",
+                        MessageBox.Show("Application version upgradation process started.\r\nIt will auto start after process completed.",
                        CommonFunction.Common.App_Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                         System.Diagnostics.Process.Start(AppDomain.CurrentDomain.BaseDirectory + "\\TimeTableTallyUpgradeVersion.exe");

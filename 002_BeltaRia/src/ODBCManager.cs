@@ -111,13 +111,13 @@ namespace BeltaRia
 
             List<string> allValuesExceptDefault = new List<string>();
 
-            foreach (string driveName in driverNames)
+            foreach (string driverName in driverNames)
             {
                 // Leaves out an entry literally named "(Default)"; the unnamed default value shows
                 // up as an empty string and is kept.
-                if (driveName != "(Default)")
+                if (driverName != "(Default)")
                 {
-                    allValuesExceptDefault.Add(driveName);
+                    allValuesExceptDefault.Add(driverName);
                 }
             }
 

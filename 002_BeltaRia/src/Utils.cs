@@ -152,9 +152,7 @@ namespace BeltaRia
 
         internal static bool MatchesLike(this string value, string pattern)
         {
-            bool returnValue = false;
-
-            return returnValue;
+            return false;
         }
 
         internal static string RipOffDescription(this string value)
@@ -266,8 +264,8 @@ namespace BeltaRia
         {
             bool b = false;
 
-            // Key codes 48-57 are the top-row digits and 96-105 the numeric keypad digits.
-            if ((((int)keyvalue) < 48 || ((int)keyvalue) > 57) && (((int)keyvalue) < 96 || ((int)keyvalue) > 105) && keyvalue != Keys.Back)
+            // D0-D9 are the top-row digits and NumPad0-NumPad9 the numeric keypad digits.
+            if ((keyvalue < Keys.D0 || keyvalue > Keys.D9) && (keyvalue < Keys.NumPad0 || keyvalue > Keys.NumPad9) && keyvalue != Keys.Back)
             {
                 b = true;
 
